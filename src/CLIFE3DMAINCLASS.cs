@@ -1,0 +1,65 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.DirectX;
+using Microsoft.DirectX.DirectSound;
+using Microsoft.DirectX.AudioVideoPlayback;
+
+namespace CL3D
+{
+    ///<summary>
+    ///Mainform for the Creatures Life
+    ///</summary>
+    [CLSCompliant(true)]
+    public class CLIFE3DMAINCLASS
+    {
+        /// <summary>
+        /// The handlers reach the logging through this field.
+        /// </summary>
+        private static COLOR_3D_LIFE CLife3D;
+
+        /// <summary>
+        /// Windows Forms needs a single-threaded apartment for its interface thread.
+        /// </summary>
+        [STAThread]
+        static void Main()
+        {
+            try
+            {
+                // Both handlers are attached before any window exists, so errors raised while the
+                // main window is built or run also reach the logging.
+                AppDomain.CurrentDomain.UnhandledException += CurrentDomain_UnhandledException;
+                Application.ThreadException += Application_ThreadException;
+                Application.EnableVisualStyles();
+                // This must run before the first window is created, or Windows Forms throws.
+                Application.SetCompatibleTextRenderingDefault(false);
+                CLife3D = new COLOR_3D_LIFE();
+                System.Windows.Forms.Application.Run(CLife3D);
+
+            }
+            catch (System.Exception e)
+            {
+                CLife3D.Ausnahmeprotokollierung(e, true);
+            }
+
+        }
+
+        ///<summary>
+        ///Dealing with unhandled CurrentDomainExceptions
+        ///</summary>
+        private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs uexcea)
+        {
+            // The thrown object need not derive from Exception, in which case the cast gives null.
+            Exception e = uexcea.ExceptionObject as Exception;
+            CLife3D.Ausnahmeprotokollierung(e, true);
+        }
+
+        ///<summary>
+        ///Dealing with unhandled Application_ThreadExceptions
+        ///</summary>
+        private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs thexcea)
+        {
+            System.Exception e = thexcea.Exception;
+            CLife3D.Ausnahmeprotokollierung(e, true);
+        }
+    } //end of Class
+} //end of Namespace

@@ -1,0 +1,503 @@
+namespace CL3D {
+	using System;
+	using Microsoft.DirectX;
+	using System.Windows.Forms;
+	using System.Drawing;
+
+
+	public partial class DARSTELLUNG_DIALOG : System.Windows.Forms.Form {
+		/// <summary>
+		///  Event Handler für Mausklick auf Grundfarben-Button
+		/// </summary>
+		private void Grundfarben_Button_Click(object sender, System.EventArgs e) {
+			try {
+				int[] customcolors = new int[16];
+				// Each click toggles the colour field display between 1 and 2. The RGB handlers
+				// treat 1 as the Farbschrw values and 2 as the row start colours.
+				if (CL3DGlobals.Farbfeldanzeige == 1) CL3DGlobals.Farbfeldanzeige = 2; else CL3DGlobals.Farbfeldanzeige = 1;
+				CL3DGlobals.Farbfeldindex = 1;
+
+				if (CL3DGlobals.WindowsFarbendialog)
+				{
+					Palette_Init(true, false, true);
+					int argb; int cci = 0; int rgb_i = 3;
+					// Custom colour slot n takes palette entry 3 + 16*n, so the 16 slots read
+					// entries 3, 19, 35 … 243, the first entry of each palette row. Each value
+					// goes through Farbwert_Format_Umwandlung with true before it reaches the
+					// dialog.
+					while (cci < 16) { customcolors[cci] = CL3DGlobals.ZellenPal[rgb_i].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[cci], true); cci++; rgb_i += 16; }
+					ColorDialog farbendialog = new ColorDialog();
+					farbendialog.AllowFullOpen = true; farbendialog.AnyColor = true; farbendialog.CustomColors = customcolors; farbendialog.Color = CL3DGlobals.ZellenPal[3];
+					farbendialog.ShowHelp = true; farbendialog.HelpRequest += new EventHandler(FarbenDialog_HelpRequest);
+					// The code stored here selects the help page that FarbenDialog_HelpRequest
+					// opens: 300 for base colours, 305 for background, 310 for a palette row.
+					CL3DGlobals.Farbendialog = 300;
+					if (farbendialog.ShowDialog() == DialogResult.OK)
+					{
+						// Palette changes are made between ThreadSynchroStart and
+						// ThreadSynchroEnde, so the other thread never sees a row half written.
+						BGlobals.BPrj.ThreadSynchroStart(); cci = 0; rgb_i = 3;
+						// The chosen slots are written back with the same stride after conversion
+						// with false, the reverse direction of the one used when filling the
+						// dialog.
+						while (cci < 16) { argb = farbendialog.CustomColors[cci]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[rgb_i] = Color.FromArgb(argb); cci++; rgb_i += 16; }
+						CL3DGlobals.ZPalAnwender[0] = CL3DGlobals.ZellenPal[0];
+						// Schattierungen runs only after the row start colours are in place, since
+						// it takes them together with the three Farbschrw values.
+						CL3DGlobals.Color3DLIFE.CL3DProcs.Schattierungen(CL3DGlobals.ZPalAnwender, CL3DGlobals.eine_Grundfarbe, CL3DGlobals.Farbschrw_rot, CL3DGlobals.Farbschrw_gruen, CL3DGlobals.Farbschrw_blau);
+						CL3DGlobals.PalettenListenIndex = 4; CL3DGlobals.Ausgabezwang = true;
+						BGlobals.BPrj.ThreadSynchroEnde();
+					}
+					farbendialog.HelpRequest -= new EventHandler(FarbenDialog_HelpRequest); farbendialog.Dispose();
+				}
+			}
+			catch (Exception ex) { System.Media.SystemSounds.Hand.Play(); BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); }
+			finally { Palette_Init(true, false, true); }
+		}
+
+		/// <summary>
+		///  Event Handler für Mausklick auf Hintergrund-Button
+		/// </summary>
+		private void Hintergrund_Button_Click(object sender, System.EventArgs e) {
+			try {
+				int[] customcolors = new int[16];
+
+				CL3DGlobals.Farbfeldanzeige = 3; CL3DGlobals.Farbfeldindex = 0;
+				// Only slot 0 is filled. The other 15 custom slots stay 0 and are not read back.
+				customcolors[0] = CL3DGlobals.ZellenPal[0].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[0], true);
+
+				if (CL3DGlobals.WindowsFarbendialog)
+				{
+					int argb;
+					ColorDialog farbendialog = new ColorDialog();
+					farbendialog.AllowFullOpen = true; farbendialog.AnyColor = true; farbendialog.CustomColors = customcolors; farbendialog.Color = CL3DGlobals.ZellenPal[0];
+					farbendialog.ShowHelp = true; farbendialog.HelpRequest += new EventHandler(FarbenDialog_HelpRequest);
+					CL3DGlobals.Farbendialog = 305;
+					if (farbendialog.ShowDialog() == DialogResult.OK)
+					{
+						BGlobals.BPrj.ThreadSynchroStart();
+						// Before ZPalAnwender is changed, all 259 entries are copied from
+						// ZellenPal when the two references differ, so it starts from the current
+						// palette.
+						if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (int i = 0; i < 259; i++) CL3DGlobals.ZPalAnwender[i] = CL3DGlobals.ZellenPal[i];
+						argb = farbendialog.CustomColors[0]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[0] = Color.FromArgb(argb);
+						CL3DGlobals.PalettenListenIndex = 4; CL3DGlobals.Ausgabezwang = true;
+						BGlobals.BPrj.ThreadSynchroEnde();
+					}
+					farbendialog.HelpRequest -= new EventHandler(FarbenDialog_HelpRequest); farbendialog.Dispose();
+				}
+			}
+			catch (Exception ex) { System.Media.SystemSounds.Hand.Play(); BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); }
+			finally { Palette_Init(true, false, true); }
+		}
+
+		/// <summary>
+		///  Event Handler für Mausklick auf Palette-Button
+		/// </summary>
+		private void Palette_Button_Click(object sender, System.EventArgs e) {
+			try {
+				int[] customcolors = new int[16];
+				// The display steps through 10..25, one value per palette row, and wraps back to
+				// 10 when it is out of range. Row r = display - 10 starts at entry 16*r + 3, so
+				// display 25 covers entries 243..258, the last of the 259.
+				if (CL3DGlobals.Farbfeldanzeige < 10 || CL3DGlobals.Farbfeldanzeige >= 25) CL3DGlobals.Farbfeldanzeige = 10; else CL3DGlobals.Farbfeldanzeige++;
+				CL3DGlobals.Farbfeldindex = 1;
+
+				if (CL3DGlobals.WindowsFarbendialog)
+				{
+					Palette_Init(true, false, true);
+					// rgb_i keeps the row start so the write-back loop can start again from the
+					// same entry.
+					int argb; int rgb_i = ((CL3DGlobals.Farbfeldanzeige - 10) * 16) + 3; int rgb_ix = rgb_i; int cci = 0;
+					// Here the 16 custom slots take 16 consecutive entries of one row, not the
+					// stride used for the base colours.
+					while (cci < 16) { customcolors[cci] = CL3DGlobals.ZellenPal[rgb_ix].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[cci], true); rgb_ix++; cci++; }
+					ColorDialog farbendialog = new ColorDialog();
+					farbendialog.AllowFullOpen = true; farbendialog.AnyColor = true; farbendialog.CustomColors = customcolors; farbendialog.Color = CL3DGlobals.ZellenPal[3];
+					farbendialog.ShowHelp = true; farbendialog.HelpRequest += new EventHandler(FarbenDialog_HelpRequest);
+					CL3DGlobals.Farbendialog = 310;
+					if (farbendialog.ShowDialog() == DialogResult.OK)
+					{
+						BGlobals.BPrj.ThreadSynchroStart();
+						if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (rgb_ix = 0; rgb_ix < 259; rgb_ix++) CL3DGlobals.ZPalAnwender[rgb_ix] = CL3DGlobals.ZellenPal[rgb_ix];
+						rgb_ix = rgb_i; cci = 0;
+						while (cci < 16) { argb = farbendialog.CustomColors[cci]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[rgb_ix] = Color.FromArgb(argb); rgb_ix++; cci++; }
+						CL3DGlobals.PalettenListenIndex = 4; CL3DGlobals.Ausgabezwang = true;
+						BGlobals.BPrj.ThreadSynchroEnde();
+					}
+					farbendialog.HelpRequest -= new EventHandler(FarbenDialog_HelpRequest); farbendialog.Dispose();
+				}
+			}
+			catch (Exception ex) { System.Media.SystemSounds.Hand.Play(); BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); }
+			finally { Palette_Init(true, false, true); }
+		}
+
+		/// <summary>
+		///  Event Handler für Help-Anforderung im Farbendialog
+		/// </summary>
+		private void FarbenDialog_HelpRequest(object sender, System.EventArgs e) {
+			if (CL3DGlobals.Farbendialog == 300) // Muster-Farbendialog
+			{
+				switch (BGlobals.Help_Language)
+				{
+					case 1: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Deutsch.chm", @"html/clif45k7.htm"); break;
+					case 2: Help.ShowHelp(this, "Universum_des_Lebens_7_0_English.chm", @"html/clif45k7.htm"); break;
+					case 3: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Spanish.chm", @"html/clif45k7.htm"); break;
+					case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", @"html/clif45k7.htm"); break;
+					case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", @"html/clif45k7.htm"); break;
+					case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", @"html/clif45k7.htm"); break;
+					case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", @"html/clif45k7.htm"); break;
+				}
+			}
+			else if (CL3DGlobals.Farbendialog == 305) // Hintergrund-Farbendialog
+			{
+				switch (BGlobals.Help_Language)
+				{
+					case 1: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Deutsch.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+					case 2: Help.ShowHelp(this, "Universum_des_Lebens_7_0_English.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+					case 3: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Spanish.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+					case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+					case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+					case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+					case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", @"html/clif45k7.htm#idh_hintergrunddialog"); break;
+				}
+			}
+			else if (CL3DGlobals.Farbendialog == 310) // Paletten-Farbendialog
+			{
+				switch (BGlobals.Help_Language)
+				{
+					case 1: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Deutsch.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+					case 2: Help.ShowHelp(this, "Universum_des_Lebens_7_0_English.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+					case 3: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Spanish.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+					case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+					case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+					case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+					case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", @"html/clif45k7.htm#idh_palettendialog"); break;
+				}
+			}
+		}
+
+		/// <summary>
+		///  Event Handler für Click auf Palette-Speichern-Button
+		/// </summary>
+		private void Palette_Speichern_Button_Click(object sender, System.EventArgs e) {
+			bool Lösch_erlaubt = true;
+			// With false, Pal_Datei saves the palette. The flag is passed by reference but not
+			// looked at afterwards.
+			CL3DGlobals.Color3DLIFE.CL3DProcs.Pal_Datei(false, ref Lösch_erlaubt);
+		}
+
+		/// <summary>
+		///  Event Handler für Click auf Palette-Laden-Button
+		/// </summary>
+		private void Palette_Laden_Button_Click(object sender, System.EventArgs e) {
+			bool Lösch_erlaubt = true;
+			try
+			{
+				CL3DGlobals.Color3DLIFE.CL3DProcs.Pal_Datei(true, ref Lösch_erlaubt);
+				// After loading, the derived palette values are refreshed only when Pal_Datei has
+				// cleared the flag.
+				if (!Lösch_erlaubt)
+				{
+					BGlobals.BPrj.ThreadSynchroStart();
+					CL3DGlobals.PalettenListenIndex = 4; CL3DGlobals.Ausgabezwang = true;
+					// Palettenwerte takes the base colour and the three Farbschrw values from the
+					// loaded ZPalAnwender.
+					Palettenwerte(CL3DGlobals.ZPalAnwender, ref CL3DGlobals.eine_Grundfarbe, ref CL3DGlobals.Farbschrw_rot, ref CL3DGlobals.Farbschrw_gruen, ref CL3DGlobals.Farbschrw_blau);
+					CL3DGlobals.Grundfarben_fortlaufend = false;
+					BGlobals.BPrj.ThreadSynchroEnde();
+				}
+			}
+			catch (Exception ex) { System.Media.SystemSounds.Hand.Play(); BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); }
+			finally { Palette_Init(true, false, true); }
+		}
+
+		/// <summary>
+		///  Event Handler für verlassen RGB TextBoxen
+		/// </summary>
+		private void RGB_TextBoxes_LostFocus(object sender, System.EventArgs e) {
+			Color altfarbe = RGB_Farbwert;
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+				int pal_index;
+				int neuw, alpha;
+				TextBox uebergabeTextBox = ((TextBox)sender);
+				neuw = System.Convert.ToInt32(uebergabeTextBox.Text);
+				// In base colour mode the value must lie in -17..17. In the other modes only the
+				// upper limit of 255 is checked here. Bad input, including text that is not a
+				// number, lands in the catch, which sounds a tone and restores RGB_Farbwert.
+				if (CL3DGlobals.Farbfeldanzeige == 1 && Math.Abs(neuw) > 17 || CL3DGlobals.Farbfeldanzeige != 1 && neuw > 255) throw new NotSupportedException();
+				if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (pal_index = 0; pal_index < 259; pal_index++) CL3DGlobals.ZPalAnwender[pal_index] = CL3DGlobals.ZellenPal[pal_index];
+				CL3DGlobals.PalettenListenIndex = 4;
+				if (CL3DGlobals.Farbfeldanzeige == 1)  // Muster-Grundfarben
+				{
+					if (uebergabeTextBox == rot_TextBox)
+						CL3DGlobals.Farbschrw_rot = neuw;
+					else if (uebergabeTextBox == gruen_TextBox)
+						CL3DGlobals.Farbschrw_gruen = neuw;
+					else if (uebergabeTextBox == blau_TextBox)
+						CL3DGlobals.Farbschrw_blau = neuw;
+				}
+				else
+				{
+					// The palette index depends on the mode. In mode 2 Farbfeldindex k gives
+					// 16*(k-1)+3, for example k=2 gives 19. Mode 3 is the background at 0. Row
+					// modes give 16*(display-10)+3+k-1, for example display 11 with k=4 gives 22.
+					if (CL3DGlobals.Farbfeldanzeige == 2)
+						pal_index = ((CL3DGlobals.Farbfeldindex - 1) * 16) + 3;
+					else if (CL3DGlobals.Farbfeldanzeige == 3)
+						pal_index = 0;
+					else
+						pal_index = ((CL3DGlobals.Farbfeldanzeige - 10) * 16) + 3 + CL3DGlobals.Farbfeldindex - 1;
+					RGB_Farbwert = CL3DGlobals.ZellenPal[pal_index];
+					if (uebergabeTextBox == rot_TextBox)
+					{
+						// This swaps only the red byte of the packed ARGB value. For example,
+						// A=255 R=10 G=20 B=30 with neuw 200 becomes 0xFFC8141E. Alpha, green and
+						// blue stay as they were.
+						alpha = ((RGB_Farbwert.A << 24) | (neuw << 16) | (RGB_Farbwert.G << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(alpha);
+					}
+					else if (uebergabeTextBox == gruen_TextBox)
+					{
+						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (neuw << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(alpha);
+					}
+					else if (uebergabeTextBox == blau_TextBox)
+					{
+						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (RGB_Farbwert.G << 8) | (neuw));
+						RGB_Farbwert = Color.FromArgb(alpha);
+					}
+					CL3DGlobals.ZellenPal[pal_index] = RGB_Farbwert;
+				}
+				// Shades are recomputed only in modes 1 and 2, because only those change their
+				// inputs. Background and palette rows are single entries.
+				if (CL3DGlobals.Farbfeldanzeige < 3)
+					CL3DGlobals.Color3DLIFE.CL3DProcs.Schattierungen(CL3DGlobals.ZPalAnwender, CL3DGlobals.eine_Grundfarbe, CL3DGlobals.Farbschrw_rot, CL3DGlobals.Farbschrw_gruen, CL3DGlobals.Farbschrw_blau);
+				CL3DGlobals.Ausgabezwang = true;
+			}
+			catch
+			{ System.Media.SystemSounds.Hand.Play(); RGB_Farbwert = altfarbe; ; }
+			finally
+			{
+				BGlobals.BPrj.ThreadSynchroEnde();
+				// Palette_Init runs even after a failure, so the controls show the stored values
+				// again.
+				Palette_Init(true, false, true);
+			}
+		}
+
+		/// <summary>
+		///  Event Handler für geänderte RGB-ScrollBars
+		/// </summary>
+		private void RGB_ScrollBars_ValueChanged(object sender, System.EventArgs e) {
+			// While the controls are being filled, events from the scroll bars are ignored, so
+			// setting their values does not write back into the palette.
+			if (PaletteInit) return;
+			Color altfarbe = RGB_Farbwert;
+			int pal_index; int neuw; int alpha;
+
+			ScrollBar uebergabeScrollBar = ((ScrollBar)sender);
+			neuw = uebergabeScrollBar.Value;
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+				if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (pal_index = 0; pal_index < 259; pal_index++) CL3DGlobals.ZPalAnwender[pal_index] = CL3DGlobals.ZellenPal[pal_index];
+				CL3DGlobals.PalettenListenIndex = 4;
+				// Values outside the range wrap to the other end: beyond 17 becomes -17 and below
+				// -17 becomes 17. Channels wrap in 0..255 the same way.
+				if (CL3DGlobals.Farbfeldanzeige == 1)
+				{ if (neuw > 17) neuw = -17; if (neuw < -17) neuw = 17; }
+				else
+				{ if (neuw > 255) neuw = 0; if (neuw < 0) neuw = 255; }
+
+				if (CL3DGlobals.Farbfeldanzeige == 1)	// Muster-Grundfarben
+				{
+					if (uebergabeScrollBar == rot_ScrollBar)
+						CL3DGlobals.Farbschrw_rot = neuw;
+					else if (uebergabeScrollBar == gruen_ScrollBar)
+						CL3DGlobals.Farbschrw_gruen = neuw;
+					else if (uebergabeScrollBar == blau_ScrollBar)
+						CL3DGlobals.Farbschrw_blau = neuw;
+				}
+				else
+				{
+					if (CL3DGlobals.Farbfeldanzeige == 2)
+						pal_index = ((CL3DGlobals.Farbfeldindex - 1) * 16) + 3;
+					else if (CL3DGlobals.Farbfeldanzeige == 3)
+						pal_index = 0;
+					else
+						pal_index = ((CL3DGlobals.Farbfeldanzeige - 10) * 16) + 3 + CL3DGlobals.Farbfeldindex - 1;
+					RGB_Farbwert = CL3DGlobals.ZellenPal[pal_index];
+					if (uebergabeScrollBar == rot_ScrollBar)
+					{
+						alpha = ((RGB_Farbwert.A << 24) | (neuw << 16) | (RGB_Farbwert.G << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(alpha);
+					}
+					else if (uebergabeScrollBar == gruen_ScrollBar)
+					{
+						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (neuw << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(alpha);
+					}
+					else if (uebergabeScrollBar == blau_ScrollBar)
+					{
+						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (RGB_Farbwert.G << 8) | (neuw));
+						RGB_Farbwert = Color.FromArgb(alpha);
+					}
+					CL3DGlobals.ZellenPal[pal_index] = RGB_Farbwert;
+				}
+				if (CL3DGlobals.Farbfeldanzeige < 3)
+					CL3DGlobals.Color3DLIFE.CL3DProcs.Schattierungen(CL3DGlobals.ZPalAnwender, CL3DGlobals.eine_Grundfarbe, CL3DGlobals.Farbschrw_rot, CL3DGlobals.Farbschrw_gruen, CL3DGlobals.Farbschrw_blau);
+				CL3DGlobals.Ausgabezwang = true;
+				if (uebergabeScrollBar == rot_ScrollBar)
+					rot_TextBox.Text = neuw.ToString();
+				else if (uebergabeScrollBar == gruen_ScrollBar)
+					gruen_TextBox.Text = neuw.ToString();
+				else if (uebergabeScrollBar == blau_ScrollBar)
+					blau_TextBox.Text = neuw.ToString();
+				// The wrapped value is written back to the scroll bar so its position matches the
+				// stored value.
+				uebergabeScrollBar.Value = neuw;
+			}
+			catch
+			{ System.Media.SystemSounds.Hand.Play(); RGB_Farbwert = altfarbe; }
+			finally
+			{
+				BGlobals.BPrj.ThreadSynchroEnde();
+				Palette_Init(true, false, true);
+			}
+		}
+
+		/// <summary>
+		///  Ebenen-Darstellungswerte initialisieren
+		/// </summary>
+		public void Ebenen_Init(bool Kontrollen_Init, bool Text_Init) {
+			try
+			{ if (this.InvokeRequired) { this.BeginInvoke(new DialogDelegate(Ebenen_Init), new object[] { Kontrollen_Init, Text_Init }); return; }
+				EbenenInit = true;
+
+				// In the test version, modes 5 and 6 and contours only are locked, and the stored
+				// mode is limited to 4.
+				if (BGlobals.TESTVERSION)
+				{ Form1_3D_RadioButton.Enabled = false; Form2_3D_RadioButton.Enabled = false; nur_Konturen_CheckBox.Enabled = false; CL3DGlobals.nur_Konturen = false;
+					if (CL3DGlobals.Ebenen_Darstellung > 4) CL3DGlobals.Ebenen_Darstellung = 4; }
+				if (Kontrollen_Init)
+				{
+					Ebenen_SW_TextBox.Text = CL3DGlobals.Ebenen_Schrittweite.ToString(); Ebenen_MZ_TextBox.Text = CL3DGlobals.Ebenen_Mindestzeit.ToString();
+					// A value above the scroll bar maximum is shown at the maximum, while the text
+					// box keeps the real value.
+					if (CL3DGlobals.Ebenen_Schrittweite <= Ebenen_SW_ScrollBar.Maximum) Ebenen_SW_ScrollBar.Value = CL3DGlobals.Ebenen_Schrittweite; else Ebenen_SW_ScrollBar.Value = Ebenen_SW_ScrollBar.Maximum;
+					if (CL3DGlobals.Ebenen_Mindestzeit <= Ebenen_MZ_ScrollBar.Maximum) Ebenen_MZ_ScrollBar.Value = CL3DGlobals.Ebenen_Mindestzeit; else Ebenen_MZ_ScrollBar.Value = Ebenen_MZ_ScrollBar.Maximum;
+					switch (CL3DGlobals.Ebenen_Darstellung)
+					{
+						case 1: Ebenen_2D_RadioButton.Checked = true; break;
+						case 2: Ansicht_2D_RadioButton.Checked = true; break;
+						case 3: Ebenen_3D_RadioButton.Checked = true; break;
+						case 4: Ansicht_3D_RadioButton.Checked = true; break;
+						case 5: Form1_3D_RadioButton.Checked = true; break;
+						case 6: Form2_3D_RadioButton.Checked = true; break;
+					}
+					nur_Konturen_CheckBox.Checked = CL3DGlobals.nur_Konturen;
+				}
+				if (Text_Init)
+				{
+					Darstellung_GroupBox.Text = DD_Texte.EbenenDlg_Texte[userlang, 0, 0]; DialogToolTip.SetToolTip(Darstellung_GroupBox, DD_Texte.EbenenDlg_Texte[userlang, 0, 1]);
+					Ebenen_2D_RadioButton.Text = DD_Texte.EbenenDlg_Texte[userlang, 1, 0]; DialogToolTip.SetToolTip(Ebenen_2D_RadioButton, DD_Texte.EbenenDlg_Texte[userlang, 1, 1]);
+					Ansicht_2D_RadioButton.Text = DD_Texte.EbenenDlg_Texte[userlang, 2, 0]; DialogToolTip.SetToolTip(Ansicht_2D_RadioButton, DD_Texte.EbenenDlg_Texte[userlang, 2, 1]);
+					Ebenen_3D_RadioButton.Text = DD_Texte.EbenenDlg_Texte[userlang, 3, 0]; DialogToolTip.SetToolTip(Ebenen_3D_RadioButton, DD_Texte.EbenenDlg_Texte[userlang, 3, 1]);
+					Ansicht_3D_RadioButton.Text = DD_Texte.EbenenDlg_Texte[userlang, 4, 0]; DialogToolTip.SetToolTip(Ansicht_3D_RadioButton, DD_Texte.EbenenDlg_Texte[userlang, 4, 1]);
+					Form1_3D_RadioButton.Text = DD_Texte.EbenenDlg_Texte[userlang, 5, 0]; DialogToolTip.SetToolTip(Form1_3D_RadioButton, DD_Texte.EbenenDlg_Texte[userlang, 5, 1]);
+					Form2_3D_RadioButton.Text = DD_Texte.EbenenDlg_Texte[userlang, 6, 0]; DialogToolTip.SetToolTip(Form2_3D_RadioButton, DD_Texte.EbenenDlg_Texte[userlang, 6, 1]);
+					Ebenen_SW_GroupBox.Text = DD_Texte.EbenenDlg_Texte[userlang, 7, 0]; DialogToolTip.SetToolTip(Ebenen_SW_TextBox, DD_Texte.EbenenDlg_Texte[userlang, 7, 1]);
+					DialogHilfe.SetHelpString(Ebenen_SW_TextBox, DD_Texte.EbenenDlg_Texte[helplang, 7, 2]); DialogHilfe.SetShowHelp(Ebenen_SW_TextBox, false);
+					Ebenen_MZ_GroupBox.Text = DD_Texte.EbenenDlg_Texte[userlang, 8, 0]; DialogToolTip.SetToolTip(Ebenen_MZ_TextBox, DD_Texte.EbenenDlg_Texte[userlang, 8, 1]);
+					DialogHilfe.SetHelpString(Ebenen_MZ_TextBox, DD_Texte.EbenenDlg_Texte[helplang, 8, 2]); DialogHilfe.SetShowHelp(Ebenen_MZ_TextBox, false);
+					nur_Konturen_CheckBox.Text = DD_Texte.EbenenDlg_Texte[userlang, 9, 0]; DialogToolTip.SetToolTip(nur_Konturen_CheckBox, DD_Texte.EbenenDlg_Texte[userlang, 9, 1]);
+				}
+				// The current values are kept as the values for cancel, but only while the dialog
+				// is not yet marked as initialised.
+				if (!CL3DGlobals.Darstellungdialog_Init)
+				{
+					CL3DGlobals.AbbrEbenen_Darst = CL3DGlobals.Ebenen_Darstellung;
+					CL3DGlobals.Abbrnur_Konturen = CL3DGlobals.nur_Konturen;
+					CL3DGlobals.AbbrEbenen_MZ = CL3DGlobals.Ebenen_Mindestzeit;
+					CL3DGlobals.AbbrEbenen_SW = CL3DGlobals.Ebenen_Schrittweite;
+				}
+				EbenenInit = false;
+			}
+			catch (Exception ex)
+			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); EbenenInit = false; }
+		}
+
+		/// <summary>
+		///  Event Handler für Klick in Ebenen-Darstellungs-RadioButton
+		/// </summary>
+		private void Ebenen_Darstellung_RadioButton_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			// Radio buttons map to modes 1..6. If none is checked, the old mode is kept.
+			if (Ebenen_2D_RadioButton.Checked) CL3DGlobals.Ebenen_Darstellung = 1; else
+				if (Ansicht_2D_RadioButton.Checked) CL3DGlobals.Ebenen_Darstellung = 2; else
+					if (Ebenen_3D_RadioButton.Checked) CL3DGlobals.Ebenen_Darstellung = 3; else
+						if (Ansicht_3D_RadioButton.Checked) CL3DGlobals.Ebenen_Darstellung = 4; else
+							if (Form1_3D_RadioButton.Checked) CL3DGlobals.Ebenen_Darstellung = 5; else
+								if (Form2_3D_RadioButton.Checked) CL3DGlobals.Ebenen_Darstellung = 6;
+			CL3DGlobals.Ausgabezwang = true;
+			BGlobals.BPrj.ThreadSynchroEnde();
+		}
+
+		/// <summary>
+		///  Event-Handler für verlassen Ebenen-Mindestzeit TextBox
+		/// </summary>
+		private void Ebenen_MZ_TextBox_LostFocus(object sender, System.EventArgs e) {
+			int altl = CL3DGlobals.Ebenen_Mindestzeit;
+			try
+			{
+				CL3DGlobals.Ebenen_Mindestzeit = System.Convert.ToInt32(Ebenen_MZ_TextBox.Text);
+				// A negative value is turned down, and the catch restores the old value and its
+				// text.
+				if (CL3DGlobals.Ebenen_Mindestzeit < 0) throw new NotSupportedException();
+				// EbenenInit stops the scroll bar handler from writing the value straight back.
+				EbenenInit = true;
+				if (CL3DGlobals.Ebenen_Mindestzeit <= Ebenen_MZ_ScrollBar.Maximum) Ebenen_MZ_ScrollBar.Value = CL3DGlobals.Ebenen_Mindestzeit; else Ebenen_MZ_ScrollBar.Value = Ebenen_MZ_ScrollBar.Maximum;
+				EbenenInit = false;
+			}
+			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Mindestzeit = altl; Ebenen_MZ_TextBox.Text = altl.ToString(); }
+		}
+
+		/// <summary>
+		///  Event-Handler für bewegen Ebenen-Mindestzeit ScrollBar
+		/// </summary>
+		private void Ebenen_MZ_ScrollBar_ValueChanged(object sender, System.EventArgs e) {
+			if (EbenenInit || CL3DGlobals.Ebenen_Mindestzeit == Ebenen_MZ_ScrollBar.Value) return;
+			// The scroll bar drives the value only for non-negative positions. The text box always
+			// shows the stored value.
+			if (Ebenen_MZ_ScrollBar.Value >= 0) CL3DGlobals.Ebenen_Mindestzeit = Ebenen_MZ_ScrollBar.Value;
+			Ebenen_MZ_TextBox.Text = CL3DGlobals.Ebenen_Mindestzeit.ToString();
+		}
+
+		/// <summary>
+		///  Event-Handler für verlassen Ebenen-Schrittweite TextBox
+		/// </summary>
+		private void Ebenen_SW_TextBox_LostFocus(object sender, System.EventArgs e) {
+			int alts = CL3DGlobals.Ebenen_Schrittweite;
+			try
+			{
+				BGlobals.BPrj.ThreadSynchroStart();
+				CL3DGlobals.Ebenen_Schrittweite = System.Convert.ToInt32(Ebenen_SW_TextBox.Text);
+				// Range checks and updates run only when the value has changed.
+				if (CL3DGlobals.Ebenen_Schrittweite != alts)
+				{
+					if (CL3DGlobals.Ebenen_Schrittweite < 0) throw new NotSupportedException();
+					EbenenInit = true;
+					if (CL3DGlobals.Ebenen_Schrittweite <= Ebenen_SW_ScrollBar.Maximum) Ebenen_SW_ScrollBar.Value = CL3DGlobals.Ebenen_Schrittweite; else Ebenen_SW_ScrollBar.Value = Ebenen_SW_ScrollBar.Maximum;
+					EbenenInit = false;
+					// A redraw is forced only when the step width changes from 0.
+					if (alts == 0) CL3DGlobals.Ausgabezwang = true;
+				}
+			}
+			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Schrittweite = alts; Ebenen_SW_TextBox.Text = alts.ToString(); }
+			finally { BGlobals.BPrj.ThreadSynchroEnde(); }
+		}
+	}
+}
