@@ -521,7 +521,7 @@ namespace CL3D
         }
 
       /* ----------------------------------------------------------------- */
-      public void Generationen_Init(bool Kontrollen_Init, bool Text_Init)
+      public void Generationen_Init(bool Kontrollen_Init, bool Text_Init = false)
         {
 
           // Initialisierung des Generationen-Blatt von Ablauf_Dialog
@@ -701,6 +701,414 @@ namespace CL3D
               BGlobals.BPrj.ThreadSynchroEnde();
             }
         }
+      /* ----------------------------------------------------------------- */
+      public void Gestalten_Init(bool Kontrollen_Init, bool Text_Init = false)
+        {
+          // Initialisierung des Gestalten-Blatt von ABLAUF_DIALOG (Anzeige der Einstellungen)
+          try   // zum Abfangen von Ausnahmefehlern
+            {
+              if (this.InvokeRequired)
+                {
+                  DialogDelegate d = new DialogDelegate(Gestalten_Init);
+                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                }
+              else    // kein Zugriff auf eine andere Methode
+                {
+                  GestaltenInit = true;
+                  // In der Testversion ist der Gestaltungsablauf gesperrt; die Sperre wird bei
+                  // jedem Aufruf erneuert und nirgends aufgehoben.
+                  if (BGlobals.TESTVERSION)
+                    {
+                      Gestalten_CheckBox.Enabled =
+                      Gestaltungsdatei_GroupBox.Enabled =
+                      Regelwechsel_GroupBox.Enabled =
+                      GenAblauf_GroupBox.Enabled = false;
+                    } // if BGlobals.TESTVERSION
+
+                  if (Kontrollen_Init == true)
+                    {
+                      Gestalten_CheckBox.Checked = CL3DGlobals.Gestalten;
+                      Gestaltungsdatei_Label.Text = CL3DGlobals.Gestaltungsablauf_Dateiname.ToString();
+                      ausRRListe_CheckBox.Checked = CL3DGlobals.ausRRListe;
+                      ausGenOrdner_CheckBox.Checked = CL3DGlobals.ausGenOrdner;
+                      Schrw_Leben_TextBox.Text = CL3DGlobals.Schrw_Leben.ToString();
+                      Schrw_Neue_TextBox.Text = CL3DGlobals.Schrw_Neue.ToString();
+                      Schrw_Zufall_CheckBox.Checked = CL3DGlobals.Schrw_Zufall;
+                      Gen_Wechsel_TextBox.Text = CL3DGlobals.Gen_Wechsel.ToString();
+                      Gen_Ende_TextBox.Text = CL3DGlobals.Gen_Ende.ToString();
+                      Gen0_Nachfrage_CheckBox.Checked = CL3DGlobals.Gen0_Nachfrage;
+                    } // if Kontrollen_Init == true
+                  if (Text_Init == true)
+                    {
+                      Gestalten_CheckBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 0, 0];
+                      DialogToolTip.SetToolTip(this.Gestalten_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 0, 1]);
+                      DialogHilfe.SetHelpString(Gestalten_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 0, 2]);
+                      DialogHilfe.SetShowHelp(Gestalten_CheckBox, false);
+
+                      Gestaltungsdatei_GroupBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 1, 0];
+                      DialogToolTip.SetToolTip(this.Gestaltungsdatei_Label,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 1, 1]);
+                      DialogHilfe.SetHelpString(Gestaltungsdatei_Label,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 1, 2]);
+                      DialogHilfe.SetShowHelp(Gestaltungsdatei_Label, false);
+
+                      Regelwechsel_GroupBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 2, 0];
+                      DialogToolTip.SetToolTip(this.Regelwechsel_GroupBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 2, 1]);
+                      DialogHilfe.SetHelpString(Regelwechsel_GroupBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 2, 2]);
+                      DialogHilfe.SetShowHelp(Regelwechsel_GroupBox, false);
+
+                      ausRRListe_CheckBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 3, 0];
+                      DialogToolTip.SetToolTip(this.ausRRListe_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 3, 1]);
+                      DialogHilfe.SetHelpString(ausRRListe_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 3, 2]);
+                      DialogHilfe.SetShowHelp(ausRRListe_CheckBox, false);
+
+                      ausGenOrdner_CheckBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 4, 0];
+                      DialogToolTip.SetToolTip(this.ausGenOrdner_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 4, 1]);
+                      DialogHilfe.SetHelpString(ausGenOrdner_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 4, 2]);
+                      DialogHilfe.SetShowHelp(ausGenOrdner_CheckBox, false);
+
+                      Schrw_Leben_Label.Text = AD_Texte.GestaltenDlg_Texte[userlang, 5, 0];
+                      DialogToolTip.SetToolTip(this.Schrw_Leben_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 5, 1]);
+                      DialogHilfe.SetHelpString(Schrw_Leben_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 5, 2]);
+                      DialogHilfe.SetShowHelp(Schrw_Leben_TextBox, false);
+
+                      Schrw_Neue_Label.Text = AD_Texte.GestaltenDlg_Texte[userlang, 6, 0];
+                      DialogToolTip.SetToolTip(this.Schrw_Neue_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 6, 1]);
+                      DialogHilfe.SetHelpString(Schrw_Neue_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 6, 2]);
+                      DialogHilfe.SetShowHelp(Schrw_Neue_TextBox, false);
+
+                      Schrw_Zufall_CheckBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 7, 0];
+                      DialogToolTip.SetToolTip(this.Schrw_Zufall_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 7, 1]);
+                      DialogHilfe.SetHelpString(Schrw_Zufall_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 7, 2]);
+                      DialogHilfe.SetShowHelp(Schrw_Zufall_CheckBox, false);
+
+                      GenAblauf_GroupBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 8, 0];
+                      DialogToolTip.SetToolTip(this.GenAblauf_GroupBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 8, 1]);
+                      DialogHilfe.SetHelpString(GenAblauf_GroupBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 8, 2]);
+                      DialogHilfe.SetShowHelp(GenAblauf_GroupBox, false);
+
+                      Gen_Wechsel_Label.Text = AD_Texte.GestaltenDlg_Texte[userlang, 9, 0];
+                      DialogToolTip.SetToolTip(this.Gen_Wechsel_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 9, 1]);
+                      DialogHilfe.SetHelpString(Gen_Wechsel_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 9, 2]);
+                      DialogHilfe.SetShowHelp(Gen_Wechsel_TextBox, false);
+
+                      Gen_Ende_Label.Text = AD_Texte.GestaltenDlg_Texte[userlang, 10, 0];
+                      DialogToolTip.SetToolTip(this.Gen_Ende_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 10, 1]);
+                      DialogHilfe.SetHelpString(Gen_Ende_TextBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 10, 2]);
+                      DialogHilfe.SetShowHelp(Gen_Ende_TextBox, false);
+
+                      Gen0_Nachfrage_CheckBox.Text = AD_Texte.GestaltenDlg_Texte[userlang, 11, 0];
+                      DialogToolTip.SetToolTip(this.Gen0_Nachfrage_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[userlang, 11, 1]);
+                      DialogHilfe.SetHelpString(Gen0_Nachfrage_CheckBox,
+                      AD_Texte.GestaltenDlg_Texte[helplang, 11, 2]);
+                      DialogHilfe.SetShowHelp(Gen0_Nachfrage_CheckBox, false);
+                    } // if Text_Init == true
+                  // Abbrechen-Kopien nur beim ersten Aufruf nach dem Oeffnen, wie in Generationen_Init
+                  if (!CL3DGlobals.Ablaufdialog_Init)
+                    {
+                      CL3DGlobals.AbbrGestalten = CL3DGlobals.Gestalten;
+                      CL3DGlobals.AbbrausRRListe = CL3DGlobals.ausRRListe;
+                      CL3DGlobals.AbbrausGenOrdner = CL3DGlobals.ausGenOrdner;
+                      CL3DGlobals.AbbrSchrw_Leben = CL3DGlobals.Schrw_Leben;
+                      CL3DGlobals.AbbrSchrw_Neue = CL3DGlobals.Schrw_Neue;
+                      CL3DGlobals.AbbrSchrw_Zufall = CL3DGlobals.Schrw_Zufall;
+                      CL3DGlobals.AbbrGen_Wechsel = CL3DGlobals.Gen_Wechsel;
+                      CL3DGlobals.AbbrGen_Ende = CL3DGlobals.Gen_Ende;
+                      CL3DGlobals.AbbrGen0_Nachfrage = CL3DGlobals.Gen0_Nachfrage;
+                    } // if (!CL3DGlobals.Ablaufdialog_Init)
+
+                  if (GestaltenInit) { GestaltenInit = false; }
+                } // kein Zugriff auf eine andere Methode
+            }
+          catch (Exception Ausnahme)
+            {
+              BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
+              GestaltenInit = false;
+            }
+        }   // ABLAUF_DIALOG_Gestalten_Init
+
+      /* ----------------------------------------------------------------- */
+      public void Suchen_Init(bool Kontrollen_Init, bool Text_Init)
+        {
+          // Initialisierung des Suchen-Blatt von ABLAUF_DIALOG (Anzeige der Einstellungen)
+          try   // zum Abfangen von Ausnahmefehlern
+            {
+              if (this.InvokeRequired)
+                {
+                  DialogDelegate d = new DialogDelegate(Suchen_Init);
+                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                }
+              else    // kein Zugriff auf eine andere Methode
+                {
+                  SuchenInit = true;
+                  if (Kontrollen_Init == true)
+                    {
+                      Suchen_Farbtiefe_TextBox.Text = CL3DGlobals.Suchen_Farbtiefe.ToString();
+                      Suchen_Speichern_CheckBox.Checked = CL3DGlobals.Suchen_Speichern;
+                      Suchen_GenDatei_Speichern_CheckBox.Checked = CL3DGlobals.Suchen_GenDatei_Speichern;
+                      Suchen_Gen_0_veraendern_CheckBox.Checked = CL3DGlobals.Suchen_Gen_0_veraendern;
+                      Suchen_Gen_0_automatisch_CheckBox.Checked = CL3DGlobals.Suchen_Gen_0_automatisch;
+                      Durchlaeufe_TextBox.Text = CL3DGlobals.Suchen_Gen_0_Durchlaeufe.ToString();
+                      // Gleiche Form wie im Sekundentakt des Hauptfensters, das den Wert danach fortschreibt
+                      Gen0_Koord_Label.Text = "Koord_" + CL3DGlobals.Gen_0_Koord_Index.ToString();
+                    } // if Kontrollen_Init == true
+                  if (Text_Init == true)
+                    {
+                      Farbtiefe_GroupBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 0, 0];
+                      DialogToolTip.SetToolTip(this.Suchen_Farbtiefe_TextBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 0, 1]);
+                      DialogHilfe.SetHelpString(Suchen_Farbtiefe_TextBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 0, 2]);
+                      DialogHilfe.SetShowHelp(Suchen_Farbtiefe_TextBox, false);
+
+                      Farbtiefe_aktuell_Label.Text = AD_Texte.SuchenDlg_Texte[userlang, 1, 0];
+                      DialogToolTip.SetToolTip(this.Farbtiefe_Suchen_Label,
+                      AD_Texte.SuchenDlg_Texte[userlang, 1, 1]);
+                      DialogHilfe.SetHelpString(Farbtiefe_Suchen_Label,
+                      AD_Texte.SuchenDlg_Texte[helplang, 1, 2]);
+                      DialogHilfe.SetShowHelp(Farbtiefe_Suchen_Label, false);
+
+                      Speichern_GroupBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 2, 0];
+                      DialogToolTip.SetToolTip(this.Speichern_GroupBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 2, 1]);
+                      DialogHilfe.SetHelpString(Speichern_GroupBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 2, 2]);
+                      DialogHilfe.SetShowHelp(Speichern_GroupBox, false);
+
+                      Suchen_Speichern_CheckBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 3, 0];
+                      DialogToolTip.SetToolTip(this.Suchen_Speichern_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 3, 1]);
+                      DialogHilfe.SetHelpString(Suchen_Speichern_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 3, 2]);
+                      DialogHilfe.SetShowHelp(Suchen_Speichern_CheckBox, false);
+
+                      Suchen_GenDatei_Speichern_CheckBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 4, 0];
+                      DialogToolTip.SetToolTip(this.Suchen_GenDatei_Speichern_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 4, 1]);
+                      DialogHilfe.SetHelpString(Suchen_GenDatei_Speichern_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 4, 2]);
+                      DialogHilfe.SetShowHelp(Suchen_GenDatei_Speichern_CheckBox, false);
+
+                      Suchen_Gen0_GroupBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 5, 0];
+                      DialogToolTip.SetToolTip(this.Suchen_Gen0_GroupBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 5, 1]);
+                      DialogHilfe.SetHelpString(Suchen_Gen0_GroupBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 5, 2]);
+                      DialogHilfe.SetShowHelp(Suchen_Gen0_GroupBox, false);
+
+                      Suchen_Gen_0_veraendern_CheckBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 6, 0];
+                      DialogToolTip.SetToolTip(this.Suchen_Gen_0_veraendern_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 6, 1]);
+                      DialogHilfe.SetHelpString(Suchen_Gen_0_veraendern_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 6, 2]);
+                      DialogHilfe.SetShowHelp(Suchen_Gen_0_veraendern_CheckBox, false);
+
+                      Suchen_Gen_0_automatisch_CheckBox.Text = AD_Texte.SuchenDlg_Texte[userlang, 7, 0];
+                      DialogToolTip.SetToolTip(this.Suchen_Gen_0_automatisch_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 7, 1]);
+                      DialogHilfe.SetHelpString(Suchen_Gen_0_automatisch_CheckBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 7, 2]);
+                      DialogHilfe.SetShowHelp(Suchen_Gen_0_automatisch_CheckBox, false);
+
+                      Durchlaeufe_Label.Text = AD_Texte.SuchenDlg_Texte[userlang, 8, 0];
+                      DialogToolTip.SetToolTip(this.Durchlaeufe_TextBox,
+                      AD_Texte.SuchenDlg_Texte[userlang, 8, 1]);
+                      DialogHilfe.SetHelpString(Durchlaeufe_TextBox,
+                      AD_Texte.SuchenDlg_Texte[helplang, 8, 2]);
+                      DialogHilfe.SetShowHelp(Durchlaeufe_TextBox, false);
+
+                      Gen0_Koord_Text_Label.Text = AD_Texte.SuchenDlg_Texte[userlang, 9, 0];
+                      DialogToolTip.SetToolTip(this.Gen0_Koord_Label,
+                      AD_Texte.SuchenDlg_Texte[userlang, 9, 1]);
+                      DialogHilfe.SetHelpString(Gen0_Koord_Label,
+                      AD_Texte.SuchenDlg_Texte[helplang, 9, 2]);
+                      DialogHilfe.SetShowHelp(Gen0_Koord_Label, false);
+                    } // if Text_Init == true
+                  if (!CL3DGlobals.Ablaufdialog_Init)
+                    {
+                      CL3DGlobals.AbbrSuchen_Farbtiefe = CL3DGlobals.Suchen_Farbtiefe;
+                      CL3DGlobals.AbbrSuchen_Speichern = CL3DGlobals.Suchen_Speichern;
+                      CL3DGlobals.AbbrSuchen_GenDatei_Speichern = CL3DGlobals.Suchen_GenDatei_Speichern;
+                      CL3DGlobals.AbbrSuchen_Gen_0_veraendern = CL3DGlobals.Suchen_Gen_0_veraendern;
+                      CL3DGlobals.AbbrSuchen_Gen_0_automatisch = CL3DGlobals.Suchen_Gen_0_automatisch;
+                      CL3DGlobals.AbbrSuchen_Gen_0_Durchlaeufe = CL3DGlobals.Suchen_Gen_0_Durchlaeufe;
+                    } // if (!CL3DGlobals.Ablaufdialog_Init)
+
+                  if (SuchenInit) { SuchenInit = false; }
+                } // kein Zugriff auf eine andere Methode
+            }
+          catch (Exception Ausnahme)
+            {
+              BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
+              SuchenInit = false;
+            }
+        }   // ABLAUF_DIALOG_Suchen_Init
+
+      /* ----------------------------------------------------------------- */
+      public void Klang_Init(bool Kontrollen_Init, bool Text_Init)
+        {
+          // Initialisierung des Klang-Blatt von ABLAUF_DIALOG (Anzeige der Einstellungen)
+          try   // zum Abfangen von Ausnahmefehlern
+            {
+              if (this.InvokeRequired)
+                {
+                  DialogDelegate d = new DialogDelegate(Klang_Init);
+                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                }
+              else    // kein Zugriff auf eine andere Methode
+                {
+                  KlangInit = true;
+                  if (Kontrollen_Init == true)
+                    {
+                      Klangtakt_TextBox.Text = CL3DGlobals.ClKlangtakt.ToString();
+                      Klangmodus_TextBox.Text = CL3DGlobals.ClKlangmodus.ToString();
+                      Leerfeldpos_TextBox.Text = CL3DGlobals.ClLeerfeldpos.ToString();
+                      Klangtiefe_TextBox.Text = CL3DGlobals.ClKlangtiefe.ToString();
+                      Musterausgabe_CheckBox.Checked = CL3DGlobals.Musterausgabe;
+                      // Startwert der Anzeige; danach schreibt sie das Hauptfenster bei jedem neuen Klangtakt
+                      if (CL3DGlobals.Color3DLIFE != null && CL3DGlobals.Color3DLIFE.CLife3D != null)
+                          Zellen_s_Ausgabelabel.Text = CL3DGlobals.Color3DLIFE.CLife3D.Klangtakt.ToString();
+                    } // if Kontrollen_Init == true
+                  if (Text_Init == true)
+                    {
+                      Klangtakt_GroupBox.Text = AD_Texte.KlangDlg_Texte[userlang, 0, 0];
+                      DialogToolTip.SetToolTip(this.Klangtakt_TextBox,
+                      AD_Texte.KlangDlg_Texte[userlang, 0, 1]);
+                      DialogHilfe.SetHelpString(Klangtakt_TextBox,
+                      AD_Texte.KlangDlg_Texte[helplang, 0, 2]);
+                      DialogHilfe.SetShowHelp(Klangtakt_TextBox, false);
+
+                      Zellen_s_Label.Text = AD_Texte.KlangDlg_Texte[userlang, 1, 0];
+                      DialogToolTip.SetToolTip(this.Zellen_s_Ausgabelabel,
+                      AD_Texte.KlangDlg_Texte[userlang, 1, 1]);
+                      DialogHilfe.SetHelpString(Zellen_s_Ausgabelabel,
+                      AD_Texte.KlangDlg_Texte[helplang, 1, 2]);
+                      DialogHilfe.SetShowHelp(Zellen_s_Ausgabelabel, false);
+
+                      Klangmodus_GroupBox.Text = AD_Texte.KlangDlg_Texte[userlang, 2, 0];
+                      DialogToolTip.SetToolTip(this.Klangmodus_TextBox,
+                      AD_Texte.KlangDlg_Texte[userlang, 2, 1]);
+                      DialogHilfe.SetHelpString(Klangmodus_TextBox,
+                      AD_Texte.KlangDlg_Texte[helplang, 2, 2]);
+                      DialogHilfe.SetShowHelp(Klangmodus_TextBox, false);
+
+                      Leerfeldpos_GroupBox.Text = AD_Texte.KlangDlg_Texte[userlang, 3, 0];
+                      DialogToolTip.SetToolTip(this.Leerfeldpos_TextBox,
+                      AD_Texte.KlangDlg_Texte[userlang, 3, 1]);
+                      DialogHilfe.SetHelpString(Leerfeldpos_TextBox,
+                      AD_Texte.KlangDlg_Texte[helplang, 3, 2]);
+                      DialogHilfe.SetShowHelp(Leerfeldpos_TextBox, false);
+
+                      Klangtiefe_GroupBox.Text = AD_Texte.KlangDlg_Texte[userlang, 4, 0];
+                      DialogToolTip.SetToolTip(this.Klangtiefe_TextBox,
+                      AD_Texte.KlangDlg_Texte[userlang, 4, 1]);
+                      DialogHilfe.SetHelpString(Klangtiefe_TextBox,
+                      AD_Texte.KlangDlg_Texte[helplang, 4, 2]);
+                      DialogHilfe.SetShowHelp(Klangtiefe_TextBox, false);
+
+                      Musterausgabe_CheckBox.Text = AD_Texte.KlangDlg_Texte[userlang, 5, 0];
+                      DialogToolTip.SetToolTip(this.Musterausgabe_CheckBox,
+                      AD_Texte.KlangDlg_Texte[userlang, 5, 1]);
+                      DialogHilfe.SetHelpString(Musterausgabe_CheckBox,
+                      AD_Texte.KlangDlg_Texte[helplang, 5, 2]);
+                      DialogHilfe.SetShowHelp(Musterausgabe_CheckBox, false);
+                    } // if Text_Init == true
+                  if (!CL3DGlobals.Ablaufdialog_Init)
+                    {
+                      CL3DGlobals.AbbrClKlangtakt = CL3DGlobals.ClKlangtakt;
+                      CL3DGlobals.AbbrClKlangmodus = CL3DGlobals.ClKlangmodus;
+                      CL3DGlobals.AbbrMusterausgabe = CL3DGlobals.Musterausgabe;
+                      CL3DGlobals.AbbrClLeerfeldpos = CL3DGlobals.ClLeerfeldpos;
+                      CL3DGlobals.AbbrClKlangtiefe = CL3DGlobals.ClKlangtiefe;
+                    } // if (!CL3DGlobals.Ablaufdialog_Init)
+
+                  if (KlangInit) { KlangInit = false; }
+                } // kein Zugriff auf eine andere Methode
+            }
+          catch (Exception Ausnahme)
+            {
+              BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
+              KlangInit = false;
+            }
+        }   // ABLAUF_DIALOG_Klang_Init
+
+      /* ----------------------------------------------------------------- */
+      public void Sounds_Init(bool Kontrollen_Init, bool Text_Init)
+        {
+          // Initialisierung des Sounds-Blatt von ABLAUF_DIALOG (Anzeige der Einstellungen)
+          try   // zum Abfangen von Ausnahmefehlern
+            {
+              if (this.InvokeRequired)
+                {
+                  DialogDelegate d = new DialogDelegate(Sounds_Init);
+                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                }
+              else    // kein Zugriff auf eine andere Methode
+                {
+                  SoundsInit = true;
+                  if (Kontrollen_Init == true)
+                    {
+                      // Bit i von ClSounds erlaubt den Klang i + 1
+                      for (int i = 0; i < Sounds_CheckBox.Length; i++)
+                        {
+                          Sounds_CheckBox[i].Checked = (CL3DGlobals.ClSounds & (1 << i)) != 0;
+                        }
+                      Klangthema_TextBox.Text = CL3DGlobals.ClKlangthema.ToString();
+                    } // if Kontrollen_Init == true
+                  if (Text_Init == true)
+                    {
+                      Sounds_GroupBox.Text = AD_Texte.SoundsDlg_Texte[userlang, 0, 0];
+                      for (int i = 0; i < Sounds_CheckBox.Length; i++)
+                        {
+                          DialogToolTip.SetToolTip(this.Sounds_CheckBox[i],
+                          AD_Texte.SoundsDlg_Texte[userlang, 0, 1]);
+                          DialogHilfe.SetHelpString(Sounds_CheckBox[i],
+                          AD_Texte.SoundsDlg_Texte[helplang, 0, 2]);
+                          DialogHilfe.SetShowHelp(Sounds_CheckBox[i], false);
+                        }
+
+                      Klangthema_GroupBox.Text = AD_Texte.SoundsDlg_Texte[userlang, 1, 0];
+                      DialogToolTip.SetToolTip(this.Klangthema_TextBox,
+                      AD_Texte.SoundsDlg_Texte[userlang, 1, 1]);
+                      DialogHilfe.SetHelpString(Klangthema_TextBox,
+                      AD_Texte.SoundsDlg_Texte[helplang, 1, 2]);
+                      DialogHilfe.SetShowHelp(Klangthema_TextBox, false);
+                    } // if Text_Init == true
+                  if (!CL3DGlobals.Ablaufdialog_Init)
+                    {
+                      CL3DGlobals.AbbrClSounds = CL3DGlobals.ClSounds;
+                    } // if (!CL3DGlobals.Ablaufdialog_Init)
+
+                  if (SoundsInit) { SoundsInit = false; }
+                } // kein Zugriff auf eine andere Methode
+            }
+          catch (Exception Ausnahme)
+            {
+              BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
+              SoundsInit = false;
+            }
+        }   // ABLAUF_DIALOG_Sounds_Init
       /* ----------------------------------------------------------------- */
     }
   }

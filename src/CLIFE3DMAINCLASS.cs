@@ -1,8 +1,5 @@
 using System;
 using System.Windows.Forms;
-using Microsoft.DirectX;
-using Microsoft.DirectX.DirectSound;
-using Microsoft.DirectX.AudioVideoPlayback;
 
 namespace CL3D
 {

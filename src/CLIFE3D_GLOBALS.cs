@@ -13,11 +13,6 @@ public class CLIFE3D_GLOBALS
 	/// CLIFE3D reach one common set of values.
 	/// </summary>
 	public BASIS_GLOBALS BGlobals;
-	public CLIFE3D_Sounddaten[] SoundWeck_BA = new CLIFE3D_Sounddaten[2];
-	public CLIFE3D_Sounddaten[] SoundWeck_CD = new CLIFE3D_Sounddaten[2];
-	public CLIFE3D_Sounddaten[] SoundK4Qs_CD = new CLIFE3D_Sounddaten[2];
-	public CLIFE3D_Sounddaten[] SoundK4Qs_GH = new CLIFE3D_Sounddaten[2];
-	public CLIFE3D_Sounddaten SoundMusic = new CLIFE3D_Sounddaten();
 
 	/// <summary>  Struktur in welcher die Koordinaten einer Bodenzelle fuer die Initialisierung
 	///  des Gestaltungsablaufes vom Startlebensmodell gespeichert werden.
@@ -30,20 +25,15 @@ public class CLIFE3D_GLOBALS
 	/// <summary>
 	/// Fixed capacity of 255 start coordinates; a start model with more ground cells does not fit.
 	/// </summary>
-	public XYZ_Koordinaten[] Gen_0_Koord = new XYZ_Koordinaten[255];
+	public BASIS_GLOBALS.Point3D[] Gen_0_Koord = new BASIS_GLOBALS.Point3D[255];
 
-	public CLIFE3D_PlaystationsFarben[] PS1Farben = new CLIFE3D_PlaystationsFarben[16];
-	public CLIFE3D_PlaystationsFarben[] PS2Farben = new CLIFE3D_PlaystationsFarben[17];
-	public CALIFE3D Color3DLIFE;
+	public COLOR_3D_LIFE Color3DLIFE;
 	public CLIFE3D CLife3DNull;
 	/// <summary>
 	/// Three model instances; the calculating one is handed to RECHNEN as CLife3D_RECHNEN.
 	/// </summary>
 	public CLIFE3D[] CLife3D = new CLIFE3D[3];
 
-	public CLIFE3D_TRIP Trip_Init, Trip_PSInit;
-	public CLIFE3D_TRIP[] Trip = new CLIFE3D_TRIP[2], Trip_PS = new CLIFE3D_TRIP[2];
-	public CLIFE3D_TRIP_Bewegung[] TripB = new CLIFE3D_TRIP_Bewegung[2], TripB_Blickpunkt = new CLIFE3D_TRIP_Bewegung[2];
 
 	/// <summary>  Ordnerpfad des Programmes.
 	/// </summary>
@@ -51,7 +41,7 @@ public class CLIFE3D_GLOBALS
 	/// <summary>  Dateipfad der RegelRahmenTexte.txt
 	/// </summary>
 	public string RR_Dateiname;
-	public string Gestaltungsablauf_Dateiname;
+	public System.Text.StringBuilder Gestaltungsablauf_Dateiname = new System.Text.StringBuilder(260);
 	public string Gestaltungsablauf_Ordnerpfad;
 	public string Suchen_Dateiname;
 	public System.Text.StringBuilder Gen_Dateiname = new System.Text.StringBuilder(260);
@@ -216,7 +206,194 @@ public class CLIFE3D_GLOBALS
 	public System.IO.StreamReader DrehPointDatei;
 	public System.IO.StreamReader EditTextDatei;
 	public System.IO.StreamReader GenDatei;
-	public BinContainerReader ModellbildDatei;
 	public System.IO.StreamReader ProjektDatei;
 	public System.IO.StreamReader SuchenDatei;
+
+	/// <summary>  Anzahl der Hintergrundpuffer der Klangausgabe.
+	/// </summary>
+	public readonly int CL3DBACKBUFFERANZ = 2;
+
+	/// <summary>  Anzeigewerte der Zellengröße im ganzzahligen Modus, die Werte unter 1 zuerst.
+	/// </summary>
+	public static readonly float[] EDITANZ_EINF =
+	{
+		0.125f, 0.2f, 0.25f, 0.5f, 1, 2, 3, 4, 5, 6, 7, 8, 9, 10, 11, 12, 13, 14, 15, 16,
+		17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30, 31, 32, 33, 34, 35, 36
+	};
+	/// <summary>  Anzeigewerte der Zellengröße im Dezimalmodus.
+	/// </summary>
+	public static readonly float[] EDITANZ_DEZI =
+	{
+		0.1f, 0.125f, 0.15f, 0.2f, 0.25f, 0.3f, 0.35f, 0.4f, 0.5f, 0.6f, 0.7f, 0.8f, 0.9f,
+		1, 1.25f, 1.5f, 1.75f, 2, 2.25f, 2.5f, 2.75f, 3, 3.25f, 3.5f, 3.75f, 4,
+		4.5f, 5, 5.5f, 6, 6.5f, 7, 7.5f, 8,
+		9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30,
+		31, 32, 33, 34, 35, 36, 37, 38, 39, 40, 41
+	};
+	/// <summary>  Zellengröße zu EDITANZ_DEZI; die Einträge 0 bis 7 liegen unter 0.5.
+	/// </summary>
+	public static readonly float[] Z_D_DEZI = (float[])EDITANZ_DEZI.Clone();
+	/// <summary>  Zoompotenz zu EDITANZ_DEZI: > 4 Pixel je Zelle, 1 bis 4 Ausgabe über Z_d, &lt; 0 Zellen je Pixel.
+	/// </summary>
+	public static readonly int[] ZPGR_DEZI =
+	{
+		-10, -8, -7, -5, -4, -3, -3, -3, -2, -2, -1, -1, -1,
+		1, 1, 1, 1, 2, 2, 2, 2, 3, 3, 3, 3, 4,
+		4, 5, 4, 6, 4, 7, 4, 8,
+		9, 10, 11, 12, 13, 14, 15, 16, 17, 18, 19, 20, 21, 22, 23, 24, 25, 26, 27, 28, 29, 30,
+		31, 32, 33, 34, 35, 36, 37, 38, 39, 40, 41
+	};
+
+	// Programmablauf
+	public bool Prog_Init;
+	public bool AktGen;
+	public bool Ende;
+	public bool Ausgabezwang;
+	public bool LMTaste;
+	public System.Drawing.Point CursorPos;
+	public System.Drawing.Point MausZellenPos;
+	public int DS_Art;
+	public int Gr_Init;
+	public int ClGrafikklangInit;
+	public int Ebenen_Ausgaben;
+	public double Matrix_Speicherbedarf;
+	public string CL3D_Daten_FileNamePath;
+	public System.Windows.Forms.ToolStripMenuItem[] ProgrammMenueItems;
+	public System.Windows.Forms.ToolStripMenuItem[] KontextMenueItems;
+	public System.Windows.Forms.StatusStrip CLife3D_StBar;
+	public bool Blinker;
+	public System.Timers.Timer BlinkerTimer;
+	public int Tonsignal;
+	public jkDSound.DIRECTSOUND DSound;
+
+	// Grafik
+	public int Grafikmodus = 202;
+	public int Zellenausgabemodus;
+	public float Zellen_d = 8;
+	public float Z_dDef = 8;
+	public int ZPGr = 8;
+	public bool ZPGrvar;
+	public bool ZPGrkleiner1;
+	public bool Dezimaler_Z_d;
+	public int Z_d_Einf_Index = 11;
+	public int Z_d_Dezi_Index = 33;
+	public int ClHalbe2;
+	/// <summary>  Sichtbare Spalten (X) und Zeilen (Y) der Matrix.
+	/// </summary>
+	public System.Drawing.Point FensterGr;
+	/// <summary>  Matrixposition (1-basiert) der linken oberen Ecke des Ausschnitts.
+	/// </summary>
+	public System.Drawing.Point MatrAusgNp = new System.Drawing.Point(3, 3);
+	public int Ebenen_Darstellung = 2;
+	public bool nur_Konturen;
+	public int Ebenen_Mindestzeit;
+	public int Ebenen_Schrittweite;
+	public int Mindestzeit = 100;
+	public int Schrittweite = 1;
+	public int Raumgrafik;
+	public bool Raumgrafik_Farbwechsel;
+	public int Umgebungslichtwert = 100;
+	public bool neuer_Umgebungslichtwert;
+	public bool Lichtsensor_aktiv;
+	public System.Drawing.PointF Raumfaktor;
+	public System.Drawing.Rectangle RaumbodenRect;
+
+	// Farben
+	public int Farbmodus = 1;
+	public int Farbwechsel = 1;
+	public int Farbmischung;
+	public bool bunte_Generationen;
+	public bool eine_Grundfarbe;
+	public bool Grundfarben_fortlaufend;
+	public bool WindowsFarbendialog;
+	public int Grundfarbenzuwachs = 1;
+	public int Farbschrw_rot = 12, Farbschrw_gruen = 12, Farbschrw_blau = 12;
+	public int Farbfeldanzeige = 1;
+	public int Farbfeldindex = 1;
+	public int Farbendialog;
+	/// <summary>  Index der Palettenliste; 4 ist die Anwenderpalette ZPalAnwender.
+	/// </summary>
+	public int PalettenListenIndex;
+	/// <summary>  Eingebaute Paletten, Index wie PalettenListenIndex (Eintrag 4 ist ZPalAnwender).
+	/// </summary>
+	public System.Drawing.Color[][] Paletten;
+	/// <summary>  Anwenderpalette: Eintrag 0 Hintergrund, 1 Mittelgrau, 2 Randfarbe, ab 3 16 Reihen zu 16 Farben.
+	/// </summary>
+	public System.Drawing.Color[] ZPalAnwender = new System.Drawing.Color[259];
+	/// <summary>  Die Palette, mit der gezeichnet wird: die von PalettenListenIndex gewählte.
+	/// </summary>
+	public System.Drawing.Color[] ZellenPal => PalettenListenIndex == 4 ? ZPalAnwender : Paletten[PalettenListenIndex];
+	public System.Text.StringBuilder Pal_Dateiname = new System.Text.StringBuilder(260);
+	public System.Text.StringBuilder Pal_Dateititel = new System.Text.StringBuilder(260);
+
+	// Regelrahmen und Gestalten
+	public System.Text.StringBuilder RRDateiname = new System.Text.StringBuilder(260);
+	public System.Text.StringBuilder RRDateititel = new System.Text.StringBuilder(260);
+	public string RRAlpha_Leben = "", RRAlpha_Neue = "", RRAlpha_Kommentar = "";
+	public System.Text.StringBuilder Gen_0_RR = new System.Text.StringBuilder(127);
+	public int Gen_0_Koord_Index;
+	public bool Suchen_GenDatei_Speichern;
+	public bool Suchen_Gen_0_veraendern;
+	public bool Suchen_Gen_0_automatisch;
+	public int Suchen_Gen_0_Durchlaeufe = 30;
+
+	// Klang
+	public bool Klanggrafik;
+	public bool Leerfeldpunkt;
+	public bool Sound_Bewegung;
+	public bool Musterausgabe;
+	public int ClKlangmodus = 1;
+	public int ClLeerfeldpos = 1;
+	public int ClKlangtiefe = 1;
+	public int ClKlangtakt = 100;
+	public int ClSounds = 16777215;
+	public int ClKlangthema = 1;
+	public System.Text.StringBuilder Klang_Dateiname = new System.Text.StringBuilder(260);
+	public int[] ClSoundsLautstaerke = new int[24];
+
+	// Dialoge und ihre Abbrechen-Kopien
+	public int AblaufDialogSeite, DarstellungDialogSeite;
+	public bool Ablaufdialog_Init, Darstellungdialog_Init;
+	public int AbbrRRLeben, AbbrRRNeue, AbbrMindestzeit, AbbrSchrittweite, AbbrRRIndex;
+	public string[] AbbrRRAdr = new string[25];
+	public bool AbbrGestalten, AbbrausRRListe, AbbrausGenOrdner, AbbrSchrw_Zufall, AbbrGen0_Nachfrage;
+	public int AbbrSchrw_Leben, AbbrSchrw_Neue, AbbrGen_Wechsel, AbbrGen_Ende;
+	public int AbbrSuchen_Farbtiefe, AbbrSuchen_Gen_0_Durchlaeufe;
+	public bool AbbrSuchen_Speichern, AbbrSuchen_GenDatei_Speichern, AbbrSuchen_Gen_0_veraendern, AbbrSuchen_Gen_0_automatisch;
+	public int AbbrClKlangtakt, AbbrClKlangmodus, AbbrClLeerfeldpos, AbbrClKlangtiefe, AbbrClSounds;
+	public bool AbbrMusterausgabe;
+	public int AbbrGrafikmodus, AbbrPalettenListenIndex;
+	public float AbbrZellen_d;
+	public bool AbbrZPGrvar, AbbrZPGrkleiner1, AbbrDezimaler_Z_d;
+	public int AbbrFarbmodus, AbbrFarbwechsel, AbbrFarbmischung, AbbrFarbanzahl;
+	public int AbbrFarbschrw_rot, AbbrFarbschrw_gruen, AbbrFarbschrw_blau;
+	public bool Abbrbunte_Generationen, Abbreine_Grundfarbe, AbbrGrundfarben_fortlaufend, AbbrWindowsFarbendialog;
+	public System.Drawing.Color[] AbbrGesamtZPalAnwender = new System.Drawing.Color[259];
+	public int AbbrEbenen_Darst, AbbrEbenen_MZ, AbbrEbenen_SW;
+	public bool Abbrnur_Konturen;
+	public int AbbrRaumgrafik, AbbrUmgebungslichtwert;
+	public bool AbbrRaumgrafik_Farbwechsel, AbbrLichtsensor_aktiv;
+	public bool AbbrKlanggrafik, AbbrSound_Bewegung, AbbrLeerfeldpunkt;
+
+	/// <summary>  Legt die Vorgabewerte für den ersten Programmstart an.
+	/// </summary>
+	public CLIFE3D_GLOBALS(COLOR_3D_LIFE Color_3D_LIFE, BASIS_GLOBALS BasisGlobals)
+	{
+		Color3DLIFE = Color_3D_LIFE;
+		_ = new CLIFE3D_MENUE_TEXTE();
+		BGlobals = BasisGlobals;
+		for (int i = 0; i < RRAdr.Length; i++)
+		{
+			RRAdr[i] = new System.Text.StringBuilder(127);
+		}
+		Gen_0_Koord[0].X = Gen_0_Koord[0].Y = Gen_0_Koord[0].Z = -1;
+		Farbanzahl = 256;
+		Schrw_Leben = 1;
+		Schrw_Neue = 25;
+		Gen_Wechsel = 10;
+		Gen_Ende = 100;
+		Suchen_Farbtiefe = 50;
+		Paletten = CLIFE3D_PROCS.Eingebaute_Paletten();
+		System.Array.Copy(Paletten[0], ZPalAnwender, 259);
+	}
 }

@@ -8,7 +8,7 @@ using System.Media;
 using System.Windows.Forms; 
 using Windows.Devices.Sensors;
 
-using jkBPrj; 
+using zenraTra; 
 using jkDSound; 
 
 #endregion Using-Direktiven

@@ -1,6 +1,5 @@
 namespace CL3D {
 	using System;
-	using Microsoft.DirectX;
 	using System.Windows.Forms;
 	using System.Drawing;
 
@@ -498,6 +497,349 @@ namespace CL3D {
 			}
 			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Schrittweite = alts; Ebenen_SW_TextBox.Text = alts.ToString(); }
 			finally { BGlobals.BPrj.ThreadSynchroEnde(); }
+		}
+
+		/// <summary>
+		///  3D-Grafik-Werte initialisieren
+		/// </summary>
+		public void Grafik_3D_Init(bool Kontrollen_Init, bool Text_Init) {
+			try
+			{ if (this.InvokeRequired) { this.BeginInvoke(new DialogDelegate(Grafik_3D_Init), new object[] { Kontrollen_Init, Text_Init }); return; }
+				Grafik3DInit = true;
+
+				if (Kontrollen_Init)
+				{
+					switch (CL3DGlobals.Raumgrafik)
+					{
+						case 0: kein_Raum_RadioButton.Checked = true; break;
+						case 1: Raum1_RadioButton.Checked = true; break;
+						case 2: Raum2_RadioButton.Checked = true; break;
+						case 3: Raum3_RadioButton.Checked = true; break;
+					}
+					Raumgrafik_Farbwechsel_CheckBox.Checked = CL3DGlobals.Raumgrafik_Farbwechsel;
+					// Der Lichtsensor kann Werte außerhalb 0..255 liefern: die TextBox zeigt den Wert, der Rollbalken bleibt im Bereich.
+					Umgebungslicht_TextBox.Text = CL3DGlobals.Umgebungslichtwert.ToString();
+					Umgebungslicht_ScrollBar.Value = Math.Max(0, Math.Min(255, CL3DGlobals.Umgebungslichtwert));
+					Lichtsensor_CheckBox.Checked = CL3DGlobals.Lichtsensor_aktiv;
+				}
+				if (Text_Init)
+				{
+					Raumgrafik_GroupBox.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 0, 0]; DialogToolTip.SetToolTip(Raumgrafik_GroupBox, DD_Texte.Grafik3DDlg_Texte[userlang, 0, 1]);
+					DialogHilfe.SetHelpString(Raumgrafik_GroupBox, DD_Texte.Grafik3DDlg_Texte[helplang, 0, 2]); DialogHilfe.SetShowHelp(Raumgrafik_GroupBox, false);
+					kein_Raum_RadioButton.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 1, 0]; DialogToolTip.SetToolTip(kein_Raum_RadioButton, DD_Texte.Grafik3DDlg_Texte[userlang, 1, 1]);
+					Raum1_RadioButton.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 2, 0]; DialogToolTip.SetToolTip(Raum1_RadioButton, DD_Texte.Grafik3DDlg_Texte[userlang, 2, 1]);
+					Raum2_RadioButton.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 3, 0]; DialogToolTip.SetToolTip(Raum2_RadioButton, DD_Texte.Grafik3DDlg_Texte[userlang, 3, 1]);
+					Raum3_RadioButton.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 4, 0]; DialogToolTip.SetToolTip(Raum3_RadioButton, DD_Texte.Grafik3DDlg_Texte[userlang, 4, 1]);
+					Raumgrafik_Farbwechsel_CheckBox.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 5, 0]; DialogToolTip.SetToolTip(Raumgrafik_Farbwechsel_CheckBox, DD_Texte.Grafik3DDlg_Texte[userlang, 5, 1]);
+					DialogHilfe.SetHelpString(Raumgrafik_Farbwechsel_CheckBox, DD_Texte.Grafik3DDlg_Texte[helplang, 5, 2]); DialogHilfe.SetShowHelp(Raumgrafik_Farbwechsel_CheckBox, false);
+					Umgebungslicht_GroupBox.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 6, 0]; DialogToolTip.SetToolTip(Umgebungslicht_TextBox, DD_Texte.Grafik3DDlg_Texte[userlang, 6, 1]);
+					DialogToolTip.SetToolTip(Umgebungslicht_ScrollBar, DD_Texte.Grafik3DDlg_Texte[userlang, 6, 1]);
+					DialogHilfe.SetHelpString(Umgebungslicht_GroupBox, DD_Texte.Grafik3DDlg_Texte[helplang, 6, 2]); DialogHilfe.SetShowHelp(Umgebungslicht_GroupBox, false);
+					Lichtsensor_CheckBox.Text = DD_Texte.Grafik3DDlg_Texte[userlang, 7, 0]; DialogToolTip.SetToolTip(Lichtsensor_CheckBox, DD_Texte.Grafik3DDlg_Texte[userlang, 7, 1]);
+					DialogHilfe.SetHelpString(Lichtsensor_CheckBox, DD_Texte.Grafik3DDlg_Texte[helplang, 7, 2]); DialogHilfe.SetShowHelp(Lichtsensor_CheckBox, false);
+				}
+				if (!CL3DGlobals.Darstellungdialog_Init) // Falls Dialog mit Abbrechen beendet wird, werden diese Werte benutzt.
+				{
+					CL3DGlobals.AbbrRaumgrafik = CL3DGlobals.Raumgrafik;
+					CL3DGlobals.AbbrRaumgrafik_Farbwechsel = CL3DGlobals.Raumgrafik_Farbwechsel;
+					CL3DGlobals.AbbrUmgebungslichtwert = CL3DGlobals.Umgebungslichtwert;
+					CL3DGlobals.AbbrLichtsensor_aktiv = CL3DGlobals.Lichtsensor_aktiv;
+				}
+				Grafik3DInit = false;
+			}
+			catch (Exception ex)
+			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); Grafik3DInit = false; }
+		}
+
+		/// <summary>
+		///  Farbwerte initialisieren
+		/// </summary>
+		public void Farben_Init(bool Kontrollen_Init, bool Text_Init) {
+			try
+			{ if (this.InvokeRequired) { this.BeginInvoke(new DialogDelegate(Farben_Init), new object[] { Kontrollen_Init, Text_Init }); return; }
+				FarbenInit = true;
+
+				// Testversion: keine Farbmischung und kein Windows-Farbendialog.
+				if (BGlobals.TESTVERSION)
+				{ Farbmischung_CheckBox.Enabled = false; WindowsFarbendialog_CheckBox.Enabled = false; CL3DGlobals.Farbmischung = 0; CL3DGlobals.WindowsFarbendialog = false; }
+				if (Kontrollen_Init)
+				{
+					switch (CL3DGlobals.Farbmodus)
+					{
+						case 1: Farbalter_RadioButton.Checked = true; break;
+						case 2: Farbebene_RadioButton.Checked = true; break;
+						case 3: Zufallsfarbe_RadioButton.Checked = true; break;
+					}
+					Farbwechsel_TextBox.Text = CL3DGlobals.Farbwechsel.ToString(); Farbanzahl_TextBox.Text = CL3DGlobals.Farbanzahl.ToString();
+					bunte_Generationen_CheckBox.Checked = CL3DGlobals.bunte_Generationen;
+					Farbmischung_CheckBox.Checked = CL3DGlobals.Farbmischung != 0;
+					eine_Grundfarbe_CheckBox.Checked = CL3DGlobals.eine_Grundfarbe;
+					Grundfarben_fortlaufend_CheckBox.Checked = CL3DGlobals.Grundfarben_fortlaufend;
+					WindowsFarbendialog_CheckBox.Checked = CL3DGlobals.WindowsFarbendialog;
+				}
+				if (Text_Init)
+				{
+					Farbmodus_GroupBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 0, 0]; DialogToolTip.SetToolTip(Farbmodus_GroupBox, DD_Texte.FarbenDlg_Texte[userlang, 0, 1]);
+					DialogHilfe.SetHelpString(Farbmodus_GroupBox, DD_Texte.FarbenDlg_Texte[helplang, 0, 2]); DialogHilfe.SetShowHelp(Farbmodus_GroupBox, false);
+					Farbalter_RadioButton.Text = DD_Texte.FarbenDlg_Texte[userlang, 1, 0]; DialogToolTip.SetToolTip(Farbalter_RadioButton, DD_Texte.FarbenDlg_Texte[userlang, 1, 1]);
+					Farbebene_RadioButton.Text = DD_Texte.FarbenDlg_Texte[userlang, 2, 0]; DialogToolTip.SetToolTip(Farbebene_RadioButton, DD_Texte.FarbenDlg_Texte[userlang, 2, 1]);
+					Zufallsfarbe_RadioButton.Text = DD_Texte.FarbenDlg_Texte[userlang, 3, 0]; DialogToolTip.SetToolTip(Zufallsfarbe_RadioButton, DD_Texte.FarbenDlg_Texte[userlang, 3, 1]);
+					Farbwechsel_GroupBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 4, 0]; DialogToolTip.SetToolTip(Farbwechsel_TextBox, DD_Texte.FarbenDlg_Texte[userlang, 4, 1]);
+					DialogHilfe.SetHelpString(Farbwechsel_TextBox, DD_Texte.FarbenDlg_Texte[helplang, 4, 2]); DialogHilfe.SetShowHelp(Farbwechsel_TextBox, false);
+					Farbanzahl_GroupBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 5, 0]; DialogToolTip.SetToolTip(Farbanzahl_TextBox, DD_Texte.FarbenDlg_Texte[userlang, 5, 1]);
+					DialogHilfe.SetHelpString(Farbanzahl_TextBox, DD_Texte.FarbenDlg_Texte[helplang, 5, 2]); DialogHilfe.SetShowHelp(Farbanzahl_TextBox, false);
+					bunte_Generationen_CheckBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 6, 0]; DialogToolTip.SetToolTip(bunte_Generationen_CheckBox, DD_Texte.FarbenDlg_Texte[userlang, 6, 1]);
+					DialogHilfe.SetHelpString(bunte_Generationen_CheckBox, DD_Texte.FarbenDlg_Texte[helplang, 6, 2]); DialogHilfe.SetShowHelp(bunte_Generationen_CheckBox, false);
+					Farbmischung_CheckBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 7, 0]; DialogToolTip.SetToolTip(Farbmischung_CheckBox, DD_Texte.FarbenDlg_Texte[userlang, 7, 1]);
+					DialogHilfe.SetHelpString(Farbmischung_CheckBox, DD_Texte.FarbenDlg_Texte[helplang, 7, 2]); DialogHilfe.SetShowHelp(Farbmischung_CheckBox, false);
+					Grundfarben_GroupBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 8, 0]; DialogToolTip.SetToolTip(Grundfarben_GroupBox, DD_Texte.FarbenDlg_Texte[userlang, 8, 1]);
+					eine_Grundfarbe_CheckBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 9, 0]; DialogToolTip.SetToolTip(eine_Grundfarbe_CheckBox, DD_Texte.FarbenDlg_Texte[userlang, 9, 1]);
+					DialogHilfe.SetHelpString(eine_Grundfarbe_CheckBox, DD_Texte.FarbenDlg_Texte[helplang, 9, 2]); DialogHilfe.SetShowHelp(eine_Grundfarbe_CheckBox, false);
+					Grundfarben_fortlaufend_CheckBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 10, 0]; DialogToolTip.SetToolTip(Grundfarben_fortlaufend_CheckBox, DD_Texte.FarbenDlg_Texte[userlang, 10, 1]);
+					DialogHilfe.SetHelpString(Grundfarben_fortlaufend_CheckBox, DD_Texte.FarbenDlg_Texte[helplang, 10, 2]); DialogHilfe.SetShowHelp(Grundfarben_fortlaufend_CheckBox, false);
+					WindowsFarbendialog_CheckBox.Text = DD_Texte.FarbenDlg_Texte[userlang, 11, 0]; DialogToolTip.SetToolTip(WindowsFarbendialog_CheckBox, DD_Texte.FarbenDlg_Texte[userlang, 11, 1]);
+					DialogHilfe.SetHelpString(WindowsFarbendialog_CheckBox, DD_Texte.FarbenDlg_Texte[helplang, 11, 2]); DialogHilfe.SetShowHelp(WindowsFarbendialog_CheckBox, false);
+				}
+				if (!CL3DGlobals.Darstellungdialog_Init) // Falls Dialog mit Abbrechen beendet wird, werden diese Werte benutzt.
+				{
+					CL3DGlobals.AbbrFarbmodus = CL3DGlobals.Farbmodus;
+					CL3DGlobals.AbbrFarbwechsel = CL3DGlobals.Farbwechsel;
+					CL3DGlobals.Abbrbunte_Generationen = CL3DGlobals.bunte_Generationen;
+					CL3DGlobals.AbbrFarbmischung = CL3DGlobals.Farbmischung;
+					CL3DGlobals.AbbrFarbanzahl = CL3DGlobals.Farbanzahl;
+					CL3DGlobals.AbbrFarbschrw_rot = CL3DGlobals.Farbschrw_rot;
+					CL3DGlobals.AbbrFarbschrw_gruen = CL3DGlobals.Farbschrw_gruen;
+					CL3DGlobals.AbbrFarbschrw_blau = CL3DGlobals.Farbschrw_blau;
+					CL3DGlobals.Abbreine_Grundfarbe = CL3DGlobals.eine_Grundfarbe;
+					CL3DGlobals.AbbrGrundfarben_fortlaufend = CL3DGlobals.Grundfarben_fortlaufend;
+					CL3DGlobals.AbbrWindowsFarbendialog = CL3DGlobals.WindowsFarbendialog;
+				}
+				FarbenInit = false;
+			}
+			catch (Exception ex)
+			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); FarbenInit = false; }
+		}
+
+		/// <summary>
+		///  Palettenwerte initialisieren; Farbfeld_Init zeigt das Farbfeld und die RGB-Kontrollen neu an.
+		/// </summary>
+		public void Palette_Init(bool Kontrollen_Init, bool Text_Init, bool Farbfeld_Init) {
+			try
+			{ if (this.InvokeRequired) { this.BeginInvoke(new PaletteDelegate(Palette_Init), new object[] { Kontrollen_Init, Text_Init, Farbfeld_Init }); return; }
+				// Solange PaletteInit gesetzt ist, übergeht RGB_ScrollBars_ValueChanged die Änderungen der Rollbalken.
+				PaletteInit = true;
+
+				// Testversion: kein Windows-Farbendialog, nur die Paletten 0 bis 8.
+				if (BGlobals.TESTVERSION)
+				{ WindowsFarbendialog_CheckBox.Enabled = false; CL3DGlobals.WindowsFarbendialog = false;
+					if (CL3DGlobals.PalettenListenIndex > 8) CL3DGlobals.PalettenListenIndex = 0; }
+				if (Kontrollen_Init)
+				{
+					Palettenname_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 15, 0] + Palettenname(CL3DGlobals.PalettenListenIndex);
+					Palettendatei_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 13, 0] + CL3DGlobals.Pal_Dateititel.ToString();
+					// Laden einer Palette ändert eine_Grundfarbe und Grundfarben_fortlaufend (s. Palette_Laden_Button_Click).
+					eine_Grundfarbe_CheckBox.Checked = CL3DGlobals.eine_Grundfarbe;
+					Grundfarben_fortlaufend_CheckBox.Checked = CL3DGlobals.Grundfarben_fortlaufend;
+					WindowsFarbendialog_CheckBox.Checked = CL3DGlobals.WindowsFarbendialog;
+				}
+				if (Farbfeld_Init)
+				{
+					Color[] Pal = CL3DGlobals.ZellenPal;
+					int anzeige = CL3DGlobals.Farbfeldanzeige;
+					// Unbekannte Anzeigen auf die Farbschrittweiten zurücksetzen, sonst berechnen die RGB-Handler keinen gültigen Palettenindex.
+					if (anzeige != 1 && anzeige != 2 && anzeige != 3 && (anzeige < 10 || anzeige > 25)) CL3DGlobals.Farbfeldanzeige = anzeige = 1;
+					if (anzeige != 3 && (CL3DGlobals.Farbfeldindex < 1 || CL3DGlobals.Farbfeldindex > 16)) CL3DGlobals.Farbfeldindex = 1;
+					int index = CL3DGlobals.Farbfeldindex;
+					int rot, gruen, blau, textindex, markiert = -1;
+					Color[] Feld = new Color[16];
+					string feldtext;
+					if (anzeige == 1) // Farbschrittweiten: die erste Palettenreihe zeigt ihre Wirkung.
+					{
+						rot = CL3DGlobals.Farbschrw_rot; gruen = CL3DGlobals.Farbschrw_gruen; blau = CL3DGlobals.Farbschrw_blau;
+						for (int k = 0; k < 16; k++) Feld[k] = Pal[3 + k];
+						textindex = 9; feldtext = DD_Texte.PaletteDlg_Texte[userlang, 9, 0];
+					}
+					else
+					{
+						int pal_index;
+						if (anzeige == 2) // Grundfarben: die Anfänge der 16 Reihen.
+						{
+							pal_index = ((index - 1) * 16) + 3; markiert = index - 1;
+							for (int k = 0; k < 16; k++) Feld[k] = Pal[(k * 16) + 3];
+							textindex = 10; feldtext = string.Format(DD_Texte.PaletteDlg_Texte[userlang, 10, 0], index);
+						}
+						else if (anzeige == 3) // Hintergrund
+						{
+							pal_index = 0;
+							for (int k = 0; k < 16; k++) Feld[k] = Pal[0];
+							textindex = 11; feldtext = DD_Texte.PaletteDlg_Texte[userlang, 11, 0];
+						}
+						else // Palettenreihe anzeige - 10
+						{
+							int reihe = anzeige - 10;
+							pal_index = (reihe * 16) + 3 + index - 1; markiert = index - 1;
+							for (int k = 0; k < 16; k++) Feld[k] = Pal[(reihe * 16) + 3 + k];
+							textindex = 12; feldtext = string.Format(DD_Texte.PaletteDlg_Texte[userlang, 12, 0], reihe + 1, index);
+						}
+						RGB_Farbwert = Pal[pal_index];
+						rot = RGB_Farbwert.R; gruen = RGB_Farbwert.G; blau = RGB_Farbwert.B;
+					}
+					Farbfeld_Label.Text = feldtext;
+					if (DialogToolTip != null)
+					{ DialogToolTip.SetToolTip(Farbfeld_Label, DD_Texte.PaletteDlg_Texte[userlang, textindex, 1]); DialogToolTip.SetToolTip(Farbfeld_PictureBox, DD_Texte.PaletteDlg_Texte[userlang, textindex, 1]); }
+					rot_TextBox.Text = rot.ToString(); gruen_TextBox.Text = gruen.ToString(); blau_TextBox.Text = blau.ToString();
+					// Die Rollbalken reichen je einen Schritt über den gültigen Bereich hinaus; diesen Schritt lässt
+					// RGB_ScrollBars_ValueChanged zum anderen Ende umlaufen (-17..17 bzw. 0..255).
+					if (anzeige == 1)
+					{
+						RGB_ScrollBar_Setzen(rot_ScrollBar, -18, 18, 2, Math.Max(-17, Math.Min(17, rot)));
+						RGB_ScrollBar_Setzen(gruen_ScrollBar, -18, 18, 2, Math.Max(-17, Math.Min(17, gruen)));
+						RGB_ScrollBar_Setzen(blau_ScrollBar, -18, 18, 2, Math.Max(-17, Math.Min(17, blau)));
+					}
+					else
+					{
+						RGB_ScrollBar_Setzen(rot_ScrollBar, -1, 256, 16, rot);
+						RGB_ScrollBar_Setzen(gruen_ScrollBar, -1, 256, 16, gruen);
+						RGB_ScrollBar_Setzen(blau_ScrollBar, -1, 256, 16, blau);
+					}
+					// Farbfeld: 16 Farbkästchen, das gewählte (Farbfeldindex) umrandet.
+					int breite = Math.Max(16, Farbfeld_PictureBox.ClientSize.Width), hoehe = Math.Max(4, Farbfeld_PictureBox.ClientSize.Height);
+					Bitmap Farbfeld = new Bitmap(breite, hoehe);
+					using (Graphics gr = Graphics.FromImage(Farbfeld))
+					{
+						float kb = breite / 16f;
+						for (int k = 0; k < 16; k++)
+							using (SolidBrush pinsel = new SolidBrush(Color.FromArgb(255, Feld[k]))) gr.FillRectangle(pinsel, k * kb, 0, kb + 1, hoehe);
+						if (markiert >= 0)
+						{ gr.DrawRectangle(Pens.Black, markiert * kb, 0, kb - 1, hoehe - 1); gr.DrawRectangle(Pens.White, (markiert * kb) + 1, 1, kb - 3, hoehe - 3); }
+					}
+					Image altes_Farbfeld = Farbfeld_PictureBox.Image;
+					Farbfeld_PictureBox.Image = Farbfeld;
+					if (altes_Farbfeld != null) altes_Farbfeld.Dispose();
+				}
+				if (Text_Init)
+				{
+					Grundfarben_Button.Text = DD_Texte.PaletteDlg_Texte[userlang, 0, 0]; DialogToolTip.SetToolTip(Grundfarben_Button, DD_Texte.PaletteDlg_Texte[userlang, 0, 1]);
+					DialogHilfe.SetHelpString(Grundfarben_Button, DD_Texte.PaletteDlg_Texte[helplang, 0, 2]); DialogHilfe.SetShowHelp(Grundfarben_Button, false);
+					Hintergrund_Button.Text = DD_Texte.PaletteDlg_Texte[userlang, 1, 0]; DialogToolTip.SetToolTip(Hintergrund_Button, DD_Texte.PaletteDlg_Texte[userlang, 1, 1]);
+					DialogHilfe.SetHelpString(Hintergrund_Button, DD_Texte.PaletteDlg_Texte[helplang, 1, 2]); DialogHilfe.SetShowHelp(Hintergrund_Button, false);
+					Palette_Button.Text = DD_Texte.PaletteDlg_Texte[userlang, 2, 0]; DialogToolTip.SetToolTip(Palette_Button, DD_Texte.PaletteDlg_Texte[userlang, 2, 1]);
+					DialogHilfe.SetHelpString(Palette_Button, DD_Texte.PaletteDlg_Texte[helplang, 2, 2]); DialogHilfe.SetShowHelp(Palette_Button, false);
+					Palette_Speichern_Button.Text = DD_Texte.PaletteDlg_Texte[userlang, 3, 0]; DialogToolTip.SetToolTip(Palette_Speichern_Button, DD_Texte.PaletteDlg_Texte[userlang, 3, 1]);
+					Palette_Laden_Button.Text = DD_Texte.PaletteDlg_Texte[userlang, 4, 0]; DialogToolTip.SetToolTip(Palette_Laden_Button, DD_Texte.PaletteDlg_Texte[userlang, 4, 1]);
+					RGB_GroupBox.Text = DD_Texte.PaletteDlg_Texte[userlang, 5, 0]; DialogToolTip.SetToolTip(RGB_GroupBox, DD_Texte.PaletteDlg_Texte[userlang, 5, 1]);
+					DialogHilfe.SetHelpString(RGB_GroupBox, DD_Texte.PaletteDlg_Texte[helplang, 5, 2]); DialogHilfe.SetShowHelp(RGB_GroupBox, false);
+					rot_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 6, 0]; DialogToolTip.SetToolTip(rot_TextBox, DD_Texte.PaletteDlg_Texte[userlang, 6, 1]); DialogToolTip.SetToolTip(rot_ScrollBar, DD_Texte.PaletteDlg_Texte[userlang, 6, 1]);
+					gruen_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 7, 0]; DialogToolTip.SetToolTip(gruen_TextBox, DD_Texte.PaletteDlg_Texte[userlang, 7, 1]); DialogToolTip.SetToolTip(gruen_ScrollBar, DD_Texte.PaletteDlg_Texte[userlang, 7, 1]);
+					blau_Label.Text = DD_Texte.PaletteDlg_Texte[userlang, 8, 0]; DialogToolTip.SetToolTip(blau_TextBox, DD_Texte.PaletteDlg_Texte[userlang, 8, 1]); DialogToolTip.SetToolTip(blau_ScrollBar, DD_Texte.PaletteDlg_Texte[userlang, 8, 1]);
+					DialogToolTip.SetToolTip(Palettendatei_Label, DD_Texte.PaletteDlg_Texte[userlang, 13, 1]);
+				}
+				if (!CL3DGlobals.Darstellungdialog_Init) // Falls Dialog mit Abbrechen beendet wird, wird die Anwenderpalette wiederhergestellt.
+				{
+					for (int i = 0; i < 259; i++) CL3DGlobals.AbbrGesamtZPalAnwender[i] = CL3DGlobals.ZPalAnwender[i];
+				}
+				PaletteInit = false;
+			}
+			catch (Exception ex)
+			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); PaletteInit = false; }
+		}
+
+		/// <summary>
+		///  Setzt Bereich und Wert eines RGB-Rollbalkens; Maximum so, dass Oben (mit LargeChange) mit der Maus erreichbar ist.
+		/// </summary>
+		private void RGB_ScrollBar_Setzen(ScrollBar Rollbalken, int Unten, int Oben, int Grosser_Schritt, int Wert) {
+			Rollbalken.Minimum = Unten;
+			Rollbalken.Maximum = Oben + Grosser_Schritt - 1;
+			Rollbalken.LargeChange = Grosser_Schritt;
+			Rollbalken.SmallChange = 1;
+			Rollbalken.Value = Math.Max(Unten, Math.Min(Oben, Wert));
+		}
+
+		/// <summary>
+		///  Klanggrafik-Werte initialisieren
+		/// </summary>
+		public void Klanggrafik_Init(bool Kontrollen_Init, bool Text_Init) {
+			try
+			{ if (this.InvokeRequired) { this.BeginInvoke(new DialogDelegate(Klanggrafik_Init), new object[] { Kontrollen_Init, Text_Init }); return; }
+				KlanggrafikInit = true;
+
+				// Testversion: keine Klanggrafik.
+				if (BGlobals.TESTVERSION)
+				{ Klanggrafik_CheckBox.Enabled = false; CL3DGlobals.Klanggrafik = false; }
+				if (Kontrollen_Init)
+				{
+					Klanggrafik_CheckBox.Checked = CL3DGlobals.Klanggrafik;
+					Sound_Bewegung_CheckBox.Checked = CL3DGlobals.Sound_Bewegung;
+					Leerfeldpunkt_CheckBox.Checked = CL3DGlobals.Leerfeldpunkt;
+				}
+				if (Text_Init)
+				{
+					Klanggrafik_CheckBox.Text = DD_Texte.KlanggrafikDlg_Texte[userlang, 0, 0]; DialogToolTip.SetToolTip(Klanggrafik_CheckBox, DD_Texte.KlanggrafikDlg_Texte[userlang, 0, 1]);
+					DialogHilfe.SetHelpString(Klanggrafik_CheckBox, DD_Texte.KlanggrafikDlg_Texte[helplang, 0, 2]); DialogHilfe.SetShowHelp(Klanggrafik_CheckBox, false);
+					Sound_Bewegung_CheckBox.Text = DD_Texte.KlanggrafikDlg_Texte[userlang, 1, 0]; DialogToolTip.SetToolTip(Sound_Bewegung_CheckBox, DD_Texte.KlanggrafikDlg_Texte[userlang, 1, 1]);
+					DialogHilfe.SetHelpString(Sound_Bewegung_CheckBox, DD_Texte.KlanggrafikDlg_Texte[helplang, 1, 2]); DialogHilfe.SetShowHelp(Sound_Bewegung_CheckBox, false);
+					Leerfeldpunkt_CheckBox.Text = DD_Texte.KlanggrafikDlg_Texte[userlang, 2, 0]; DialogToolTip.SetToolTip(Leerfeldpunkt_CheckBox, DD_Texte.KlanggrafikDlg_Texte[userlang, 2, 1]);
+					DialogHilfe.SetHelpString(Leerfeldpunkt_CheckBox, DD_Texte.KlanggrafikDlg_Texte[helplang, 2, 2]); DialogHilfe.SetShowHelp(Leerfeldpunkt_CheckBox, false);
+					Positionen_GroupBox.Text = DD_Texte.KlanggrafikDlg_Texte[userlang, 3, 0]; DialogToolTip.SetToolTip(Positionen_GroupBox, DD_Texte.KlanggrafikDlg_Texte[userlang, 3, 1]);
+					Sounds_Label.Text = DD_Texte.KlanggrafikDlg_Texte[userlang, 4, 0]; DialogToolTip.SetToolTip(Sounds_Label, DD_Texte.KlanggrafikDlg_Texte[userlang, 4, 1]);
+					Zuhörer_Label.Text = DD_Texte.KlanggrafikDlg_Texte[userlang, 5, 0]; DialogToolTip.SetToolTip(Zuhörer_Label, DD_Texte.KlanggrafikDlg_Texte[userlang, 5, 1]);
+				}
+				if (!CL3DGlobals.Darstellungdialog_Init) // Falls Dialog mit Abbrechen beendet wird, werden diese Werte benutzt.
+				{
+					CL3DGlobals.AbbrKlanggrafik = CL3DGlobals.Klanggrafik;
+					CL3DGlobals.AbbrSound_Bewegung = CL3DGlobals.Sound_Bewegung;
+					CL3DGlobals.AbbrLeerfeldpunkt = CL3DGlobals.Leerfeldpunkt;
+				}
+				KlanggrafikInit = false;
+			}
+			catch (Exception ex)
+			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); KlanggrafikInit = false; }
+		}
+
+		/// <summary>
+		///  Palettenliste füllen und den PalettenListenIndex wählen (Eintrag 4 ist die Anwenderpalette).
+		/// </summary>
+		private void Paletten_ListBox_Init() {
+			// Mindestens bis zur Anwenderpalette (Eintrag 4); die Testversion bietet nur die Paletten 0 bis 8 an.
+			int anzahl = Math.Max(CL3DGlobals.Paletten.Length, 5);
+			if (BGlobals.TESTVERSION && anzahl > 9) anzahl = 9;
+			Paletten_ListBox.BeginUpdate();
+			Paletten_ListBox.Items.Clear();
+			for (int i = 0; i < anzahl; i++) Paletten_ListBox.Items.Add(Palettenname(i));
+			Paletten_ListBox.EndUpdate();
+			if (CL3DGlobals.PalettenListenIndex >= 0 && CL3DGlobals.PalettenListenIndex < anzahl) Paletten_ListBox.SelectedIndex = CL3DGlobals.PalettenListenIndex;
+			DialogToolTip.SetToolTip(Paletten_ListBox, DD_Texte.GrafikDlg_Texte[userlang, 9, 1]);
+			DialogHilfe.SetHelpString(Paletten_ListBox, DD_Texte.GrafikDlg_Texte[helplang, 9, 2]); DialogHilfe.SetShowHelp(Paletten_ListBox, false);
+		}
+
+		/// <summary>
+		///  Name der Palette Index in der Benutzersprache.
+		/// </summary>
+		private string Palettenname(int Index) {
+			if (Index >= 0 && Index < DD_Texte.Palettennamen.GetLength(1)) return DD_Texte.Palettennamen[userlang, Index];
+			return DD_Texte.PaletteDlg_Texte[userlang, 14, 0] + " " + (Index + 1).ToString();
+		}
+
+		/// <summary>
+		///  Umkehrung von CLIFE3D_PROCS.Schattierungen: die Farbschrittweiten aus den ersten beiden Farben,
+		///  eine_Grundfarbe, wenn jeder Reihenanfang aus der ersten Grundfarbe und den Schrittweiten folgt.
+		/// </summary>
+		private void Palettenwerte(System.Drawing.Color[] Pal, ref bool eine_Grundfarbe, ref int rot, ref int gruen, ref int blau) {
+			rot = Pal[4].R - Pal[3].R; gruen = Pal[4].G - Pal[3].G; blau = Pal[4].B - Pal[3].B;
+			eine_Grundfarbe = true;
+			for (int r = 1; r < 16; r++)
+			{
+				Color s = Pal[3 + (16 * r)];
+				if (s.R != Farbkanal(Pal[3].R + (16 * r * rot)) || s.G != Farbkanal(Pal[3].G + (16 * r * gruen)) || s.B != Farbkanal(Pal[3].B + (16 * r * blau)))
+				{ eine_Grundfarbe = false; break; }
+			}
+		}
+
+		/// <summary>
+		///  Begrenzt einen Farbanteil auf 0..255.
+		/// </summary>
+		private static int Farbkanal(int Wert) {
+			return Wert < 0 ? 0 : (Wert > 255 ? 255 : Wert);
 		}
 	}
 }
