@@ -45,7 +45,7 @@ namespace zenraTra
             BGlobals.FormPanel = new Panel { Dock = DockStyle.Fill, BackColor = Color.Black };
             BGlobals.HSProps = new HScrollBar { Dock = DockStyle.Bottom, Visible = false };
             BGlobals.VSProps = new VScrollBar { Dock = DockStyle.Right, Visible = false };
-            BGlobals.StBar = new StatusStrip { Dock = DockStyle.Bottom };
+            BGlobals.StBar = new StatusStrip { Dock = DockStyle.Bottom, AutoSize = false, Height = 22 };
             BGlobals.StBar.Items.Add(new ToolStripStatusLabel { Spring = true, TextAlign = ContentAlignment.MiddleLeft });
             BGlobals.HauptMenue = new MenuStrip { Dock = DockStyle.Top };
             BGlobals.BasisKontextMenue = new ContextMenuStrip();
