@@ -33,6 +33,11 @@ public class CLIFE3D : RECHNEN
 			CL3DProcs.Zellen_d_Array_Index(0);
 			CL3DGlobals.Gr_Init = 16;
 		}
+		// Neues Umgebungslicht: der Raum wird mit der nächsten Ausgabe neu gezeichnet.
+		if (CL3DGlobals.neuer_Umgebungslichtwert)
+		{
+			CL3DGlobals.Ausgabezwang = true;
+		}
 		// Eine neue Generation 0 beginnt mit leerer Matrix.
 		if (CL3DGlobals.HzGenNull || CL3DGlobals.ausgestorben)
 		{

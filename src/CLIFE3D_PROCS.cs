@@ -562,8 +562,58 @@ namespace CL3D
         /// </summary>
         public void Raumgrafik(int Modus, PointF Raumfaktor, ref Rectangle RaumbodenRect, bool Farbwechsel, out bool gezeichnet)
         {
-            // open: issue #8
             gezeichnet = false;
+            Graphics Grafik = BGlobals.BitmapGrafik;
+            if (Grafik == null)
+            {
+                return;
+            }
+            Grafik.Clear(CL3DGlobals.ZellenPal[0]);
+            if (Modus == 0)
+            {
+                RaumbodenRect = Rectangle.Empty;
+                return;
+            }
+            Size Flaeche = BGlobals.GDIPlusClientSize;
+            // Je mehr Ebenen auf eine Spalte oder Zeile kommen, desto tiefer der Raum und desto kleiner die Rückwand.
+            float Tiefe = Math.Min(0.4f, 0.1f + 0.05f * Math.Max(Raumfaktor.X, Raumfaktor.Y));
+            Rectangle Rueckwand = Rectangle.Round(new RectangleF(Flaeche.Width * Tiefe, Flaeche.Height * Tiefe, Flaeche.Width * (1 - 2 * Tiefe), Flaeche.Height * (1 - 2 * Tiefe)));
+            RaumbodenRect = new Rectangle(0, Rueckwand.Bottom, Flaeche.Width, Flaeche.Height - Rueckwand.Bottom);
+
+            // Helligkeit nach dem Umgebungslicht, solange der Lichtsensor gilt; Farbe nach der Generation bei Farbwechsel
+            int Licht = CL3DGlobals.Lichtsensor_aktiv ? Math.Max(0, Math.Min(CL3DGlobals.Umgebungslichtwert, 255)) : 128;
+            Color Grund = Farbwechsel ? CL3DGlobals.ZellenPal[3 + 16 * (CL3DGlobals.Generation % 16)] : Color.Silver;
+            Color Boden = Color.FromArgb(Grund.R * Licht / 255, Grund.G * Licht / 255, Grund.B * Licht / 255);
+            Color Wand = Color.FromArgb(Boden.R * 2 / 3, Boden.G * 2 / 3, Boden.B * 2 / 3);
+            Point[] Bodenflaeche = { new Point(0, Flaeche.Height), new Point(Flaeche.Width, Flaeche.Height), new Point(Rueckwand.Right, Rueckwand.Bottom), new Point(Rueckwand.Left, Rueckwand.Bottom) };
+            Point[] Linke_Wand = { new Point(0, 0), new Point(Rueckwand.Left, Rueckwand.Top), new Point(Rueckwand.Left, Rueckwand.Bottom), new Point(0, Flaeche.Height) };
+            Point[] Rechte_Wand = { new Point(Flaeche.Width, 0), new Point(Rueckwand.Right, Rueckwand.Top), new Point(Rueckwand.Right, Rueckwand.Bottom), new Point(Flaeche.Width, Flaeche.Height) };
+            // Modus 1 Kanten, 2 dazu der Boden, 3 dazu die Wände
+            if (Modus >= 2)
+            {
+                using (SolidBrush Pinsel = new SolidBrush(Boden))
+                {
+                    Grafik.FillPolygon(Pinsel, Bodenflaeche);
+                }
+            }
+            if (Modus >= 3)
+            {
+                using (SolidBrush Pinsel = new SolidBrush(Wand))
+                {
+                    Grafik.FillPolygon(Pinsel, Linke_Wand);
+                    Grafik.FillPolygon(Pinsel, Rechte_Wand);
+                }
+            }
+            using (Pen Kante = new Pen(Modus >= 2 ? Color.FromArgb(Math.Min(255, Boden.R + 40), Math.Min(255, Boden.G + 40), Math.Min(255, Boden.B + 40)) : Boden))
+            {
+                Grafik.DrawRectangle(Kante, Rueckwand);
+                Grafik.DrawLine(Kante, 0, 0, Rueckwand.Left, Rueckwand.Top);
+                Grafik.DrawLine(Kante, Flaeche.Width, 0, Rueckwand.Right, Rueckwand.Top);
+                Grafik.DrawLine(Kante, 0, Flaeche.Height, Rueckwand.Left, Rueckwand.Bottom);
+                Grafik.DrawLine(Kante, Flaeche.Width, Flaeche.Height, Rueckwand.Right, Rueckwand.Bottom);
+            }
+            CL3DGlobals.neuer_Umgebungslichtwert = false;
+            gezeichnet = true;
         }
 #endregion
     }

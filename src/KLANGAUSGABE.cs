@@ -93,11 +93,13 @@ public class KLANGAUSGABE : SPVW
 			Zellen_in_Sekunde = 0;
 			Sekundenbeginn = Jetzt;
 		}
-		if (unchecked(Jetzt - Klangzeit) < CL3DGlobals.ClKlangtakt)
+		int Seit = unchecked(Jetzt - Klangzeit);
+		if (Seit < CL3DGlobals.ClKlangtakt)
 		{
 			return;
 		}
-		Klangzeit = Jetzt;
+		// im Takt bleiben; wer mehr als einen Takt zurückliegt, beginnt neu
+		Klangzeit = Seit < 2 * CL3DGlobals.ClKlangtakt ? unchecked(Klangzeit + CL3DGlobals.ClKlangtakt) : Jetzt;
 
 		// Die nächste lebende Zelle, mit Musterausgabe alle Zellen der nächsten belebten Zeile (ein Akkord)
 		var Zellen = new List<Point3D>();

@@ -9,20 +9,31 @@ namespace CL3D.Tests
     /// <summary>
     /// Baut das Hauptfenster, wie das Programm es baut, im Programmordner der Tests.
     /// </summary>
+    /// <summary>
+    /// Das Hauptfenster des Programmes; reicht Tasten und Mausrad an seine Ereignishandler weiter.
+    /// </summary>
+    internal class Testhauptfenster : COLOR_3D_LIFE
+    {
+        public void Taste(Keys Taste) => OnKeyDown(new KeyEventArgs(Taste));
+        public void Mausrad(int Delta) => OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 10, Delta));
+    }
+
     internal static class TestFenster
     {
         public static string Einstellungen => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLife3D_Daten.bin");
 
         /// <summary>Öffnet das Hauptfenster; ohne gespeicherte Einstellungen, wenn neu.</summary>
-        public static COLOR_3D_LIFE Oeffnen(bool neu = true)
+        public static Testhauptfenster Oeffnen(bool neu = true)
         {
             if (neu)
             {
                 File.Delete(Einstellungen);
             }
-            COLOR_3D_LIFE Fenster = new COLOR_3D_LIFE();
+            Testhauptfenster Fenster = new Testhauptfenster();
             Fenster.Show();
             Application.DoEvents();
+            // der erste Programmschritt beginnt die Generation 0
+            Fenster.CLife3D.CLife3D();
             return Fenster;
         }
 
@@ -33,6 +44,18 @@ namespace CL3D.Tests
             {
                 Fenster.CLife3D.CLife3D();
             }
+        }
+
+        /// <summary>Setzt in der Eingabe der Generation 0 die Zellen (Spalte, Zeile, Ebene) ab der angezeigten Ebene.</summary>
+        public static void Modell_setzen(COLOR_3D_LIFE Fenster, int[,] Zellen)
+        {
+            int Ebene = Fenster.CLife3D.AusgabeEbene;
+            for (int i = 0; i < Zellen.GetLength(0); i++)
+            {
+                Fenster.CLife3D.AusgabeEbene = Ebene + Zellen[i, 2];
+                Zelle_klicken(Fenster, 5 + Zellen[i, 0], 5 + Zellen[i, 1]);
+            }
+            Fenster.CLife3D.AusgabeEbene = Ebene;
         }
 
         /// <summary>Klickt mit der linken Taste auf die Zelle (Spalte, Zeile) des Ausschnitts.</summary>
