@@ -16,6 +16,7 @@ namespace CL3D.Tests
     {
         public void Taste(Keys Taste) => OnKeyDown(new KeyEventArgs(Taste));
         public void Mausrad(int Delta) => OnMouseWheel(new MouseEventArgs(MouseButtons.None, 0, 10, 10, Delta));
+        public void Groesse() => OnResize(EventArgs.Empty);
     }
 
     internal static class TestFenster
