@@ -161,6 +161,7 @@ namespace CL3D
         {
           // wird aufgerufen, nachdem das Fenster Geschlossen wird
           CL3DGlobals.Color3DLIFE.Ablauf_Dialog = null;
+          CL3DGlobals.Ablaufdialog_Init = false;
         } // ABLAUF_DIALOG_FormClosing
 
 
@@ -569,7 +570,7 @@ namespace CL3D
                       // The list is rebuilt from RRAdr each time. The selected text comes from
                       // RRIndex, which must lie within 0 to 24.
                       Rechenregel_ComboBox.Items.Clear();
-                      Rechenregel_ComboBox.Items.AddRange(CL3DGlobals.RRAdr);
+                      Rechenregel_ComboBox.Items.AddRange(CL3DGlobals.RRAdr.Take(25).ToArray());
                       Rechenregel_ComboBox.Text = CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].ToString();
                       RRDateiname_Label.TextAlign = ContentAlignment.MiddleCenter;
                       RRDateiname_Label.Text = CL3DGlobals.RRDateititel.ToString();

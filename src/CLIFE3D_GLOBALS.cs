@@ -268,7 +268,9 @@ public class CLIFE3D_GLOBALS
 
 	// Grafik
 	public int Grafikmodus = 202;
-	public int Zellenausgabemodus;
+	/// <summary>  Zeichenmodus der Zellen, der Grafikmodus (202 Zellen, 203 Linien, 204 beide Hälften).
+	/// </summary>
+	public int Zellenausgabemodus => Grafikmodus;
 	public float Zellen_d = 8;
 	public float Z_dDef = 8;
 	public int ZPGr = 8;

@@ -42,21 +42,24 @@ namespace CL3D
 
 #region Statuszeile
         /// <summary>
-        /// Baut die Statuszeile des Programmes (Zustand, Generation, Ebene, Zellen, Zelle unter der Maus) oben im Fenster.
+        /// Baut die Statuszeile des Programmes (Zustand, Generation, Ebene, Zellen, Zelle unter der Maus) über der
+        /// Hinweiszeile. Die Eingabetaste rechnet Fensterkoordinaten mit der Höhe dieser Leiste in Koordinaten der
+        /// Zeichenfläche um; die Leiste ist darum so hoch wie das Hauptmenü über der Zeichenfläche.
         /// </summary>
         public void ErzeugeCLife3DStatusBar(ref StatusStrip StatusBar)
         {
             if (StatusBar == null)
             {
-                StatusBar = new StatusStrip { Dock = DockStyle.Top, SizingGrip = false };
+                StatusBar = new StatusStrip { Dock = DockStyle.Bottom, SizingGrip = false, AutoSize = false };
                 for (int i = 0; i < 5; i++)
                 {
                     StatusBar.Items.Add(new ToolStripStatusLabel { Spring = i == 0, TextAlign = ContentAlignment.MiddleLeft, BorderSides = ToolStripStatusLabelBorderSides.Left });
                 }
                 CL3DGlobals.Color3DLIFE.Controls.Add(StatusBar);
-                // unter dem Menü, direkt über der Zeichenfläche
-                CL3DGlobals.Color3DLIFE.Controls.SetChildIndex(StatusBar, 1);
+                // zwischen Hinweiszeile und Rollbalken
+                CL3DGlobals.Color3DLIFE.Controls.SetChildIndex(StatusBar, CL3DGlobals.Color3DLIFE.Controls.GetChildIndex(BGlobals.StBar));
             }
+            StatusBar.Height = BGlobals.HauptMenue.Height;
             StatusBarText_Init(false);
         }
 
@@ -412,34 +415,156 @@ namespace CL3D
         }
 
         /// <summary>
-        /// Fügt den Regelrahmen RRAdr[Index] an die Regelrahmendatei an, wenn er dort noch nicht steht.
+        /// Fügt den Regelrahmen RRAdr[Index] als neue Zeile an die Regelrahmendatei RRDateiname an, wenn dort noch keiner
+        /// mit denselben Regeln (Leben und Neue, ohne Kommentar verglichen) steht.
         /// </summary>
         /// <param name="Pruefung">wahr, wenn er angefügt wurde</param>
         public void RRSpeichern(int Index, StringBuilder[] RRAdr, ref bool Pruefung)
         {
-            // open: issue #6
             Pruefung = false;
+            try
+            {
+                string Datei = CL3DGlobals.RRDateiname.ToString(), Regel = RRAdr[Index].ToString().Trim();
+                string Inhalt = File.Exists(Datei) ? File.ReadAllText(Datei) : "";
+                long Masken = RRMasken(Regel);
+                if (Masken < 0 || Array.Exists(Inhalt.Split('\n'), Zeile => RRMasken(Zeile) == Masken))
+                {
+                    return;
+                }
+                File.AppendAllText(Datei, (Inhalt.Length > 0 && !Inhalt.EndsWith("\n") ? Environment.NewLine : "") + Regel + Environment.NewLine);
+                Pruefung = true;
+            }
+            catch (Exception ex)
+            {
+                _ = BGlobals.BPrj.Ausnahmeprotokollierung(ex, false);
+            }
+        }
+
+        /// <summary>
+        /// Die Bitmasken eines Regelrahmentextes in einer Zahl (Leben in den oberen 32 Bit), -1 wenn er keiner ist;
+        /// RRAlpha_Leben, RRAlpha_Neue und RRAlpha_Kommentar bleiben dabei, wie sie sind.
+        /// </summary>
+        private long RRMasken(string Text)
+        {
+            string[] Alpha = { CL3DGlobals.RRAlpha_Leben, CL3DGlobals.RRAlpha_Neue, CL3DGlobals.RRAlpha_Kommentar };
+            int Leben = 0, Neue = 0;
+            bool Regel = RREingUmw(ref Leben, ref Neue, Text);
+            CL3DGlobals.RRAlpha_Leben = Alpha[0];
+            CL3DGlobals.RRAlpha_Neue = Alpha[1];
+            CL3DGlobals.RRAlpha_Kommentar = Alpha[2];
+            return Regel ? ((long)Leben << 32) | (uint)Neue : -1;
         }
 #endregion
 
 #region Gestaltungsdateien und Startmodelle
         /// <summary>
-        /// Liest oder schreibt eine Gestaltungsdatei (*.Gen): die Koordinaten der Generation 0 und den Regelrahmen.
+        /// Liest oder schreibt eine Gestaltungsdatei (*.Gen), eine Textdatei: die erste Zeile ist der Regelrahmen
+        /// ("Leben... Neue... [Kommentar]"), jede weitere eine Zelle der Generation 0 als "X Y Z" in Zelleneinheiten
+        /// (geschrieben bis zur Endmarke X = -1, ohne die gelöschten Einträge X = -2; höchstens 99 Zellen).
+        /// Beim Lesen stehen die Zellen danach mit der Endmarke in Koordinaten und der Regelrahmen in RRText; er gilt dann
+        /// (RRLeben/RRNeue, Gen0_RRLeben/Gen0_RRNeue, Gen_0_RR), Gestaltungsablauf_Dateiname ist die Datei und das Startmodell
+        /// wird mit der nächsten Generation 0 gesetzt. Ohne ohne_Dialog wählt ein Dateidialog den Namen.
         /// </summary>
+        /// <returns>wie Erfolg: wahr, wenn die Datei gelesen bzw. geschrieben wurde</returns>
         public bool Gen_Datei(bool Speichern, bool ohne_Dialog, StringBuilder Dateiname, BASIS_GLOBALS.Point3D[] Koordinaten, StringBuilder RRText, ref bool Erfolg)
         {
-            // open: issue #6
             Erfolg = false;
-            return false;
+            try
+            {
+                if (!ohne_Dialog)
+                {
+                    using (FileDialog Dialog = Speichern ? new SaveFileDialog() : new OpenFileDialog())
+                    {
+                        Dialog.Filter = "Gen (*.Gen)|*.Gen";
+                        Dialog.InitialDirectory = CL3DGlobals.ProgOrdnerpfad + @"\Gestalten";
+                        Dialog.FileName = Path.GetFileName(Dateiname.ToString());
+                        if (Dialog.ShowDialog(CL3DGlobals.Color3DLIFE) != DialogResult.OK)
+                        {
+                            return false;
+                        }
+                        Dateiname.Clear().Append(Dialog.FileName);
+                    }
+                }
+                var Zeilen = new System.Collections.Generic.List<string>();
+                if (Speichern)
+                {
+                    Zeilen.Add(RRText.ToString().Trim());
+                    for (int i = 0; i < Koordinaten.Length && Koordinaten[i].X != -1 && Zeilen.Count <= 99; i++)
+                    {
+                        if (Koordinaten[i].X != -2)
+                        {
+                            Zeilen.Add(Koordinaten[i].X + " " + Koordinaten[i].Y + " " + Koordinaten[i].Z);
+                        }
+                    }
+                    File.WriteAllLines(Dateiname.ToString(), Zeilen);
+                    return Erfolg = true;
+                }
+                Zeilen.AddRange(File.ReadAllLines(Dateiname.ToString()));
+                var Zellen = new System.Collections.Generic.List<BASIS_GLOBALS.Point3D>();
+                for (int i = 1; i < Zeilen.Count; i++)
+                {
+                    int[] Wert = Array.ConvertAll(Zeilen[i].Split((char[])null, StringSplitOptions.RemoveEmptyEntries), int.Parse);
+                    if (Wert.Length != 0 && (Wert.Length != 3 || Math.Min(Wert[0], Math.Min(Wert[1], Wert[2])) < 0))
+                    {
+                        return false;
+                    }
+                    if (Wert.Length == 3)
+                    {
+                        Zellen.Add(new BASIS_GLOBALS.Point3D(Wert[0], Wert[1], Wert[2]));
+                    }
+                }
+                if (Zeilen.Count == 0 || Zellen.Count > Math.Min(99, Koordinaten.Length - 1) || !RREingUmw(ref CL3DGlobals.RRLeben, ref CL3DGlobals.RRNeue, Zeilen[0]))
+                {
+                    return false;
+                }
+                Zellen.Add(new BASIS_GLOBALS.Point3D(-1, -1, -1));
+                Zellen.CopyTo(Koordinaten);
+                CL3DGlobals.Gen0_RRLeben = CL3DGlobals.RRLeben;
+                CL3DGlobals.Gen0_RRNeue = CL3DGlobals.RRNeue;
+                RRText.Clear().Append(Zeilen[0].Trim());
+                CL3DGlobals.Gen_0_RR.Clear().Append(RRText);
+                CL3DGlobals.Gestaltungsablauf_Dateiname.Clear().Append(Dateiname);
+                // wie nach dem Lesen der Einstellungen: die nächste Generation 0 setzt das gelesene Startmodell
+                Modell.Gestalten_Neu = 255;
+                return Erfolg = true;
+            }
+            catch (Exception ex)
+            {
+                _ = BGlobals.BPrj.Ausnahmeprotokollierung(ex, false);
+                return false;
+            }
         }
 
         /// <summary>
-        /// Das Startmodell mit dem Index, aus den eigenen Daten des Programmes.
+        /// Das Startmodell mit dem Index 1 bis 100, aus den eigenen Daten des Programmes: 4 bis 11 Zellen in einem Kasten
+        /// von 4 x 4 x 3 Zellen, stets mit der Ecke (0, 0, 0), von Index zu Index verschieden. Mit Setzen steht es danach
+        /// in Gen_0_Koord, mit X = -1 abgeschlossen.
         /// </summary>
         /// <param name="Ende">wahr, wenn der Index hinter dem letzten Modell liegt</param>
         public void Gen0_Koordinaten(bool Setzen, int Index, ref bool Ende)
         {
-            // open: issue #6
+            Ende = Index < 1 || Index > 100;
+            if (Ende || !Setzen)
+            {
+                return;
+            }
+            // Zellen p = 0 ... 47 des Kastens (X = p % 4, Y = p / 4 % 4, Z = p / 16) aus einem linearen Kongruenzgenerator
+            // mit dem Index als Keim; die Ecke 0 gehört immer dazu, so ist kein Modell ein verschobenes anderes.
+            ulong Zahl = (ulong)Index;
+            var Zellen = new System.Collections.Generic.List<int> { 0 };
+            while (Zellen.Count < 4 + Index % 8)
+            {
+                Zahl = Zahl * 6364136223846793005UL + 1442695040888963407UL;
+                int p = (int)(Zahl >> 33) % 48;
+                if (!Zellen.Contains(p))
+                {
+                    Zellen.Add(p);
+                }
+            }
+            for (int i = 0; i <= Zellen.Count; i++)
+            {
+                CL3DGlobals.Gen_0_Koord[i] = i < Zellen.Count ? new BASIS_GLOBALS.Point3D(Zellen[i] % 4, Zellen[i] / 4 % 4, Zellen[i] / 16) : new BASIS_GLOBALS.Point3D(-1, -1, -1);
+            }
         }
 #endregion
 
@@ -535,7 +660,56 @@ namespace CL3D
         /// </summary>
         public void Pal_Datei(bool Laden, ref bool Lösch_erlaubt)
         {
-            // open: issue #5
+            FileDialog Dateidialog = Laden ? (FileDialog)new OpenFileDialog() : new SaveFileDialog();
+            try
+            {
+                Dateidialog.Filter = "Palette (*.pal)|*.pal";
+                Dateidialog.DefaultExt = "pal";
+                Dateidialog.InitialDirectory = CL3DGlobals.ProgOrdnerpfad;
+                if (CL3DGlobals.Pal_Dateiname.Length > 0) Dateidialog.FileName = Path.GetFileName(CL3DGlobals.Pal_Dateiname.ToString());
+                if (Dateidialog.ShowDialog() != DialogResult.OK) return;
+                string Dateiname = Dateidialog.FileName;
+                if (Laden)
+                {
+                    // Erst die ganze Datei prüfen: genau 259 ARGB-Hexwerte, sonst bleibt die Anwenderpalette unverändert.
+                    Color[] Pal = new Color[259];
+                    int n = 0, Wert;
+                    foreach (string Zeile in File.ReadAllLines(Dateiname))
+                    {
+                        string z = Zeile.Trim();
+                        if (z.Length == 0) continue;
+                        if (n == Pal.Length || z.Length > 8 || !int.TryParse(z, System.Globalization.NumberStyles.AllowHexSpecifier, null, out Wert)) { n = -1; break; }
+                        Pal[n++] = Color.FromArgb(Wert);
+                    }
+                    if (n != Pal.Length)
+                    {
+                        System.Media.SystemSounds.Hand.Play();
+                        return;
+                    }
+                    BGlobals.BPrj.ThreadSynchroStart();
+                    Array.Copy(Pal, CL3DGlobals.ZPalAnwender, Pal.Length);
+                    BGlobals.BPrj.ThreadSynchroEnde();
+                    Lösch_erlaubt = false;
+                }
+                else
+                {
+                    StringBuilder Text = new StringBuilder();
+                    for (int i = 0; i < 259; i++) Text.AppendLine(CL3DGlobals.ZellenPal[i].ToArgb().ToString("X8"));
+                    File.WriteAllText(Dateiname, Text.ToString());
+                }
+                CL3DGlobals.Pal_Dateiname.Clear().Append(Dateiname);
+                CL3DGlobals.Pal_Dateititel.Clear().Append(Dateiname.Replace(CL3DGlobals.ProgOrdnerpfad, "").TrimStart('\\', '/'));
+                // Nach dem Speichern zeigt der offene Dialog den Dateinamen; nach dem Laden tut es der Aufrufer.
+                if (!Laden) CL3DGlobals.Color3DLIFE.Darstellung_Dialog?.Palette_Init(true, false, false);
+            }
+            catch (Exception)
+            {
+                System.Media.SystemSounds.Hand.Play();
+            }
+            finally
+            {
+                Dateidialog.Dispose();
+            }
         }
 
         /// <summary>

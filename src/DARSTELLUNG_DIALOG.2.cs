@@ -224,9 +224,9 @@ namespace CL3D {
 				TextBox uebergabeTextBox = ((TextBox)sender);
 				neuw = System.Convert.ToInt32(uebergabeTextBox.Text);
 				// In base colour mode the value must lie in -17..17. In the other modes only the
-				// upper limit of 255 is checked here. Bad input, including text that is not a
+				// range 0..255 is accepted here. Bad input, including text that is not a
 				// number, lands in the catch, which sounds a tone and restores RGB_Farbwert.
-				if (CL3DGlobals.Farbfeldanzeige == 1 && Math.Abs(neuw) > 17 || CL3DGlobals.Farbfeldanzeige != 1 && neuw > 255) throw new NotSupportedException();
+				if (CL3DGlobals.Farbfeldanzeige == 1 && Math.Abs(neuw) > 17 || CL3DGlobals.Farbfeldanzeige != 1 && (neuw < 0 || neuw > 255)) throw new NotSupportedException();
 				if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (pal_index = 0; pal_index < 259; pal_index++) CL3DGlobals.ZPalAnwender[pal_index] = CL3DGlobals.ZellenPal[pal_index];
 				CL3DGlobals.PalettenListenIndex = 4;
 				if (CL3DGlobals.Farbfeldanzeige == 1)  // Muster-Grundfarben
@@ -825,7 +825,8 @@ namespace CL3D {
 		///  eine_Grundfarbe, wenn jeder Reihenanfang aus der ersten Grundfarbe und den Schrittweiten folgt.
 		/// </summary>
 		private void Palettenwerte(System.Drawing.Color[] Pal, ref bool eine_Grundfarbe, ref int rot, ref int gruen, ref int blau) {
-			rot = Pal[4].R - Pal[3].R; gruen = Pal[4].G - Pal[3].G; blau = Pal[4].B - Pal[3].B;
+			// Schrittweiten wie in Programm_Init_Kontrolle auf -17..17 begrenzt (fremde Palettendateien).
+			rot = Math.Max(-17, Math.Min(17, Pal[4].R - Pal[3].R)); gruen = Math.Max(-17, Math.Min(17, Pal[4].G - Pal[3].G)); blau = Math.Max(-17, Math.Min(17, Pal[4].B - Pal[3].B));
 			eine_Grundfarbe = true;
 			for (int r = 1; r < 16; r++)
 			{

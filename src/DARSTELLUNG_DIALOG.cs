@@ -149,6 +149,7 @@ namespace CL3D
         {
             // Referenzzeiger im Color3DLIFE auf null setzen.
             CL3DGlobals.Color3DLIFE.Darstellung_Dialog = null;
+            CL3DGlobals.Darstellungdialog_Init = false; // auch beim Schließkreuz: nächstes Öffnen nimmt neue Abbrechen-Werte
         }
 
         /// <summary>
