@@ -36,6 +36,7 @@ public class CLIFE3D : RECHNEN
 		// Neues Umgebungslicht: der Raum wird mit der nächsten Ausgabe neu gezeichnet.
 		if (CL3DGlobals.neuer_Umgebungslichtwert)
 		{
+			CL3DGlobals.neuer_Umgebungslichtwert = false;
 			CL3DGlobals.Ausgabezwang = true;
 		}
 		// Eine neue Generation 0 beginnt mit leerer Matrix.

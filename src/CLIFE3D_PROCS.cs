@@ -786,7 +786,6 @@ namespace CL3D
                 Grafik.DrawLine(Kante, 0, Flaeche.Height, Rueckwand.Left, Rueckwand.Bottom);
                 Grafik.DrawLine(Kante, Flaeche.Width, Flaeche.Height, Rueckwand.Right, Rueckwand.Bottom);
             }
-            CL3DGlobals.neuer_Umgebungslichtwert = false;
             gezeichnet = true;
         }
 #endregion
