@@ -131,8 +131,7 @@ namespace CL3D
                 }
                 return;
             }
-            CLIFE3D Modell_ = CL3DGlobals.Color3DLIFE.CLife3D;
-            StatusBarText(65535, CL3DGlobals.Aktion, CL3DGlobals.konstant, CL3DGlobals.alternierend, CL3DGlobals.ausgestorben, CL3DGlobals.Generation, Modell_ == null ? 0 : Modell_.AusgabeEbene, CL3DGlobals.ZellenAnz, CL3DGlobals.MausZellenPos, Modell_ == null ? 0 : Modell_.Gestalten_Neu);
+            StatusBarText(65535, CL3DGlobals.Aktion, CL3DGlobals.konstant, CL3DGlobals.alternierend, CL3DGlobals.ausgestorben, CL3DGlobals.Generation, Modell == null ? 0 : Modell.AusgabeEbene, CL3DGlobals.ZellenAnz, CL3DGlobals.MausZellenPos, Modell == null ? 0 : Modell.Gestalten_Neu);
         }
 #endregion
 
@@ -338,15 +337,14 @@ namespace CL3D
             G.Z_d_Dezi_Index = Dezi;
             G.ZPGr = G.Zellen_d >= 1 ? (G.Zellen_d > 4 && G.Zellen_d % 1 == 0 ? (int)G.Zellen_d : Math.Min((int)G.Zellen_d, 4)) : -(int)(1 / G.Zellen_d + 0.5f);
 
-            CLIFE3D Modell_ = CL3DGlobals.Color3DLIFE.CLife3D;
-            if (Modell_ == null || Modell_.MatrixX == null)
+            if (Modell == null || Modell.MatrixX == null)
             {
                 return;
             }
             float Pixel = G.ZPGr < 0 ? 1f / -G.ZPGr : G.Zellen_d;
             int Breite = G.Grafikmodus == ZELLENAUSGABE.ANZEIGEN ? G.ClHalbe2 : BGlobals.GDIPlusClientSize.Width;
-            G.FensterGr = new Point(Math.Max(1, Math.Min((int)(Breite / Pixel), Modell_.MatrixSpalten - 5)), Math.Max(1, Math.Min((int)(BGlobals.GDIPlusClientSize.Height / Pixel), Modell_.MatrixZeilen - 5)));
-            G.MatrAusgNp = new Point(Math.Max(3, Math.Min(G.MatrAusgNp.X, Modell_.MatrixSpalten - G.FensterGr.X - 2)), Math.Max(3, Math.Min(G.MatrAusgNp.Y, Modell_.MatrixZeilen - G.FensterGr.Y - 2)));
+            G.FensterGr = new Point(Math.Max(1, Math.Min((int)(Breite / Pixel), Modell.MatrixSpalten - 5)), Math.Max(1, Math.Min((int)(BGlobals.GDIPlusClientSize.Height / Pixel), Modell.MatrixZeilen - 5)));
+            G.MatrAusgNp = new Point(Math.Max(3, Math.Min(G.MatrAusgNp.X, Modell.MatrixSpalten - G.FensterGr.X - 2)), Math.Max(3, Math.Min(G.MatrAusgNp.Y, Modell.MatrixZeilen - G.FensterGr.Y - 2)));
             G.Ausgabezwang = true;
         }
 

@@ -29,6 +29,10 @@ public class ZELLENAUSGABE : KLANGAUSGABE
 	/// <summary>  Teiler für die Mischung der Ebenenfarben im Raum.
 	/// </summary>
 	private float Ebenen_Divisor = 1;
+	/// <summary>  Richtung zum Nachbarn je Nachbarbit: 0 links unten, 1 unten, 2 rechts unten, 3 rechts; die Eingabe liefert
+	///  auch 4 rechts oben, 5 oben, 6 links oben, 7 links.
+	/// </summary>
+	private static readonly int[,] Richtung = { { -1, 1 }, { 0, 1 }, { 1, 1 }, { 1, 0 }, { 1, -1 }, { 0, -1 }, { -1, -1 }, { -1, 0 } };
 
 	public ZELLENAUSGABE(zenraTra.BASIS_GLOBALS BasisGlobals, CLIFE3D_GLOBALS CLife3DGlobals) : base(BasisGlobals, CLife3DGlobals)
 	{
@@ -113,8 +117,6 @@ public class ZELLENAUSGABE : KLANGAUSGABE
 				Grafik.FillRectangle(Pinsel, x - Punkt / 2, y - Punkt / 2, Punkt, Punkt);
 				using (Pen Stift = new Pen(Stift_Farbe, Math.Max(1, d / 6)))
 				{
-					// Bit 0 links unten, 1 unten, 2 rechts unten, 3 rechts; die Eingabe liefert auch 4 rechts oben, 5 oben, 6 links oben, 7 links
-					int[,] Richtung = { { -1, 1 }, { 0, 1 }, { 1, 1 }, { 1, 0 }, { 1, -1 }, { 0, -1 }, { -1, -1 }, { -1, 0 } };
 					for (int i = 0; i < 8; i++)
 					{
 						if ((Nachbarn & (1 << i)) != 0)

@@ -1,4 +1,3 @@
-using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -20,7 +19,7 @@ namespace CL3D.Tests
 
         private static T Kontrolle<T>(ABLAUF_DIALOG Dialog, string Name)
         {
-            return (T)typeof(ABLAUF_DIALOG).GetField(Name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Dialog);
+            return TestFenster.Feld<T>(Dialog, Name);
         }
 
         private static void Knopf(ABLAUF_DIALOG Dialog, string Name)

@@ -20,7 +20,7 @@ namespace CL3D.Tests
             return Fenster.Darstellung_Dialog;
         }
 
-        private static T Feld<T>(object Objekt, string Name, Type Typ = null) => (T)(Typ ?? Objekt.GetType()).GetField(Name, Privat).GetValue(Objekt);
+        private static T Feld<T>(object Objekt, string Name, Type Typ = null) => TestFenster.Feld<T>(Objekt, Name, Typ);
 
         private static void Seite(DARSTELLUNG_DIALOG Dialog, int Index)
         {

@@ -23,6 +23,9 @@ namespace CL3D.Tests
     {
         public static string Einstellungen => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLife3D_Daten.bin");
 
+        /// <summary>Ein privates Feld eines Objektes, etwa ein Steuerelement eines Dialogs (Typ: die Klasse, die es deklariert).</summary>
+        public static T Feld<T>(object Objekt, string Name, Type Typ = null) => (T)(Typ ?? Objekt.GetType()).GetField(Name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Objekt);
+
         /// <summary>Öffnet das Hauptfenster; ohne gespeicherte Einstellungen, wenn neu.</summary>
         public static Testhauptfenster Oeffnen(bool neu = true)
         {
