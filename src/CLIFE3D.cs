@@ -64,17 +64,27 @@ public class CLIFE3D : RECHNEN
 			}
 			else
 			{
-				if (CL3DGlobals.Ende || (BGlobals.Pause && !BGlobals.Pause_Aussetzen)
-					|| unchecked(Environment.TickCount - Generationszeit) < CL3DGlobals.Mindestzeit)
+				// Angehalten oder beendet: eine verlangte Ausgabe wird gezeichnet, ohne eine Generation zu berechnen.
+				if (CL3DGlobals.Ende || (BGlobals.Pause && !BGlobals.Pause_Aussetzen))
 				{
-					return;
+					if (!CL3DGlobals.Ausgabezwang)
+					{
+						return;
+					}
 				}
-				Generationszeit = Environment.TickCount;
-				Rand_bereinigen();
-				Rechnen();
-				if (CL3DGlobals.Aktion != 2)
+				else
 				{
-					return;
+					if (unchecked(Environment.TickCount - Generationszeit) < CL3DGlobals.Mindestzeit)
+					{
+						return;
+					}
+					Generationszeit = Environment.TickCount;
+					Rand_bereinigen();
+					Rechnen();
+					if (CL3DGlobals.Aktion != 2)
+					{
+						return;
+					}
 				}
 			}
 		}

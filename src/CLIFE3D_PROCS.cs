@@ -175,8 +175,16 @@ namespace CL3D
                 }
             }
             CL3DGlobals.RRAnzahl = k;
-            CL3DGlobals.RRDateititel.Clear().Append(CL3DGlobals.RRDateiname.ToString().Replace(CL3DGlobals.ProgOrdnerpfad, "").TrimStart('\\', '/'));
+            CL3DGlobals.RRDateititel.Clear().Append(Dateititel(CL3DGlobals.RRDateiname.ToString()));
             RREingUmw(ref CL3DGlobals.RRLeben, ref CL3DGlobals.RRNeue, CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].ToString());
+        }
+
+        /// <summary>
+        /// Der Dateiname ohne den Programmordner, wenn die Datei in ihm liegt; sonst der ganze Pfad.
+        /// </summary>
+        private string Dateititel(string Dateiname)
+        {
+            return Dateiname.StartsWith(CL3DGlobals.ProgOrdnerpfad, StringComparison.Ordinal) ? Dateiname.Substring(CL3DGlobals.ProgOrdnerpfad.Length).TrimStart('\\', '/') : Dateiname;
         }
 
         /// <summary>
@@ -226,11 +234,13 @@ namespace CL3D
 
 #region Maus und Rollbalken
         /// <summary>
-        /// Linke Maustaste: in den Eingabemodi wird die Zelle unter dem Zeiger im nächsten Programmschritt gesetzt oder gelöscht.
+        /// Linke Maustaste: in den Eingabemodi wird die Zelle unter dem Zeiger im nächsten Programmschritt gesetzt oder gelöscht;
+        /// nur wo eine Zelle der Matrix gezeichnet ist (im Ausschnitt FensterGr).
         /// </summary>
         public void LMausTaste(MouseEventArgs e)
         {
-            if (CL3DGlobals.AktGen || CL3DGlobals.GenNull)
+            int X = CL3DGlobals.Grafikmodus == ZELLENAUSGABE.ANZEIGEN && e.X >= CL3DGlobals.ClHalbe2 ? e.X - CL3DGlobals.ClHalbe2 : e.X;
+            if ((CL3DGlobals.AktGen || CL3DGlobals.GenNull) && X / CL3DGlobals.Zellen_d < CL3DGlobals.FensterGr.X && e.Y / CL3DGlobals.Zellen_d < CL3DGlobals.FensterGr.Y)
             {
                 CL3DGlobals.CursorPos = e.Location;
                 CL3DGlobals.LMTaste = true;
@@ -696,7 +706,7 @@ namespace CL3D
                     File.WriteAllText(Dateiname, Text.ToString());
                 }
                 CL3DGlobals.Pal_Dateiname.Clear().Append(Dateiname);
-                CL3DGlobals.Pal_Dateititel.Clear().Append(Dateiname.Replace(CL3DGlobals.ProgOrdnerpfad, "").TrimStart('\\', '/'));
+                CL3DGlobals.Pal_Dateititel.Clear().Append(Dateititel(Dateiname));
                 // Nach dem Speichern zeigt der offene Dialog den Dateinamen; nach dem Laden tut es der Aufrufer.
                 if (!Laden) CL3DGlobals.Color3DLIFE.Darstellung_Dialog?.Palette_Init(true, false, false);
             }

@@ -1952,7 +1952,11 @@ namespace CL3D
     private void WebLinkLabel_LinkClicked(object sender, System.Windows.Forms.LinkLabelLinkClickedEventArgs ea)
     {
       // Die mit dem Link verbundene Webadresse an den Default-Browser übergeben
-      System.Diagnostics.Process.Start(ea.Link.LinkData as string);
+      // (Mono ab 6.6 reicht eine Webadresse unter Linux nicht mehr an xdg-open weiter: dort selbst starten)
+      if (Environment.OSVersion.Platform == PlatformID.Unix)
+        System.Diagnostics.Process.Start("xdg-open", ea.Link.LinkData as string);
+      else
+        System.Diagnostics.Process.Start(ea.Link.LinkData as string);
     }
 #endregion
 #endregion
