@@ -68,7 +68,7 @@ namespace CL3D
       private System.Windows.Forms.GroupBox Mindestzeit_GroupBox;
       private System.Windows.Forms.TextBox Mindestzeit_TextBox;
       private System.Windows.Forms.HScrollBar Mindestzeit_ScrollBar;
-      // Gestalten (nur Anzeige)
+      // Gestalten
       private System.Windows.Forms.CheckBox Gestalten_CheckBox;
       private System.Windows.Forms.GroupBox Gestaltungsdatei_GroupBox;
       private System.Windows.Forms.Label Gestaltungsdatei_Label;
@@ -86,7 +86,7 @@ namespace CL3D
       private System.Windows.Forms.Label Gen_Ende_Label;
       private System.Windows.Forms.TextBox Gen_Ende_TextBox;
       private System.Windows.Forms.CheckBox Gen0_Nachfrage_CheckBox;
-      // Suchen (nur Anzeige; Farbtiefe_Suchen_Label und Gen0_Koord_Label schreibt das Hauptfenster)
+      // Suchen (Farbtiefe_Suchen_Label und Gen0_Koord_Label schreibt das Hauptfenster)
       private System.Windows.Forms.GroupBox Farbtiefe_GroupBox;
       private System.Windows.Forms.TextBox Suchen_Farbtiefe_TextBox;
       private System.Windows.Forms.Label Farbtiefe_aktuell_Label;
@@ -101,7 +101,7 @@ namespace CL3D
       private System.Windows.Forms.TextBox Durchlaeufe_TextBox;
       private System.Windows.Forms.Label Gen0_Koord_Text_Label;
       public System.Windows.Forms.Label Gen0_Koord_Label;
-      // Klang (nur Anzeige; Zellen_s_Ausgabelabel schreibt das Hauptfenster)
+      // Klang (Zellen_s_Ausgabelabel schreibt das Hauptfenster)
       private System.Windows.Forms.GroupBox Klangtakt_GroupBox;
       private System.Windows.Forms.TextBox Klangtakt_TextBox;
       private System.Windows.Forms.Label Zellen_s_Label;
@@ -113,7 +113,7 @@ namespace CL3D
       private System.Windows.Forms.GroupBox Klangtiefe_GroupBox;
       private System.Windows.Forms.TextBox Klangtiefe_TextBox;
       private System.Windows.Forms.CheckBox Musterausgabe_CheckBox;
-      // Sounds (nur Anzeige); Sounds_CheckBox[i] zeigt Bit i von ClSounds, also Klang i + 1
+      // Sounds; Sounds_CheckBox[i] setzt Bit i von ClSounds, also Klang i + 1; Klangthema nur Anzeige
       private System.Windows.Forms.GroupBox Sounds_GroupBox;
       private System.Windows.Forms.CheckBox[] Sounds_CheckBox;
       private System.Windows.Forms.GroupBox Klangthema_GroupBox;
@@ -399,6 +399,7 @@ namespace CL3D
           this.RR_Laden_Button.Name = "RR_Laden_Button";
           this.RR_Laden_Button.Size = new System.Drawing.Size(80, 26);
           this.RR_Laden_Button.TabIndex = 1;
+          this.RR_Laden_Button.Click += new System.EventHandler(this.RR_Laden_Button_Click);
           //
           // RR_Speichern_Button
           //
@@ -406,6 +407,7 @@ namespace CL3D
           this.RR_Speichern_Button.Name = "RR_Speichern_Button";
           this.RR_Speichern_Button.Size = new System.Drawing.Size(80, 26);
           this.RR_Speichern_Button.TabIndex = 2;
+          this.RR_Speichern_Button.Click += new System.EventHandler(this.RR_Speichern_Button_Click);
           //
           // RRLeben_Label, RRLeben_TextBox
           //
@@ -416,6 +418,7 @@ namespace CL3D
           this.RRLeben_TextBox.Name = "RRLeben_TextBox";
           this.RRLeben_TextBox.Size = new System.Drawing.Size(284, 20);
           this.RRLeben_TextBox.TabIndex = 3;
+          this.RRLeben_TextBox.LostFocus += new System.EventHandler(this.RR_TextBox_LostFocus);
           //
           // RRNeue_Label, RRNeue_TextBox
           //
@@ -426,6 +429,7 @@ namespace CL3D
           this.RRNeue_TextBox.Name = "RRNeue_TextBox";
           this.RRNeue_TextBox.Size = new System.Drawing.Size(284, 20);
           this.RRNeue_TextBox.TabIndex = 4;
+          this.RRNeue_TextBox.LostFocus += new System.EventHandler(this.RR_TextBox_LostFocus);
           //
           // RRKommentar_Label, RRKommentar_TextBox
           //
@@ -436,6 +440,7 @@ namespace CL3D
           this.RRKommentar_TextBox.Name = "RRKommentar_TextBox";
           this.RRKommentar_TextBox.Size = new System.Drawing.Size(284, 20);
           this.RRKommentar_TextBox.TabIndex = 5;
+          this.RRKommentar_TextBox.LostFocus += new System.EventHandler(this.RR_TextBox_LostFocus);
           //
           // Schrittweite_GroupBox
           //
@@ -450,6 +455,7 @@ namespace CL3D
           this.Schrittweite_TextBox.Name = "Schrittweite_TextBox";
           this.Schrittweite_TextBox.Size = new System.Drawing.Size(72, 20);
           this.Schrittweite_TextBox.TabIndex = 0;
+          this.Schrittweite_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Schrittweite_ScrollBar.LargeChange = 1;
           this.Schrittweite_ScrollBar.Location = new System.Drawing.Point(12, 58);
           this.Schrittweite_ScrollBar.Maximum = 100;
@@ -458,6 +464,7 @@ namespace CL3D
           this.Schrittweite_ScrollBar.Size = new System.Drawing.Size(172, 17);
           this.Schrittweite_ScrollBar.TabIndex = 1;
           this.Schrittweite_ScrollBar.Value = 1;
+          this.Schrittweite_ScrollBar.ValueChanged += new System.EventHandler(this.Generationen_ScrollBar_ValueChanged);
           //
           // Mindestzeit_GroupBox
           //
@@ -472,6 +479,7 @@ namespace CL3D
           this.Mindestzeit_TextBox.Name = "Mindestzeit_TextBox";
           this.Mindestzeit_TextBox.Size = new System.Drawing.Size(72, 20);
           this.Mindestzeit_TextBox.TabIndex = 0;
+          this.Mindestzeit_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Mindestzeit_ScrollBar.LargeChange = 1;
           this.Mindestzeit_ScrollBar.Location = new System.Drawing.Point(12, 58);
           this.Mindestzeit_ScrollBar.Maximum = 2000;
@@ -479,8 +487,9 @@ namespace CL3D
           this.Mindestzeit_ScrollBar.Name = "Mindestzeit_ScrollBar";
           this.Mindestzeit_ScrollBar.Size = new System.Drawing.Size(172, 17);
           this.Mindestzeit_ScrollBar.TabIndex = 1;
+          this.Mindestzeit_ScrollBar.ValueChanged += new System.EventHandler(this.Generationen_ScrollBar_ValueChanged);
           //
-          // Gestalten_TabPage (nur Anzeige: Kontrollkaestchen ohne AutoCheck, Textfelder schreibgeschuetzt)
+          // Gestalten_TabPage (in der Testversion gesperrt, s. Gestalten_Init)
           //
           this.Gestalten_TabPage.Controls.Add(this.Gestalten_CheckBox);
           this.Gestalten_TabPage.Controls.Add(this.Gestaltungsdatei_GroupBox);
@@ -491,7 +500,7 @@ namespace CL3D
           this.Gestalten_TabPage.TabIndex = 2;
           this.Gestalten_TabPage.Text = "Gestalten";
           this.Gestalten_TabPage.UseVisualStyleBackColor = true;
-          this.Gestalten_CheckBox.AutoCheck = false;
+          this.Gestalten_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Gestalten_CheckBox.Location = new System.Drawing.Point(14, 8);
           this.Gestalten_CheckBox.Name = "Gestalten_CheckBox";
           this.Gestalten_CheckBox.Size = new System.Drawing.Size(392, 22);
@@ -525,12 +534,12 @@ namespace CL3D
           this.Regelwechsel_GroupBox.Size = new System.Drawing.Size(400, 108);
           this.Regelwechsel_GroupBox.TabIndex = 2;
           this.Regelwechsel_GroupBox.TabStop = false;
-          this.ausRRListe_CheckBox.AutoCheck = false;
+          this.ausRRListe_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.ausRRListe_CheckBox.Location = new System.Drawing.Point(12, 20);
           this.ausRRListe_CheckBox.Name = "ausRRListe_CheckBox";
           this.ausRRListe_CheckBox.Size = new System.Drawing.Size(184, 22);
           this.ausRRListe_CheckBox.TabIndex = 0;
-          this.ausGenOrdner_CheckBox.AutoCheck = false;
+          this.ausGenOrdner_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.ausGenOrdner_CheckBox.Location = new System.Drawing.Point(204, 20);
           this.ausGenOrdner_CheckBox.Name = "ausGenOrdner_CheckBox";
           this.ausGenOrdner_CheckBox.Size = new System.Drawing.Size(184, 22);
@@ -540,7 +549,7 @@ namespace CL3D
           this.Schrw_Leben_Label.Size = new System.Drawing.Size(120, 20);
           this.Schrw_Leben_TextBox.Location = new System.Drawing.Point(136, 50);
           this.Schrw_Leben_TextBox.Name = "Schrw_Leben_TextBox";
-          this.Schrw_Leben_TextBox.ReadOnly = true;
+          this.Schrw_Leben_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Schrw_Leben_TextBox.Size = new System.Drawing.Size(52, 20);
           this.Schrw_Leben_TextBox.TabIndex = 2;
           this.Schrw_Neue_Label.Location = new System.Drawing.Point(204, 52);
@@ -548,10 +557,10 @@ namespace CL3D
           this.Schrw_Neue_Label.Size = new System.Drawing.Size(120, 20);
           this.Schrw_Neue_TextBox.Location = new System.Drawing.Point(336, 50);
           this.Schrw_Neue_TextBox.Name = "Schrw_Neue_TextBox";
-          this.Schrw_Neue_TextBox.ReadOnly = true;
+          this.Schrw_Neue_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Schrw_Neue_TextBox.Size = new System.Drawing.Size(52, 20);
           this.Schrw_Neue_TextBox.TabIndex = 3;
-          this.Schrw_Zufall_CheckBox.AutoCheck = false;
+          this.Schrw_Zufall_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Schrw_Zufall_CheckBox.Location = new System.Drawing.Point(12, 78);
           this.Schrw_Zufall_CheckBox.Name = "Schrw_Zufall_CheckBox";
           this.Schrw_Zufall_CheckBox.Size = new System.Drawing.Size(376, 22);
@@ -574,7 +583,7 @@ namespace CL3D
           this.Gen_Wechsel_Label.Size = new System.Drawing.Size(120, 20);
           this.Gen_Wechsel_TextBox.Location = new System.Drawing.Point(136, 22);
           this.Gen_Wechsel_TextBox.Name = "Gen_Wechsel_TextBox";
-          this.Gen_Wechsel_TextBox.ReadOnly = true;
+          this.Gen_Wechsel_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Gen_Wechsel_TextBox.Size = new System.Drawing.Size(52, 20);
           this.Gen_Wechsel_TextBox.TabIndex = 0;
           this.Gen_Ende_Label.Location = new System.Drawing.Point(204, 24);
@@ -582,16 +591,16 @@ namespace CL3D
           this.Gen_Ende_Label.Size = new System.Drawing.Size(120, 20);
           this.Gen_Ende_TextBox.Location = new System.Drawing.Point(336, 22);
           this.Gen_Ende_TextBox.Name = "Gen_Ende_TextBox";
-          this.Gen_Ende_TextBox.ReadOnly = true;
+          this.Gen_Ende_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Gen_Ende_TextBox.Size = new System.Drawing.Size(52, 20);
           this.Gen_Ende_TextBox.TabIndex = 1;
-          this.Gen0_Nachfrage_CheckBox.AutoCheck = false;
+          this.Gen0_Nachfrage_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Gen0_Nachfrage_CheckBox.Location = new System.Drawing.Point(12, 50);
           this.Gen0_Nachfrage_CheckBox.Name = "Gen0_Nachfrage_CheckBox";
           this.Gen0_Nachfrage_CheckBox.Size = new System.Drawing.Size(376, 22);
           this.Gen0_Nachfrage_CheckBox.TabIndex = 2;
           //
-          // Suchen_TabPage (nur Anzeige)
+          // Suchen_TabPage
           //
           this.Suchen_TabPage.Controls.Add(this.Farbtiefe_GroupBox);
           this.Suchen_TabPage.Controls.Add(this.Speichern_GroupBox);
@@ -614,7 +623,7 @@ namespace CL3D
           this.Farbtiefe_GroupBox.TabStop = false;
           this.Suchen_Farbtiefe_TextBox.Location = new System.Drawing.Point(12, 24);
           this.Suchen_Farbtiefe_TextBox.Name = "Suchen_Farbtiefe_TextBox";
-          this.Suchen_Farbtiefe_TextBox.ReadOnly = true;
+          this.Suchen_Farbtiefe_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Suchen_Farbtiefe_TextBox.Size = new System.Drawing.Size(60, 20);
           this.Suchen_Farbtiefe_TextBox.TabIndex = 0;
           this.Farbtiefe_aktuell_Label.Location = new System.Drawing.Point(96, 26);
@@ -636,12 +645,12 @@ namespace CL3D
           this.Speichern_GroupBox.Size = new System.Drawing.Size(400, 76);
           this.Speichern_GroupBox.TabIndex = 1;
           this.Speichern_GroupBox.TabStop = false;
-          this.Suchen_Speichern_CheckBox.AutoCheck = false;
+          this.Suchen_Speichern_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Suchen_Speichern_CheckBox.Location = new System.Drawing.Point(12, 20);
           this.Suchen_Speichern_CheckBox.Name = "Suchen_Speichern_CheckBox";
           this.Suchen_Speichern_CheckBox.Size = new System.Drawing.Size(376, 22);
           this.Suchen_Speichern_CheckBox.TabIndex = 0;
-          this.Suchen_GenDatei_Speichern_CheckBox.AutoCheck = false;
+          this.Suchen_GenDatei_Speichern_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Suchen_GenDatei_Speichern_CheckBox.Location = new System.Drawing.Point(12, 46);
           this.Suchen_GenDatei_Speichern_CheckBox.Name = "Suchen_GenDatei_Speichern_CheckBox";
           this.Suchen_GenDatei_Speichern_CheckBox.Size = new System.Drawing.Size(376, 22);
@@ -660,12 +669,12 @@ namespace CL3D
           this.Suchen_Gen0_GroupBox.Size = new System.Drawing.Size(400, 134);
           this.Suchen_Gen0_GroupBox.TabIndex = 2;
           this.Suchen_Gen0_GroupBox.TabStop = false;
-          this.Suchen_Gen_0_veraendern_CheckBox.AutoCheck = false;
+          this.Suchen_Gen_0_veraendern_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Suchen_Gen_0_veraendern_CheckBox.Location = new System.Drawing.Point(12, 20);
           this.Suchen_Gen_0_veraendern_CheckBox.Name = "Suchen_Gen_0_veraendern_CheckBox";
           this.Suchen_Gen_0_veraendern_CheckBox.Size = new System.Drawing.Size(376, 22);
           this.Suchen_Gen_0_veraendern_CheckBox.TabIndex = 0;
-          this.Suchen_Gen_0_automatisch_CheckBox.AutoCheck = false;
+          this.Suchen_Gen_0_automatisch_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Suchen_Gen_0_automatisch_CheckBox.Location = new System.Drawing.Point(12, 46);
           this.Suchen_Gen_0_automatisch_CheckBox.Name = "Suchen_Gen_0_automatisch_CheckBox";
           this.Suchen_Gen_0_automatisch_CheckBox.Size = new System.Drawing.Size(376, 22);
@@ -675,7 +684,7 @@ namespace CL3D
           this.Durchlaeufe_Label.Size = new System.Drawing.Size(180, 20);
           this.Durchlaeufe_TextBox.Location = new System.Drawing.Point(196, 76);
           this.Durchlaeufe_TextBox.Name = "Durchlaeufe_TextBox";
-          this.Durchlaeufe_TextBox.ReadOnly = true;
+          this.Durchlaeufe_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Durchlaeufe_TextBox.Size = new System.Drawing.Size(60, 20);
           this.Durchlaeufe_TextBox.TabIndex = 2;
           this.Gen0_Koord_Text_Label.Location = new System.Drawing.Point(12, 106);
@@ -687,7 +696,7 @@ namespace CL3D
           this.Gen0_Koord_Label.Size = new System.Drawing.Size(100, 22);
           this.Gen0_Koord_Label.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
           //
-          // Klang_TabPage (nur Anzeige)
+          // Klang_TabPage
           //
           this.Klang_TabPage.Controls.Add(this.Klangtakt_GroupBox);
           this.Klang_TabPage.Controls.Add(this.Klangmodus_GroupBox);
@@ -712,7 +721,7 @@ namespace CL3D
           this.Klangtakt_GroupBox.TabStop = false;
           this.Klangtakt_TextBox.Location = new System.Drawing.Point(12, 24);
           this.Klangtakt_TextBox.Name = "Klangtakt_TextBox";
-          this.Klangtakt_TextBox.ReadOnly = true;
+          this.Klangtakt_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Klangtakt_TextBox.Size = new System.Drawing.Size(60, 20);
           this.Klangtakt_TextBox.TabIndex = 0;
           this.Zellen_s_Label.Location = new System.Drawing.Point(96, 26);
@@ -735,7 +744,7 @@ namespace CL3D
           this.Klangmodus_GroupBox.TabStop = false;
           this.Klangmodus_TextBox.Location = new System.Drawing.Point(12, 24);
           this.Klangmodus_TextBox.Name = "Klangmodus_TextBox";
-          this.Klangmodus_TextBox.ReadOnly = true;
+          this.Klangmodus_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Klangmodus_TextBox.Size = new System.Drawing.Size(60, 20);
           this.Klangmodus_TextBox.TabIndex = 0;
           //
@@ -749,7 +758,7 @@ namespace CL3D
           this.Leerfeldpos_GroupBox.TabStop = false;
           this.Leerfeldpos_TextBox.Location = new System.Drawing.Point(12, 24);
           this.Leerfeldpos_TextBox.Name = "Leerfeldpos_TextBox";
-          this.Leerfeldpos_TextBox.ReadOnly = true;
+          this.Leerfeldpos_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Leerfeldpos_TextBox.Size = new System.Drawing.Size(60, 20);
           this.Leerfeldpos_TextBox.TabIndex = 0;
           //
@@ -763,16 +772,16 @@ namespace CL3D
           this.Klangtiefe_GroupBox.TabStop = false;
           this.Klangtiefe_TextBox.Location = new System.Drawing.Point(12, 24);
           this.Klangtiefe_TextBox.Name = "Klangtiefe_TextBox";
-          this.Klangtiefe_TextBox.ReadOnly = true;
+          this.Klangtiefe_TextBox.LostFocus += new System.EventHandler(this.Zahlenfeld_LostFocus);
           this.Klangtiefe_TextBox.Size = new System.Drawing.Size(60, 20);
           this.Klangtiefe_TextBox.TabIndex = 0;
-          this.Musterausgabe_CheckBox.AutoCheck = false;
+          this.Musterausgabe_CheckBox.Click += new System.EventHandler(this.Kontrollkaestchen_Click);
           this.Musterausgabe_CheckBox.Location = new System.Drawing.Point(224, 158);
           this.Musterausgabe_CheckBox.Name = "Musterausgabe_CheckBox";
           this.Musterausgabe_CheckBox.Size = new System.Drawing.Size(184, 22);
           this.Musterausgabe_CheckBox.TabIndex = 4;
           //
-          // Sounds_TabPage (nur Anzeige)
+          // Sounds_TabPage
           //
           this.Sounds_TabPage.Controls.Add(this.Sounds_GroupBox);
           this.Sounds_TabPage.Controls.Add(this.Klangthema_GroupBox);
@@ -791,7 +800,7 @@ namespace CL3D
           this.Sounds_GroupBox.TabStop = false;
           for (int i = 0; i < 24; i++)
             {
-              this.Sounds_CheckBox[i].AutoCheck = false;
+              this.Sounds_CheckBox[i].Click += new System.EventHandler(this.Kontrollkaestchen_Click);
               this.Sounds_CheckBox[i].Location = new System.Drawing.Point(16 + (i % 6) * 63, 24 + (i / 6) * 36);
               this.Sounds_CheckBox[i].Name = "Sounds_CheckBox" + (i + 1).ToString();
               this.Sounds_CheckBox[i].Size = new System.Drawing.Size(56, 22);
@@ -800,7 +809,7 @@ namespace CL3D
               this.Sounds_GroupBox.Controls.Add(this.Sounds_CheckBox[i]);
             }
           //
-          // Klangthema_GroupBox (1 ... 4)
+          // Klangthema_GroupBox (1 ... 4, nur Anzeige: kein Abbrechen stellt es wieder her)
           //
           this.Klangthema_GroupBox.Controls.Add(this.Klangthema_TextBox);
           this.Klangthema_GroupBox.Location = new System.Drawing.Point(8, 188);

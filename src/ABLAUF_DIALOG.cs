@@ -225,6 +225,10 @@ namespace CL3D
                   CL3DGlobals.RRAdr[i].Remove(0, CL3DGlobals.RRAdr[i].Length);
                   CL3DGlobals.RRAdr[i].Insert(0, CL3DGlobals.AbbrRRAdr[i]);
                 }
+              // RRAlpha_Leben, RRAlpha_Neue und RRAlpha_Kommentar folgen dem wiederhergestellten Regelrahmen,
+              // damit das naechste Oeffnen ihn zeigt.
+              CL3DGlobals.Color3DLIFE.CL3DProcs.RREingUmw(ref CL3DGlobals.RRLeben, ref CL3DGlobals.RRNeue,
+                                        CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].ToString());
               CL3DGlobals.Gestalten = CL3DGlobals.AbbrGestalten;
               CL3DGlobals.ausRRListe = CL3DGlobals.AbbrausRRListe;
               CL3DGlobals.ausGenOrdner = CL3DGlobals.AbbrausGenOrdner;
@@ -701,6 +705,141 @@ namespace CL3D
               // Ablaufsynchronisation, falls Programm-Ablauf unterbrochen war
               BGlobals.BPrj.ThreadSynchroEnde();
             }
+        }
+      /* ----------------------------------------------------------------- */
+      private void RR_TextBox_LostFocus(System.Object sender, System.EventArgs e)
+        {
+          // Leben, Neue und Kommentar bilden den gewaehlten Regelrahmen neu, in der Form, die RREingUmw liest
+          // ("Leben4-5 Neue5 Kommentar"). Einen Text, den RREingUmw verweigert, weist das Signal ab; die Felder
+          // zeigen dann wieder den alten Regelrahmen.
+          string hRRAdr = ("Leben" + RRLeben_TextBox.Text.Trim() + " Neue" + RRNeue_TextBox.Text.Trim() + " " +
+                           RRKommentar_TextBox.Text.Trim()).Trim();
+          if (hRRAdr == CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].ToString())
+              return;
+          BGlobals.BPrj.ThreadSynchroStart();
+          if (CL3DGlobals.Color3DLIFE.CL3DProcs.RREingUmw(ref CL3DGlobals.RRLeben, ref CL3DGlobals.RRNeue, hRRAdr))
+            {
+              // Wie bei der Auswahl in der Liste laeuft das Programm mit dem geaenderten Regelrahmen weiter.
+              CL3DGlobals.RRAdr[CL3DGlobals.RRIndex].Clear().Append(hRRAdr);
+              CL3DGlobals.Ende = CL3DGlobals.konstant = CL3DGlobals.alternierend = false;
+            }
+          else
+              System.Media.SystemSounds.Hand.Play();
+          Generationen_Init(true);
+          BGlobals.BPrj.ThreadSynchroEnde();
+        }
+      /* ----------------------------------------------------------------- */
+      private void RR_Laden_Button_Click(System.Object sender, System.EventArgs e)
+        {
+          // Liest eine andere Regelrahmendatei, wie beim Programmstart RR_Dateiname; die Liste zeigt danach ihre
+          // Regelrahmen und RRDateiname_Label ihren Titel.
+          try   // zum Abfangen von Ausnahmefehlern
+            {
+              using (OpenFileDialog Dateidialog = new OpenFileDialog())
+                {
+                  Dateidialog.Filter = "RegelRahmenTexte (*.txt)|*.txt";
+                  Dateidialog.InitialDirectory = CL3DGlobals.ProgOrdnerpfad;
+                  if (Dateidialog.ShowDialog(this) != DialogResult.OK)
+                      return;
+                  BGlobals.BPrj.ThreadSynchroStart();
+                  CL3DGlobals.RRDateiname.Clear().Append(Dateidialog.FileName);
+                  CL3DGlobals.Color3DLIFE.CL3DProcs.Regelrahmen_lesen();
+                  CL3DGlobals.Ende = CL3DGlobals.konstant = CL3DGlobals.alternierend = false;
+                  Generationen_Init(true);
+                }
+            }
+          catch (Exception Ausnahme)
+            {
+              BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
+            }
+          finally
+            {
+              BGlobals.BPrj.ThreadSynchroEnde();
+            }
+        }
+      /* ----------------------------------------------------------------- */
+      private void RR_Speichern_Button_Click(System.Object sender, System.EventArgs e)
+        {
+          // Fuegt den gewaehlten Regelrahmen an die Regelrahmendatei an; steht er dort schon, ertoent das Signal.
+          bool Pruefung = true;
+          CL3DGlobals.Color3DLIFE.CL3DProcs.RRSpeichern(CL3DGlobals.RRIndex, CL3DGlobals.RRAdr, ref Pruefung);
+          if (!Pruefung)
+              System.Media.SystemSounds.Hand.Play();
+        }
+      /* ----------------------------------------------------------------- */
+      private void Generationen_ScrollBar_ValueChanged(System.Object sender, System.EventArgs e)
+        {
+          // Waehrend GenerationenInit stellt das Programm die Rollbalken selbst ein.
+          if (GenerationenInit)
+              return;
+          BGlobals.BPrj.ThreadSynchroStart();
+          if (sender == Schrittweite_ScrollBar)
+              Schrittweite_TextBox.Text = (CL3DGlobals.Schrittweite = Schrittweite_ScrollBar.Value).ToString();
+          else
+              Mindestzeit_TextBox.Text = (CL3DGlobals.Mindestzeit = Mindestzeit_ScrollBar.Value).ToString();
+          BGlobals.BPrj.ThreadSynchroEnde();
+        }
+      /* ----------------------------------------------------------------- */
+      private void Zahlenfeld_LostFocus(System.Object sender, System.EventArgs e)
+        {
+          // Jedes Zahlenfeld mit dem Bereich, den sein Wert schon hat: beim Einlesen der Einstellungen, in
+          // Programm_Init_Kontrolle, auf dem Rollbalken und im Code, der ihn liest (Schrw_Leben und Schrw_Neue:
+          // RRvonSchrittweite nimmt jede Schrittweite ab 0, RRvonListe grenzt sie selbst auf die Liste ein).
+          if (sender == Schrittweite_TextBox) Zahl_uebernehmen(Schrittweite_TextBox, ref CL3DGlobals.Schrittweite, 1, int.MaxValue);
+          else if (sender == Mindestzeit_TextBox) Zahl_uebernehmen(Mindestzeit_TextBox, ref CL3DGlobals.Mindestzeit, 0, int.MaxValue);
+          else if (sender == Schrw_Leben_TextBox) Zahl_uebernehmen(Schrw_Leben_TextBox, ref CL3DGlobals.Schrw_Leben, 0, int.MaxValue);
+          else if (sender == Schrw_Neue_TextBox) Zahl_uebernehmen(Schrw_Neue_TextBox, ref CL3DGlobals.Schrw_Neue, 0, int.MaxValue);
+          else if (sender == Gen_Wechsel_TextBox) Zahl_uebernehmen(Gen_Wechsel_TextBox, ref CL3DGlobals.Gen_Wechsel, 1, int.MaxValue);
+          else if (sender == Gen_Ende_TextBox) Zahl_uebernehmen(Gen_Ende_TextBox, ref CL3DGlobals.Gen_Ende, 1, int.MaxValue);
+          else if (sender == Suchen_Farbtiefe_TextBox) Zahl_uebernehmen(Suchen_Farbtiefe_TextBox, ref CL3DGlobals.Suchen_Farbtiefe, 0, 100);
+          else if (sender == Durchlaeufe_TextBox) Zahl_uebernehmen(Durchlaeufe_TextBox, ref CL3DGlobals.Suchen_Gen_0_Durchlaeufe, 1, 100);
+          else if (sender == Klangtakt_TextBox) Zahl_uebernehmen(Klangtakt_TextBox, ref CL3DGlobals.ClKlangtakt, 0, 20000);
+          else if (sender == Klangmodus_TextBox) Zahl_uebernehmen(Klangmodus_TextBox, ref CL3DGlobals.ClKlangmodus, 1, 6);
+          else if (sender == Leerfeldpos_TextBox) Zahl_uebernehmen(Leerfeldpos_TextBox, ref CL3DGlobals.ClLeerfeldpos, 1, 5);
+          else if (sender == Klangtiefe_TextBox) Zahl_uebernehmen(Klangtiefe_TextBox, ref CL3DGlobals.ClKlangtiefe, 0, 99);
+          // Die Rollbalken folgen, wie in Generationen_Init eingegrenzt; GenerationenInit haelt ihren Handler an.
+          GenerationenInit = true;
+          Schrittweite_ScrollBar.Value = Math.Max(Schrittweite_ScrollBar.Minimum, Math.Min(CL3DGlobals.Schrittweite, Schrittweite_ScrollBar.Maximum));
+          Mindestzeit_ScrollBar.Value = Math.Min(CL3DGlobals.Mindestzeit, Mindestzeit_ScrollBar.Maximum);
+          GenerationenInit = false;
+        }
+
+      private void Zahl_uebernehmen(TextBox Zahlenfeld, ref int Wert, int Minimum, int Maximum)
+        {
+          int alt = Wert;
+          try
+            {
+              BGlobals.BPrj.ThreadSynchroStart();
+              Wert = System.Convert.ToInt32(Zahlenfeld.Text);
+              // Ein Wert ausserhalb des Bereiches wird abgewiesen; der catch stellt den alten Wert und seinen Text her.
+              if (Wert < Minimum || Wert > Maximum) throw new NotSupportedException();
+            }
+          catch { System.Media.SystemSounds.Hand.Play(); Wert = alt; Zahlenfeld.Text = alt.ToString(); }
+          finally { BGlobals.BPrj.ThreadSynchroEnde(); }
+        }
+      /* ----------------------------------------------------------------- */
+      private void Kontrollkaestchen_Click(System.Object sender, System.EventArgs e)
+        {
+          // Jedes Kontrollkaestchen setzt seinen Schalter, die Sounds-Kaestchen ihr Bit von ClSounds (Bit i = Klang
+          // i + 1). Die Klangausgabe liest die Klangwerte bei jedem Klang und folgt so sofort.
+          bool an = ((CheckBox)sender).Checked;
+          BGlobals.BPrj.ThreadSynchroStart();
+          if (sender == Gestalten_CheckBox) CL3DGlobals.Gestalten = an;
+          else if (sender == ausRRListe_CheckBox) CL3DGlobals.ausRRListe = an;
+          else if (sender == ausGenOrdner_CheckBox) CL3DGlobals.ausGenOrdner = an;
+          else if (sender == Schrw_Zufall_CheckBox) CL3DGlobals.Schrw_Zufall = an;
+          else if (sender == Gen0_Nachfrage_CheckBox) CL3DGlobals.Gen0_Nachfrage = an;
+          else if (sender == Suchen_Speichern_CheckBox) CL3DGlobals.Suchen_Speichern = an;
+          else if (sender == Suchen_GenDatei_Speichern_CheckBox) CL3DGlobals.Suchen_GenDatei_Speichern = an;
+          else if (sender == Suchen_Gen_0_veraendern_CheckBox) CL3DGlobals.Suchen_Gen_0_veraendern = an;
+          else if (sender == Suchen_Gen_0_automatisch_CheckBox) CL3DGlobals.Suchen_Gen_0_automatisch = an;
+          else if (sender == Musterausgabe_CheckBox) CL3DGlobals.Musterausgabe = an;
+          else
+            {
+              int Bit = 1 << Array.IndexOf(Sounds_CheckBox, sender);
+              CL3DGlobals.ClSounds = an ? CL3DGlobals.ClSounds | Bit : CL3DGlobals.ClSounds & ~Bit;
+            }
+          BGlobals.BPrj.ThreadSynchroEnde();
         }
       /* ----------------------------------------------------------------- */
       public void Gestalten_Init(bool Kontrollen_Init, bool Text_Init = false)

@@ -163,7 +163,7 @@ namespace CL3D
         /// <summary>
         /// Liest die Regelrahmen aus RRDateiname (eine Zeile je Regelrahmen) in RRAdr und wählt den von RRIndex.
         /// </summary>
-        private void Regelrahmen_lesen()
+        public void Regelrahmen_lesen()
         {
             string[] Zeilen = File.Exists(CL3DGlobals.RRDateiname.ToString()) ? File.ReadAllLines(CL3DGlobals.RRDateiname.ToString()) : new string[0];
             int k = 0;
@@ -203,6 +203,7 @@ namespace CL3D
             G.Ebenen_Schrittweite = Math.Max(0, G.Ebenen_Schrittweite);
             G.Gen_Wechsel = Math.Max(1, G.Gen_Wechsel);
             G.Gen_Ende = Math.Max(1, G.Gen_Ende);
+            G.Gestalten &= !BGlobals.TESTVERSION; // die Testversion hat keinen Gestaltungsablauf, wie in den Menüklicks
             if (G.Farbmodus < 1 || G.Farbmodus > 3)
             {
                 G.Farbmodus = 1;

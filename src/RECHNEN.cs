@@ -623,6 +623,12 @@ public class RECHNEN : AUSGABE
 				if (Pruefung)
 				{
 					System.Media.SystemSounds.Hand.Play();
+					// mit dem Regelrahmen auch seine Gestaltungsdatei (Startmodell und Regelrahmen), nach den Regeln benannt
+					if (CL3DGlobals.Suchen_GenDatei_Speichern)
+					{
+						System.Text.StringBuilder Gendatei = new System.Text.StringBuilder(CL3DGlobals.ProgOrdnerpfad + "\\Gestalten\\Leben" + CL3DGlobals.RRAlpha_Leben + " Neue" + CL3DGlobals.RRAlpha_Neue + ".Gen");
+						_ = CL3DGlobals.Color3DLIFE.CL3DProcs.Gen_Datei(true, true, Gendatei, CL3DGlobals.Gen_0_Koord, CL3DGlobals.RRAdr[CL3DGlobals.RRIndex], ref Pruefung);
+					}
 				}
 			}
 			CL3DGlobals.GenNull = CL3DGlobals.HzGenNull = true;

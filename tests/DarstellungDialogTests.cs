@@ -45,7 +45,7 @@ namespace CL3D.Tests
 
         /// <summary>Beantwortet den nächsten Dateidialog mit Datei (unter Mono eine verwaltete Form in
         /// Application.OpenForms) und schließt Meldungen, damit kein modales Fenster den Lauf anhält.</summary>
-        private static Timer Dateidialog_beantworten(string Datei)
+        internal static Timer Dateidialog_beantworten(string Datei)
         {
             Timer Uhr = new Timer { Interval = 100 };
             Uhr.Tick += (s, e) =>

@@ -211,29 +211,32 @@ namespace CL3D.Tests
         }
 
         [Fact]
-        public void Gestalten_endet_bei_Gen_Ende_speichert_den_Regelrahmen_und_beginnt_mit_dem_Startmodell_neu()
+        public void Gestalten_endet_bei_Gen_Ende_speichert_den_Regelrahmen_mit_Gestaltungsdatei_und_beginnt_mit_dem_Startmodell_neu()
         {
             Testhauptfenster Fenster = Gestalten_starten(9, Wuerfel);
             CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
-            string Datei = Path.GetTempFileName();
+            string Datei = Path.GetTempFileName(), Gendatei = Path.Combine(G.ProgOrdnerpfad, "Gestalten", "Leben4-8 Neue6.Gen");
             try
             {
                 G.RRDateiname.Clear().Append(Datei);
                 G.Schrw_Leben = 0x100;
                 G.Schrw_Neue = 0;
                 G.Gen_Ende = 4;
-                G.Suchen_Speichern = true;
+                G.Suchen_Speichern = G.Suchen_GenDatei_Speichern = true;
                 G.Suchen_Farbtiefe = 0;
                 Regelrahmen_bei(Fenster, 4);
                 TestFenster.Schritte(Fenster, () => G.Generation < 4 && Fenster.CLife3D.Ausg_Aktion == 0);
                 Assert.Equal(1, G.Generation);
                 Assert.Equal(8, G.ZellenAnz);
                 Assert.Equal(new[] { "Leben4-8 Neue6" }, File.ReadAllLines(Datei)); // der Regelrahmen bis Gen_Ende
+                string[] Gestaltung = File.ReadAllLines(Gendatei); // seine Gestaltungsdatei: er und die 8 Zellen des Startmodells
+                Assert.Equal(("Leben4-8 Neue6", 9), (Gestaltung[0], Gestaltung.Length));
             }
             finally
             {
                 Schliessen(Fenster);
                 File.Delete(Datei);
+                File.Delete(Gendatei);
             }
         }
 
