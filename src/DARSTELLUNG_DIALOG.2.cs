@@ -500,6 +500,26 @@ namespace CL3D {
 		}
 
 		/// <summary>
+		///  Event-Handler für bewegen Ebenen-Schrittweite ScrollBar
+		/// </summary>
+		private void Ebenen_SW_ScrollBar_ValueChanged(object sender, System.EventArgs e) {
+			if (EbenenInit || CL3DGlobals.Ebenen_Schrittweite == Ebenen_SW_ScrollBar.Value) return;
+			BGlobals.BPrj.ThreadSynchroStart();
+			// Wie Ebenen_SW_TextBox_LostFocus: neu ausgegeben wird, wenn die Schrittweite von 0 wechselt.
+			if (CL3DGlobals.Ebenen_Schrittweite == 0) CL3DGlobals.Ausgabezwang = true;
+			CL3DGlobals.Ebenen_Schrittweite = Ebenen_SW_ScrollBar.Value;
+			BGlobals.BPrj.ThreadSynchroEnde();
+			Ebenen_SW_TextBox.Text = CL3DGlobals.Ebenen_Schrittweite.ToString();
+		}
+
+		private void nur_Konturen_CheckBox_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			CL3DGlobals.nur_Konturen = nur_Konturen_CheckBox.Checked;
+			CL3DGlobals.Ausgabezwang = true;
+			BGlobals.BPrj.ThreadSynchroEnde();
+		}
+
+		/// <summary>
 		///  3D-Grafik-Werte initialisieren
 		/// </summary>
 		public void Grafik_3D_Init(bool Kontrollen_Init, bool Text_Init) {
@@ -549,6 +569,53 @@ namespace CL3D {
 			}
 			catch (Exception ex)
 			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); Grafik3DInit = false; }
+		}
+
+		/// <summary>
+		///  Event Handler für Klick in Raumgrafik-RadioButton
+		/// </summary>
+		private void Raumgrafik_RadioButton_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			if (kein_Raum_RadioButton.Checked) CL3DGlobals.Raumgrafik = 0; else
+				if (Raum1_RadioButton.Checked) CL3DGlobals.Raumgrafik = 1; else
+					if (Raum2_RadioButton.Checked) CL3DGlobals.Raumgrafik = 2; else
+						if (Raum3_RadioButton.Checked) CL3DGlobals.Raumgrafik = 3;
+			CL3DGlobals.Ausgabezwang = true;
+			BGlobals.BPrj.ThreadSynchroEnde();
+		}
+
+		private void Grafik_3D_CheckBox_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			CL3DGlobals.Raumgrafik_Farbwechsel = Raumgrafik_Farbwechsel_CheckBox.Checked;
+			CL3DGlobals.Lichtsensor_aktiv = Lichtsensor_CheckBox.Checked;
+			CL3DGlobals.Ausgabezwang = true;
+			BGlobals.BPrj.ThreadSynchroEnde();
+		}
+
+		/// <summary>
+		///  Event-Handler für verlassen Umgebungslicht TextBox
+		/// </summary>
+		private void Umgebungslicht_TextBox_LostFocus(object sender, System.EventArgs e) {
+			int altl = CL3DGlobals.Umgebungslichtwert;
+			try
+			{
+				int neuw = System.Convert.ToInt32(Umgebungslicht_TextBox.Text);
+				// 0..255 wie in Programm_Init_Kontrolle; ein unveränderter Sensorwert außerhalb bleibt stehen.
+				if (neuw != altl && (neuw < 0 || neuw > 255)) throw new NotSupportedException();
+				BGlobals.BPrj.ThreadSynchroStart();
+				CL3DGlobals.Umgebungslichtwert = neuw; CL3DGlobals.Ausgabezwang = true;
+				BGlobals.BPrj.ThreadSynchroEnde();
+				Grafik_3D_Init(true, false);
+			}
+			catch { System.Media.SystemSounds.Hand.Play(); Umgebungslicht_TextBox.Text = altl.ToString(); }
+		}
+
+		private void Umgebungslicht_ScrollBar_ValueChanged(object sender, System.EventArgs e) {
+			if (Grafik3DInit || CL3DGlobals.Umgebungslichtwert == Umgebungslicht_ScrollBar.Value) return;
+			BGlobals.BPrj.ThreadSynchroStart();
+			CL3DGlobals.Umgebungslichtwert = Umgebungslicht_ScrollBar.Value; CL3DGlobals.Ausgabezwang = true;
+			BGlobals.BPrj.ThreadSynchroEnde();
+			Umgebungslicht_TextBox.Text = CL3DGlobals.Umgebungslichtwert.ToString();
 		}
 
 		/// <summary>
@@ -618,6 +685,47 @@ namespace CL3D {
 			}
 			catch (Exception ex)
 			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); FarbenInit = false; }
+		}
+
+		/// <summary>
+		///  Event Handler für Klick in Farbmodus-RadioButton
+		/// </summary>
+		private void Farbmodus_RadioButton_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			if (Farbalter_RadioButton.Checked) CL3DGlobals.Farbmodus = 1; else
+				if (Farbebene_RadioButton.Checked) CL3DGlobals.Farbmodus = 2; else
+					if (Zufallsfarbe_RadioButton.Checked) CL3DGlobals.Farbmodus = 3;
+			BGlobals.BPrj.ThreadSynchroEnde();
+		}
+
+		/// <summary>
+		///  Event-Handler für verlassen Farbwechsel- und Farbanzahl-TextBox
+		/// </summary>
+		private void Farben_TextBoxes_LostFocus(object sender, System.EventArgs e) {
+			TextBox uebergabeTextBox = ((TextBox)sender);
+			bool Wechsel = uebergabeTextBox == Farbwechsel_TextBox;
+			int alt = Wechsel ? CL3DGlobals.Farbwechsel : CL3DGlobals.Farbanzahl;
+			try
+			{
+				int neuw = System.Convert.ToInt32(uebergabeTextBox.Text);
+				// Bereiche wie in Programm_Init_Kontrolle: Farbwechsel 1..255, Farbanzahl 1..256.
+				if (neuw < 1 || neuw > (Wechsel ? 255 : 256)) throw new NotSupportedException();
+				BGlobals.BPrj.ThreadSynchroStart();
+				if (Wechsel) CL3DGlobals.Farbwechsel = neuw; else CL3DGlobals.Farbanzahl = neuw;
+				BGlobals.BPrj.ThreadSynchroEnde();
+			}
+			catch { System.Media.SystemSounds.Hand.Play(); uebergabeTextBox.Text = alt.ToString(); }
+		}
+
+		private void Farben_CheckBox_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			CL3DGlobals.bunte_Generationen = bunte_Generationen_CheckBox.Checked;
+			CL3DGlobals.Farbmischung = Farbmischung_CheckBox.Checked ? 1 : 0;
+			CL3DGlobals.eine_Grundfarbe = eine_Grundfarbe_CheckBox.Checked;
+			CL3DGlobals.Grundfarben_fortlaufend = Grundfarben_fortlaufend_CheckBox.Checked;
+			CL3DGlobals.WindowsFarbendialog = WindowsFarbendialog_CheckBox.Checked;
+			CL3DGlobals.Ausgabezwang = true; // Farbmischung
+			BGlobals.BPrj.ThreadSynchroEnde();
 		}
 
 		/// <summary>
@@ -756,6 +864,15 @@ namespace CL3D {
 		}
 
 		/// <summary>
+		///  Event Handler für Mausklick in das Farbfeld: wählt den Eintrag (Farbfeldindex), den die RGB-Kontrollen bearbeiten.
+		/// </summary>
+		private void Farbfeld_PictureBox_MouseClick(object sender, MouseEventArgs e) {
+			// 16 gleich breite Kästchen über die Breite des Bildes, wie Palette_Init es zeichnet.
+			CL3DGlobals.Farbfeldindex = Math.Max(1, Math.Min(16, (e.X * 16 / Math.Max(16, Farbfeld_PictureBox.ClientSize.Width)) + 1));
+			Palette_Init(true, false, true);
+		}
+
+		/// <summary>
 		///  Klanggrafik-Werte initialisieren
 		/// </summary>
 		public void Klanggrafik_Init(bool Kontrollen_Init, bool Text_Init) {
@@ -794,6 +911,15 @@ namespace CL3D {
 			}
 			catch (Exception ex)
 			{ BGlobals.BPrj.Ausnahmeprotokollierung(ex, true); KlanggrafikInit = false; }
+		}
+
+		private void Klanggrafik_CheckBox_Click(object sender, System.EventArgs e) {
+			BGlobals.BPrj.ThreadSynchroStart();
+			CL3DGlobals.Klanggrafik = Klanggrafik_CheckBox.Checked;
+			CL3DGlobals.Sound_Bewegung = Sound_Bewegung_CheckBox.Checked;
+			CL3DGlobals.Leerfeldpunkt = Leerfeldpunkt_CheckBox.Checked;
+			CL3DGlobals.Ausgabezwang = true;
+			BGlobals.BPrj.ThreadSynchroEnde();
 		}
 
 		/// <summary>

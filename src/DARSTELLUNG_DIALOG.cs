@@ -505,5 +505,63 @@ namespace CL3D
             CL3DGlobals.Ausgabezwang = true; // Soll auf jeden Fall aktualisiert werden.
             BGlobals.BPrj.ThreadSynchroEnde();
         }
+
+        /// <summary>
+        ///  Setzt die Zellengröße wie die Zifferntasten (COLOR_3D_LIFE.OnKeyDown): Zellen_d_Array_Index leitet
+        ///  Tabellenindizes, ZPGr und Ausschnitt ab und verlangt die Neuausgabe.
+        /// </summary>
+        private void Zellendurchmesser_setzen(float Z_d, bool variabel)
+        {
+            BGlobals.BPrj.ThreadSynchroStart();
+            CL3DGlobals.Zellen_d = Z_d;
+            CL3DGlobals.ZPGrvar = variabel;
+            CL3DGlobals.Color3DLIFE.CL3DProcs.Zellen_d_Array_Index(0);
+            BGlobals.BPrj.ThreadSynchroEnde();
+            Grafik_Init(true, false);
+        }
+
+        private void Zellendurchmesser_TextBox_LostFocus(object sender, System.EventArgs e)
+        {
+            float[] Tabelle = CL3DGlobals.Dezimaler_Z_d ? CLIFE3D_GLOBALS.EDITANZ_DEZI : CLIFE3D_GLOBALS.EDITANZ_EINF;
+            try
+            {
+                // Nur die Größen, die der Rollbalken anbietet: ein Tabellenwert ab seinem Minimum (unter 1 nur mit "kleiner 1").
+                int Index = Array.IndexOf(Tabelle, System.Convert.ToSingle(Zellendurchmesser_TextBox.Text));
+                if (Index < Zellendurchmesser_ScrollBar.Minimum) throw new NotSupportedException();
+                if (Tabelle[Index] != CL3DGlobals.Zellen_d) Zellendurchmesser_setzen(Tabelle[Index], false);
+            }
+            catch { System.Media.SystemSounds.Hand.Play(); Grafik_Init(true, false); }
+        }
+
+        private void Zellendurchmesser_ScrollBar_ValueChanged(object sender, System.EventArgs e)
+        {
+            if (GrafikInit) return;
+            Zellendurchmesser_setzen((CL3DGlobals.Dezimaler_Z_d ? CLIFE3D_GLOBALS.EDITANZ_DEZI : CLIFE3D_GLOBALS.EDITANZ_EINF)[Zellendurchmesser_ScrollBar.Value], false);
+        }
+
+        private void Zellengroesse_CheckBox_Click(object sender, System.EventArgs e)
+        {
+            BGlobals.BPrj.ThreadSynchroStart();
+            CL3DGlobals.ZPGrkleiner1 = kleiner_eins_CheckBox.Checked;
+            CL3DGlobals.Dezimaler_Z_d = dezimal_CheckBox.Checked;
+            // Die Zellengröße geht auf den Wert der nun gültigen Tabelle, ohne "kleiner 1" mindestens 1 (Minimum des Rollbalkens).
+            float Z_d = CL3DGlobals.Dezimaler_Z_d ? CLIFE3D_GLOBALS.EDITANZ_DEZI[CL3DGlobals.Z_d_Dezi_Index] : CLIFE3D_GLOBALS.EDITANZ_EINF[CL3DGlobals.Z_d_Einf_Index];
+            Zellendurchmesser_setzen(CL3DGlobals.ZPGrkleiner1 || Z_d >= 1 ? Z_d : 1, variabel_CheckBox.Checked);
+            BGlobals.BPrj.ThreadSynchroEnde();
+        }
+
+        private void Paletten_ListBox_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            if (GrafikInit || Paletten_ListBox.SelectedIndex == CL3DGlobals.PalettenListenIndex) return;
+            BGlobals.BPrj.ThreadSynchroStart();
+            CL3DGlobals.PalettenListenIndex = Paletten_ListBox.SelectedIndex;
+            // Schrittweiten und Grundfarbe der gewählten Palette wie in AbbrechenButton_Click.
+            if (CL3DGlobals.PalettenListenIndex < 4) { CL3DGlobals.Farbschrw_rot = CL3DGlobals.Farbschrw_gruen = CL3DGlobals.Farbschrw_blau = 12; CL3DGlobals.eine_Grundfarbe = false; }
+            else Palettenwerte(CL3DGlobals.ZellenPal, ref CL3DGlobals.eine_Grundfarbe, ref CL3DGlobals.Farbschrw_rot, ref CL3DGlobals.Farbschrw_gruen, ref CL3DGlobals.Farbschrw_blau);
+            CL3DGlobals.Grundfarben_fortlaufend = false;
+            CL3DGlobals.Ausgabezwang = true;
+            BGlobals.BPrj.ThreadSynchroEnde();
+            Farben_Init(true, false);
+        }
     }
 }

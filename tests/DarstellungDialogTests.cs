@@ -30,8 +30,8 @@ namespace CL3D.Tests
 
         private static void Klicken(DARSTELLUNG_DIALOG Dialog, string Knopf)
         {
-            object k = Feld<object>(Dialog, Knopf); // Button oder RadioButton
-            k.GetType().GetMethod("PerformClick").Invoke(k, null);
+            // Button, RadioButton oder CheckBox: OnClick, wie ein Mausklick (ein Kontrollkästchen schaltet um)
+            typeof(Control).GetMethod("OnClick", Privat).Invoke(Feld<Control>(Dialog, Knopf), new object[] { EventArgs.Empty });
             Application.DoEvents();
         }
 
@@ -283,6 +283,144 @@ namespace CL3D.Tests
                     Assert.Equal("3", Feld<TextBox>(Dialog, "Ebenen_SW_TextBox").Text);
                     Assert.Equal("250", Feld<TextBox>(Dialog, "Ebenen_MZ_TextBox").Text);
                 }
+            }
+            finally
+            {
+                Fenster.Close();
+            }
+        }
+
+        [Fact]
+        public void Darstellung_Palettenliste_faerbt_die_Zellen_Zellengroesse_nur_aus_der_Tabelle()
+        {
+            Testhauptfenster Fenster = TestFenster.Oeffnen();
+            try
+            {
+                CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
+                DARSTELLUNG_DIALOG Dialog = Dialog_oeffnen(Fenster);
+                Feld<ListBox>(Dialog, "Paletten_ListBox").SelectedIndex = 2;
+                Fenster.CLife3D.Zellenfarbe(128, out Color Farbe, out short Code);
+                Assert.Equal(new[] { 2, G.Paletten[2][3].ToArgb() }, new[] { G.PalettenListenIndex, Farbe.ToArgb() });
+                Assert.NotEqual(G.Paletten[0][3].ToArgb(), Farbe.ToArgb());
+
+                Eingeben(Dialog, "Zellendurchmesser_TextBox", "3", "Zellendurchmesser_TextBox_LostFocus");
+                Assert.Equal(new object[] { 3f, 3, 6 }, new object[] { G.Zellen_d, G.ZPGr, Feld<ScrollBar>(Dialog, "Zellendurchmesser_ScrollBar").Value });
+                foreach (string Falsch in new[] { 4.5f.ToString(), 0.5f.ToString(), "37", "x" }) // unter 1 nur mit "kleiner 1"
+                {
+                    Eingeben(Dialog, "Zellendurchmesser_TextBox", Falsch, "Zellendurchmesser_TextBox_LostFocus");
+                    Assert.Equal(3f, G.Zellen_d);
+                    Assert.Equal("3", Feld<TextBox>(Dialog, "Zellendurchmesser_TextBox").Text);
+                }
+                Klicken(Dialog, "kleiner_eins_CheckBox");
+                Eingeben(Dialog, "Zellendurchmesser_TextBox", 0.5f.ToString(), "Zellendurchmesser_TextBox_LostFocus");
+                Assert.Equal(new object[] { 0.5f, -2 }, new object[] { G.Zellen_d, G.ZPGr });
+                Klicken(Dialog, "kleiner_eins_CheckBox");
+                Assert.Equal(new object[] { false, 1f }, new object[] { G.ZPGrkleiner1, G.Zellen_d });
+            }
+            finally
+            {
+                Fenster.Close();
+            }
+        }
+
+        [Fact]
+        public void Darstellung_Klick_ins_Farbfeld_waehlt_den_Eintrag_der_Reihe_oder_die_Grundfarbe()
+        {
+            Testhauptfenster Fenster = TestFenster.Oeffnen();
+            try
+            {
+                CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
+                DARSTELLUNG_DIALOG Dialog = Dialog_oeffnen(Fenster);
+                Seite(Dialog, 2);
+                PictureBox Farbfeld = Feld<PictureBox>(Dialog, "Farbfeld_PictureBox");
+                void Feldklick(int Kaestchen) => typeof(Control).GetMethod("OnMouseClick", Privat).Invoke(Farbfeld,
+                    new object[] { new MouseEventArgs(MouseButtons.Left, 1, Farbfeld.ClientSize.Width * (2 * Kaestchen - 1) / 32, 5, 0) });
+                Klicken(Dialog, "Palette_Button"); // Palettenreihe 1
+                Feldklick(5);
+                Assert.Equal(5, G.Farbfeldindex);
+                Eingeben(Dialog, "rot_TextBox", "201", "RGB_TextBoxes_LostFocus");
+                Assert.Equal(201, G.ZPalAnwender[7].R);
+
+                Klicken(Dialog, "Grundfarben_Button");
+                Klicken(Dialog, "Grundfarben_Button"); // Grundfarben: Reihenanfänge
+                Feldklick(3);
+                Eingeben(Dialog, "gruen_TextBox", "45", "RGB_TextBoxes_LostFocus");
+                Assert.Equal(45, G.ZPalAnwender[35].G);
+            }
+            finally
+            {
+                Fenster.Close();
+            }
+        }
+
+        [Fact]
+        public void Darstellung_Raumknopf_und_Lichtsensor_zeigen_den_Raum_ein_neuer_Messwert_hellt_ihn_auf()
+        {
+            string Lichtdatei = Path.GetTempFileName();
+            File.WriteAllText(Lichtdatei, "100");
+            Environment.SetEnvironmentVariable("CL3D_LICHTSENSOR", Lichtdatei);
+            Testhauptfenster Fenster = TestFenster.Oeffnen();
+            try
+            {
+                CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
+                TestFenster.Modell_setzen(Fenster, GenerationenTests.Vergehend); // Eingabe der Generation 0
+                Color Boden()
+                {
+                    TestFenster.Schritte(Fenster, () => !G.Ausgabezwang && Fenster.CLife3D.Ausg_Aktion == 0);
+                    return Fenster.BGlobals.BasisBitmap.GetPixel(Fenster.BGlobals.GDIPlusClientSize.Width / 2, Fenster.BGlobals.GDIPlusClientSize.Height - 2);
+                }
+                DARSTELLUNG_DIALOG Dialog = Dialog_oeffnen(Fenster);
+                Seite(Dialog, 4);
+                Klicken(Dialog, "Raum2_RadioButton");
+                Klicken(Dialog, "Lichtsensor_CheckBox");
+                Klicken(Dialog, "OK");
+                Color Dunkel = Boden();
+                Assert.True(Fenster.CLife3D.Raumgrafik_3D && G.Lichtsensor_aktiv && G.Raumgrafik == 2);
+                Assert.NotEqual(G.ZellenPal[0].ToArgb(), Dunkel.ToArgb());
+
+                File.WriteAllText(Lichtdatei, "200");
+                for (int i = 0; i < 15; i++)
+                {
+                    System.Threading.Thread.Sleep(100);
+                    Application.DoEvents();
+                }
+                Assert.True(Boden().R > Dunkel.R);
+            }
+            finally
+            {
+                Fenster.Close();
+                Environment.SetEnvironmentVariable("CL3D_LICHTSENSOR", null);
+                File.Delete(Lichtdatei);
+            }
+        }
+
+        [Fact]
+        public void Darstellung_Farben_3D_und_Klanggrafik_geaendert_Abbrechen_stellt_sie_wieder_her()
+        {
+            Testhauptfenster Fenster = TestFenster.Oeffnen();
+            try
+            {
+                CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
+                object[] Werte() => new object[] { G.Farbmodus, G.Farbwechsel, G.Farbanzahl, G.bunte_Generationen, G.Raumgrafik, G.Raumgrafik_Farbwechsel, G.Umgebungslichtwert, G.Sound_Bewegung, G.Leerfeldpunkt };
+                object[] Vorher = Werte();
+                DARSTELLUNG_DIALOG Dialog = Dialog_oeffnen(Fenster);
+                Seite(Dialog, 1);
+                Klicken(Dialog, "Zufallsfarbe_RadioButton");
+                Eingeben(Dialog, "Farbwechsel_TextBox", "7", "Farben_TextBoxes_LostFocus");
+                Eingeben(Dialog, "Farbanzahl_TextBox", "257", "Farben_TextBoxes_LostFocus");
+                Klicken(Dialog, "bunte_Generationen_CheckBox");
+                Seite(Dialog, 4);
+                Klicken(Dialog, "Raum3_RadioButton");
+                Klicken(Dialog, "Raumgrafik_Farbwechsel_CheckBox");
+                Eingeben(Dialog, "Umgebungslicht_TextBox", "30", "Umgebungslicht_TextBox_LostFocus");
+                Eingeben(Dialog, "Umgebungslicht_TextBox", "256", "Umgebungslicht_TextBox_LostFocus");
+                Seite(Dialog, 5);
+                Klicken(Dialog, "Sound_Bewegung_CheckBox");
+                Klicken(Dialog, "Leerfeldpunkt_CheckBox");
+                Assert.Equal(new object[] { 3, 7, 256, true, 3, true, 30, true, true }, Werte());
+                Assert.Equal(new[] { "256", "30", "30" }, new[] { Feld<TextBox>(Dialog, "Farbanzahl_TextBox").Text, Feld<TextBox>(Dialog, "Umgebungslicht_TextBox").Text, Feld<ScrollBar>(Dialog, "Umgebungslicht_ScrollBar").Value.ToString() });
+                Klicken(Dialog, "Abbrechen");
+                Assert.Equal(Vorher, Werte());
             }
             finally
             {
