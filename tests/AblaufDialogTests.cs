@@ -34,16 +34,13 @@ namespace CL3D.Tests
 
         private const BindingFlags Privat = BindingFlags.NonPublic | BindingFlags.Instance;
 
-        /// <summary>Löst das Ereignis aus wie die Oberfläche: über die geschützte Methode (OnLostFocus, OnClick).</summary>
-        private static void Ausloesen(Control Kontrolle, string Methode) => typeof(Control).GetMethod(Methode, Privat).Invoke(Kontrolle, new object[] { EventArgs.Empty });
-
         /// <summary>Ruft einen Handler des Dialogs direkt auf (die Knöpfe sind in der Testversion gesperrt).</summary>
         private static void Handler(ABLAUF_DIALOG Dialog, string Name) => typeof(ABLAUF_DIALOG).GetMethod(Name, Privat).Invoke(Dialog, new object[] { null, EventArgs.Empty });
 
         private static void Eingeben(ABLAUF_DIALOG Dialog, string Name, string Text)
         {
             Kontrolle<TextBox>(Dialog, Name).Text = Text;
-            Ausloesen(Kontrolle<TextBox>(Dialog, Name), "OnLostFocus");
+            TestFenster.Ausloesen(Kontrolle<TextBox>(Dialog, Name), "OnLostFocus");
         }
 
         [Fact]
@@ -205,7 +202,7 @@ namespace CL3D.Tests
                 foreach (Control Kaestchen in new Control[] { Kontrolle<CheckBox>(Dialog, "ausRRListe_CheckBox"), Kontrolle<CheckBox>(Dialog, "Suchen_Gen_0_automatisch_CheckBox"),
                                                                Kontrolle<CheckBox>(Dialog, "Musterausgabe_CheckBox"), Kontrolle<CheckBox[]>(Dialog, "Sounds_CheckBox")[1] })
                 {
-                    Ausloesen(Kaestchen, "OnClick");
+                    TestFenster.Ausloesen(Kaestchen, "OnClick");
                 }
                 Assert.Equal((5, !alt.ausRRListe, !alt.Suchen_Gen_0_automatisch, 7, 3, !alt.Musterausgabe, alt.ClSounds ^ 2),
                              (G.Gen_Wechsel, G.ausRRListe, G.Suchen_Gen_0_automatisch, G.Suchen_Gen_0_Durchlaeufe, G.ClKlangmodus, G.Musterausgabe, G.ClSounds));

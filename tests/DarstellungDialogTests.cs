@@ -31,7 +31,7 @@ namespace CL3D.Tests
         private static void Klicken(DARSTELLUNG_DIALOG Dialog, string Knopf)
         {
             // Button, RadioButton oder CheckBox: OnClick, wie ein Mausklick (ein Kontrollkästchen schaltet um)
-            typeof(Control).GetMethod("OnClick", Privat).Invoke(Feld<Control>(Dialog, Knopf), new object[] { EventArgs.Empty });
+            TestFenster.Ausloesen(Feld<Control>(Dialog, Knopf), "OnClick");
             Application.DoEvents();
         }
 

@@ -26,6 +26,9 @@ namespace CL3D.Tests
         /// <summary>Ein privates Feld eines Objektes, etwa ein Steuerelement eines Dialogs (Typ: die Klasse, die es deklariert).</summary>
         public static T Feld<T>(object Objekt, string Name, Type Typ = null) => (T)(Typ ?? Objekt.GetType()).GetField(Name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(Objekt);
 
+        /// <summary>Löst ein Ereignis einer Kontrolle aus wie die Oberfläche: über ihre geschützte Methode (OnClick, OnLostFocus).</summary>
+        public static void Ausloesen(Control Kontrolle, string Methode) => typeof(Control).GetMethod(Methode, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(Kontrolle, new object[] { EventArgs.Empty });
+
         /// <summary>Öffnet das Hauptfenster; ohne gespeicherte Einstellungen, wenn neu.</summary>
         public static Testhauptfenster Oeffnen(bool neu = true)
         {
