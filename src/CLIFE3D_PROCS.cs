@@ -763,8 +763,8 @@ namespace CL3D
             Rectangle Rueckwand = Rectangle.Round(new RectangleF(Flaeche.Width * Tiefe, Flaeche.Height * Tiefe, Flaeche.Width * (1 - 2 * Tiefe), Flaeche.Height * (1 - 2 * Tiefe)));
             RaumbodenRect = new Rectangle(0, Rueckwand.Bottom, Flaeche.Width, Flaeche.Height - Rueckwand.Bottom);
 
-            // Helligkeit nach dem Umgebungslicht, solange der Lichtsensor gilt; Farbe nach der Generation bei Farbwechsel
-            int Licht = CL3DGlobals.Lichtsensor_aktiv ? Math.Max(0, Math.Min(CL3DGlobals.Umgebungslichtwert, 255)) : 128;
+            // Helligkeit nach dem Umgebungslicht (0..255); Farbe nach der Generation bei Farbwechsel
+            int Licht = Math.Max(0, Math.Min(CL3DGlobals.Umgebungslichtwert, 255));
             Color Grund = Farbwechsel ? CL3DGlobals.ZellenPal[3 + 16 * (CL3DGlobals.Generation % 16)] : Color.Silver;
             Color Boden = Color.FromArgb(Grund.R * Licht / 255, Grund.G * Licht / 255, Grund.B * Licht / 255);
             Color Wand = Color.FromArgb(Boden.R * 2 / 3, Boden.G * 2 / 3, Boden.B * 2 / 3);

@@ -1977,6 +1977,9 @@ namespace CL3D
           return;
         }
         base.Lichtsensor_Handler(sender, e);
+        // Der Messwert gilt nur, solange der Lichtsensor eingeschaltet ist.
+        if (!CL3DGlobals.Lichtsensor_aktiv)
+          return;
 
         // Changes in light of less than 10 are ignored. For example, a change from 120 to 128 is
         // ignored, while 120 to 131 triggers a new 3D setup.

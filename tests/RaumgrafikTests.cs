@@ -19,12 +19,14 @@ namespace CL3D.Tests
                 TestFenster.Modell_setzen(Fenster, GenerationenTests.Vergehend);
                 G.ProgrammMenueItems[2].PerformClick();
                 G.Raumgrafik = 2;
+                G.Umgebungslichtwert = 200; // Lichtsensor aus: der Boden ist Silber mit 200/255
                 G.Ebenen_Darstellung = 5;
                 TestFenster.Schritte(Fenster, () => G.Generation == 1 && Fenster.CLife3D.Ausg_Aktion == 0);
                 Size Flaeche = Fenster.BGlobals.GDIPlusClientSize;
                 Assert.True(Fenster.CLife3D.Raumgrafik_3D);
                 Assert.True(G.RaumbodenRect.Height > 0 && G.RaumbodenRect.Bottom == Flaeche.Height);
-                Assert.NotEqual(G.ZellenPal[0].ToArgb(), Fenster.BGlobals.BasisBitmap.GetPixel(Flaeche.Width / 2, Flaeche.Height - 2).ToArgb());
+                Assert.False(G.Lichtsensor_aktiv);
+                Assert.Equal(Color.FromArgb(150, 150, 150).ToArgb(), Fenster.BGlobals.BasisBitmap.GetPixel(Flaeche.Width / 2, Flaeche.Height - 2).ToArgb());
 
                 G.Raumgrafik = 0;
                 TestFenster.Schritte(Fenster, () => G.Generation == 2 && Fenster.CLife3D.Ausg_Aktion == 0);
@@ -38,7 +40,7 @@ namespace CL3D.Tests
         }
 
         [Fact]
-        public void Lichtaenderung_ab_10_erreicht_den_Umgebungslichtwert()
+        public void Lichtaenderung_ab_10_erreicht_den_Umgebungslichtwert_nur_bei_eingeschaltetem_Lichtsensor()
         {
             string Lichtdatei = Path.GetTempFileName();
             File.WriteAllText(Lichtdatei, "100");
@@ -56,6 +58,9 @@ namespace CL3D.Tests
                     }
                 }
                 Assert.Equal(100, Fenster.CL3DGlobals.Umgebungslichtwert);
+                Messen("150");
+                Assert.Equal(100, Fenster.CL3DGlobals.Umgebungslichtwert);
+                Fenster.CL3DGlobals.Lichtsensor_aktiv = true;
                 Messen("109");
                 Assert.Equal(100, Fenster.CL3DGlobals.Umgebungslichtwert);
                 Messen("130");
