@@ -35,6 +35,11 @@ namespace CL3D
             }
             catch (System.Exception e)
             {
+                // Without a main window there is no logging; the error then goes on to the runtime as it is.
+                if (CLife3D == null)
+                {
+                    throw;
+                }
                 CLife3D.Ausnahmeprotokollierung(e, true);
             }
 
@@ -46,8 +51,9 @@ namespace CL3D
         private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs uexcea)
         {
             // The thrown object need not derive from Exception, in which case the cast gives null.
+            // Before the main window exists, the runtime reports the error itself.
             Exception e = uexcea.ExceptionObject as Exception;
-            CLife3D.Ausnahmeprotokollierung(e, true);
+            CLife3D?.Ausnahmeprotokollierung(e, true);
         }
 
         ///<summary>
@@ -56,7 +62,7 @@ namespace CL3D
         private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs thexcea)
         {
             System.Exception e = thexcea.Exception;
-            CLife3D.Ausnahmeprotokollierung(e, true);
+            CLife3D?.Ausnahmeprotokollierung(e, true);
         }
     } //end of Class
 } //end of Namespace

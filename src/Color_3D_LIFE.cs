@@ -180,9 +180,9 @@ namespace CL3D
           // write side.
           if (CL3DGlobals.Gestalten == true)
           {
-            CL3DGlobals.Gestaltungsablauf_Dateiname.Insert(0, BinReader.ReadString());
+            CL3DGlobals.Gestaltungsablauf_Dateiname.Clear().Insert(0, BinReader.ReadString());
             // Gestaltungsablauf_FileNamePath
-            CL3DGlobals.Gen_Dateiname.Insert(0, Path.GetFileNameWithoutExtension(CL3DGlobals.Gestaltungsablauf_Dateiname.ToString()));
+            CL3DGlobals.Gen_Dateiname.Clear().Insert(0, Path.GetFileNameWithoutExtension(CL3DGlobals.Gestaltungsablauf_Dateiname.ToString()));
 
             CL3DGlobals.Gen0_RRLeben = BinReader.ReadInt32();
             CL3DGlobals.Gen0_RRNeue = BinReader.ReadInt32();
@@ -230,14 +230,14 @@ namespace CL3D
             CL3DGlobals.ZPalAnwender[i] = Color.FromArgb(BinReader.ReadInt32());
           }
 
-          CL3DGlobals.Pal_Dateiname.Insert(0, BinReader.ReadString());
+          CL3DGlobals.Pal_Dateiname.Clear().Insert(0, BinReader.ReadString());
           // A stored name of zero or one character counts as no palette file, and the builder is
           // left empty.
           if (CL3DGlobals.Pal_Dateiname.Length <= 1)
           {
             CL3DGlobals.Pal_Dateiname.Remove(0, CL3DGlobals.Pal_Dateiname.Length);
           }
-          CL3DGlobals.Pal_Dateititel.Insert(0, CL3DGlobals.Pal_Dateiname.ToString());
+          CL3DGlobals.Pal_Dateititel.Clear().Insert(0, CL3DGlobals.Pal_Dateiname.ToString());
           // The title is the file name with the program folder removed. For example, a path inside
           // the program folder becomes the part after that folder.
           CL3DGlobals.Pal_Dateititel.Replace(CL3DGlobals.ProgOrdnerpfad, "");
@@ -300,7 +300,7 @@ namespace CL3D
             CL3DGlobals.ClKlangthema = 1;
           }
 
-          CL3DGlobals.Klang_Dateiname.Insert(0, BinReader.ReadString()); // 5 klang
+          CL3DGlobals.Klang_Dateiname.Clear().Insert(0, BinReader.ReadString()); // 5 klang
           if (CL3DGlobals.Klang_Dateiname.Length <= 1)
           {
             CL3DGlobals.Klang_Dateiname.Remove(0, CL3DGlobals.Klang_Dateiname.Length);

@@ -740,7 +740,7 @@ public class RECHNEN : AUSGABE
 				GenOrdner = System.IO.Path.GetDirectoryName(Gendatei_Pfadname);
 			}
 		}
-		GenFilenames = System.IO.Directory.GetFiles(GenOrdner, "*.Gen");
+		GenFilenames = System.IO.Directory.Exists(GenOrdner) ? System.IO.Directory.GetFiles(GenOrdner, "*.Gen") : new string[0];
 		if (GenFilenames.Length == 0)
 		{
 			return;

@@ -269,6 +269,24 @@ namespace CL3D.Tests
         }
 
         [Fact]
+        public void Gestalten_ohne_den_Ordner_der_Gestaltungsdatei_behaelt_den_Regelrahmen()
+        {
+            Testhauptfenster Fenster = Gestalten_starten(0, Flach);
+            try
+            {
+                CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
+                G.Gestaltungsablauf_Dateiname.Clear().Append(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName(), "A.Gen"));
+                G.ausGenOrdner = true;
+                TestFenster.Schritte(Fenster, () => false, 3);
+                Assert.Equal((true, 0), (G.ausgestorben, G.RRIndex));
+            }
+            finally
+            {
+                Schliessen(Fenster);
+            }
+        }
+
+        [Fact]
         public void Ausgestorbenes_Modell_beginnt_mit_dem_naechsten_Startmodell()
         {
             Testhauptfenster Fenster = TestFenster.Oeffnen();

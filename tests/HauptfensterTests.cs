@@ -79,6 +79,7 @@ namespace CL3D.Tests
             G.ClSoundsLautstaerke[23] = -500;
             G.Suchen_Gen_0_automatisch = true;
             G.Suchen_Gen_0_Durchlaeufe = 12;
+            G.Pal_Dateiname.Clear().Append("/tmp/meine.pal");
             Fenster.Close();
 
             Fenster = TestFenster.Oeffnen(false);
@@ -97,10 +98,32 @@ namespace CL3D.Tests
                 Assert.Equal(-500, G.ClSoundsLautstaerke[23]);
                 Assert.True(G.Suchen_Gen_0_automatisch);
                 Assert.Equal(12, G.Suchen_Gen_0_Durchlaeufe);
+                // ein zweites Lesen ersetzt den Namen der Palettendatei, statt ihn voranzustellen
+                Fenster.Programm_Init(1, "");
+                Assert.Equal(("/tmp/meine.pal", "/tmp/meine.pal"), (G.Pal_Dateiname.ToString(), G.Pal_Dateititel.ToString()));
             }
             finally
             {
                 Fenster.Close();
+            }
+        }
+
+        [Fact]
+        public void Ohne_Anzeige_meldet_der_Start_den_urspruenglichen_Fehler()
+        {
+            System.Diagnostics.ProcessStartInfo Start = new System.Diagnostics.ProcessStartInfo("mono", "\"" + Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "CL3D.exe") + "\"")
+            {
+                UseShellExecute = false,
+                RedirectStandardError = true,
+                RedirectStandardOutput = true
+            };
+            Start.EnvironmentVariables.Remove("DISPLAY");
+            using (System.Diagnostics.Process Programm = System.Diagnostics.Process.Start(Start))
+            {
+                string Meldung = Programm.StandardError.ReadToEnd() + Programm.StandardOutput.ReadToEnd();
+                Assert.True(Programm.WaitForExit(60000));
+                Assert.True(Meldung.Contains("Could not open display"), Meldung);
+                Assert.DoesNotContain("NullReferenceException", Meldung);
             }
         }
     }
