@@ -12,7 +12,7 @@ namespace CL3D
         /// <summary>
         /// The handlers reach the logging through this field.
         /// </summary>
-        private static COLOR_3D_LIFE CLife3D;
+        private static COLOR_3D_LIFE Color3DLIFE;
 
         /// <summary>
         /// Windows Forms needs a single-threaded apartment for its interface thread.
@@ -29,18 +29,18 @@ namespace CL3D
                 Application.EnableVisualStyles();
                 // This must run before the first window is created, or Windows Forms throws.
                 Application.SetCompatibleTextRenderingDefault(false);
-                CLife3D = new COLOR_3D_LIFE();
-                System.Windows.Forms.Application.Run(CLife3D);
+                Color3DLIFE = new COLOR_3D_LIFE();
+                System.Windows.Forms.Application.Run(Color3DLIFE);
 
             }
             catch (System.Exception e)
             {
                 // Without a main window there is no logging; the error then goes on to the runtime as it is.
-                if (CLife3D == null)
+                if (Color3DLIFE == null)
                 {
                     throw;
                 }
-                CLife3D.Ausnahmeprotokollierung(e, true);
+                Color3DLIFE.Ausnahmeprotokollierung(e, true);
             }
 
         }
@@ -48,21 +48,21 @@ namespace CL3D
         ///<summary>
         ///Dealing with unhandled CurrentDomainExceptions
         ///</summary>
-        private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs uexcea)
+        private static void CurrentDomain_UnhandledException(object sender, UnhandledExceptionEventArgs Ereignisdaten)
         {
             // The thrown object need not derive from Exception, in which case the cast gives null.
             // Before the main window exists, the runtime reports the error itself.
-            Exception e = uexcea.ExceptionObject as Exception;
-            CLife3D?.Ausnahmeprotokollierung(e, true);
+            Exception e = Ereignisdaten.ExceptionObject as Exception;
+            Color3DLIFE?.Ausnahmeprotokollierung(e, true);
         }
 
         ///<summary>
         ///Dealing with unhandled Application_ThreadExceptions
         ///</summary>
-        private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs thexcea)
+        private static void Application_ThreadException(object sender, System.Threading.ThreadExceptionEventArgs Ereignisdaten)
         {
-            System.Exception e = thexcea.Exception;
-            CLife3D?.Ausnahmeprotokollierung(e, true);
+            System.Exception e = Ereignisdaten.Exception;
+            Color3DLIFE?.Ausnahmeprotokollierung(e, true);
         }
     } //end of Class
 } //end of Namespace
