@@ -9,7 +9,7 @@ using zenraTra;
 
 namespace CL3D
 {
-    /// <summary>Gibt das Ergebnis des aktuellen Outputs von CLFEF3D.EXE aus.</summary>
+    /// <summary>Gibt das Ergebnis des aktuellen Outputs von CLIFE3D aus.</summary>
 	[System.CLSCompliant(true)]
     public class AUSGABE : EINGABE
 	{
@@ -208,7 +208,7 @@ namespace CL3D
                 {
                     if (CL3DGlobals.AktGen == false && CL3DGlobals.GenNull == false)
                     {
-                        CLife3D_AUSGABE.CL3DProcs.StatusBarText(ANWEISUNGSART.RASTERAUSG_BERECNG, (int)CL3DGlobals.Aktion, CL3DGlobals.konstant, CL3DGlobals.alternierend, CL3DGlobals.ausgestorben,
+                        CLife3D_AUSGABE.CL3DProcs.StatusBarText(ANWEISUNGSART.RASTERAUSG_BERECNG, CL3DGlobals.Aktion, CL3DGlobals.konstant, CL3DGlobals.alternierend, CL3DGlobals.ausgestorben,
                             CL3DGlobals.Generation, 0, CL3DGlobals.ZellenAnz, CL3DGlobals.MausZellenPos, CLife3D_AUSGABE.Gestalten_Neu);
                     }
                 }
@@ -305,8 +305,7 @@ namespace CL3D
                 }
                 if (CLife3D_AUSGABE.Raumgrafik_3D && CL3DGlobals.Farbmischung != 0)
                 {
-                    float diffAnzahl = (float)(EbenenAnz) / (float)Math.Min(ZeilenAnz, SpaltenAnz);
-                    Diffuser_Ebenendivisor(diffAnzahl);
+                    Diffuser_Ebenendivisor((float)EbenenAnz / Math.Min(ZeilenAnz, SpaltenAnz));
                 }
 
                 // Clearing to palette entry 0 matters because that colour is later used as the
@@ -350,7 +349,7 @@ namespace CL3D
         /// <summary>Initialisiert die Matrixausgabe, bestimmt die auszugebende Fenstergröße, die Koordinaten und Ausgaberanddaten.</summary>
         private void Init_Matrixausgabe()
         {
-            Point LVZellenKord;
+            Point LVZellenKoord;
             Size BitmapSize = Size.Empty;
             int LV_EbS;
 
@@ -457,18 +456,18 @@ namespace CL3D
                 X = 0.5f * (CLife3D_AUSGABE.LbE - CLife3D_AUSGABE.EbE) / SpaltenAnz + 1,
                 Y = 0.5f * (CLife3D_AUSGABE.LbE - CLife3D_AUSGABE.EbE) / ZeilenAnz + 1
             };
-            LVZellenKord = ZellenKoord;
-            ImageKoord = LVZellenKord;
+            LVZellenKoord = ZellenKoord;
+            ImageKoord = LVZellenKoord;
             ImageSize = BitmapSize;
             // Between layers of one cycle the image area only grows, never shrinks, so the
             // previous layer's larger area is fully overwritten.
             if (!erste_Ebenenbitmap && !BGlobals.Pause_Aussetzen)
             {
-                if (LVZellenKord.X > ImageKoordAlt.X)
+                if (LVZellenKoord.X > ImageKoordAlt.X)
                 {
                     ImageKoord.X = ImageKoordAlt.X;
                 }
-                if (LVZellenKord.Y > ImageKoordAlt.Y)
+                if (LVZellenKoord.Y > ImageKoordAlt.Y)
                 {
                     ImageKoord.Y = ImageKoordAlt.Y;
                 }
@@ -481,7 +480,7 @@ namespace CL3D
                     ImageSize.Height = ImageSizeAlt.Height;
                 }
             }
-            ImageKoordAlt = LVZellenKord;
+            ImageKoordAlt = LVZellenKoord;
             if (ZPGr_Ausgabe > 4)
             {
                 // The stored size includes one extra cell, giving a one-cell margin for the next
@@ -533,8 +532,8 @@ namespace CL3D
                     }
                     if (ZPGr_Ausgabe > 4)
                     {
-                        MatrixSpaltenS = (int)(NeuBitmapSize.Width / ZPGr_Ausgabe);
-                        MatrixZeilenZ = (int)(NeuBitmapSize.Height / ZPGr_Ausgabe);
+                        MatrixSpaltenS = NeuBitmapSize.Width / ZPGr_Ausgabe;
+                        MatrixZeilenZ = NeuBitmapSize.Height / ZPGr_Ausgabe;
                     }
                     else
                     {
@@ -547,8 +546,8 @@ namespace CL3D
                         {
                             if (ZPGr_Ausgabe > 0)
                             {
-                                MatrixSpaltenS = (int)(NeuBitmapSize.Width / ZPGr_Ausgabe);
-                                MatrixZeilenZ = (int)(NeuBitmapSize.Height / ZPGr_Ausgabe);
+                                MatrixSpaltenS = NeuBitmapSize.Width / ZPGr_Ausgabe;
+                                MatrixZeilenZ = NeuBitmapSize.Height / ZPGr_Ausgabe;
                             }
                             else
                             {
@@ -592,18 +591,18 @@ namespace CL3D
                     Scrollbm.Y = (Raumbm.Y - Raumges.Y) / 2;
                     if (CL3DGlobals.Ebenen_Darstellung == 5)
                     {
-                        Point Wan = new Point()
+                        Point Wandgrenze = new Point()
                         {
                             X = CL3DGlobals.RaumbodenRect.Width / 5,
                             Y = CL3DGlobals.RaumbodenRect.Height / 5
                         };
-                        if (Wan.X < ImageRect.X)
+                        if (Wandgrenze.X < ImageRect.X)
                         {
-                            ImageRect.X = Wan.X;
+                            ImageRect.X = Wandgrenze.X;
                         }
-                        if (Wan.Y < ImageRect.Y)
+                        if (Wandgrenze.Y < ImageRect.Y)
                         {
-                            ImageRect.Y = Wan.Y;
+                            ImageRect.Y = Wandgrenze.Y;
                         }
                         ImageRect.X += (int)(Math.Max(Scrollbm.X, Scrollbm.Y));
                         ImageRect.Y += (int)(Math.Max(Scrollbm.X, Scrollbm.Y));
@@ -615,20 +614,20 @@ namespace CL3D
                     }
                     else
                     {
-                        Point Wan = new Point()
+                        Point Wandgrenze = new Point()
                         {
                             X = BGlobals.GDIPlusClientSize.Width - CL3DGlobals.RaumbodenRect.Width / 5,
                             Y = BGlobals.GDIPlusClientSize.Height - CL3DGlobals.RaumbodenRect.Height / 5
                         };
-                        Wan.X -= ImageRect.Width;
-                        Wan.Y -= ImageRect.Height;
-                        if (Wan.X > ImageRect.X)
+                        Wandgrenze.X -= ImageRect.Width;
+                        Wandgrenze.Y -= ImageRect.Height;
+                        if (Wandgrenze.X > ImageRect.X)
                         {
-                            ImageRect.X = Wan.X;
+                            ImageRect.X = Wandgrenze.X;
                         }
-                        if (Wan.Y > ImageRect.Y)
+                        if (Wandgrenze.Y > ImageRect.Y)
                         {
-                            ImageRect.Y = Wan.Y;
+                            ImageRect.Y = Wandgrenze.Y;
                         }
                         ImageRect.X += (int)Raumges.X;
                         ImageRect.Y += (int)Raumges.Y;
@@ -689,7 +688,7 @@ namespace CL3D
 				{
                     if (CL3DGlobals.Grafikmodus == ANZEIGEN) // Ausgabe des Nulllinienrahmens
                     {
-                        Pen RahmenPen = new Pen(CL3DGlobals.ZellenPal[(int)FARBCODE.MittelGrau]);
+                        Pen RahmenPen = new Pen(CL3DGlobals.ZellenPal[FARBCODE.MittelGrau]);
                         if (GDIAusgabe == BGlobals.GDIPlus)
                         {
                             GDIAusgabe.DrawLine(RahmenPen, CL3DGlobals.ClHalbe2 - 1, 0, CL3DGlobals.ClHalbe2 - 1, BGlobals.GDIPlusClientSize.Height);
@@ -743,19 +742,19 @@ namespace CL3D
 					if (CL3DGlobals.Ebenen_Schrittweite != 0 || CL3DGlobals.Ebenen_Darstellung == 1 || CL3DGlobals.Ebenen_Darstellung == 3
 						|| CL3DGlobals.AktGen || CL3DGlobals.GenNull)
 					{
-						int Ebenenzellzeil = 0;
+						int Ebenenzellen = 0;
 						// Sums the cell counts of all rows in this layer for the status bar.
 						for (int i = CLife3D_AUSGABE.LbZ; i >= CLife3D_AUSGABE.EbZ; i--)
 						{
-							Ebenenzellzeil += CLife3D_AUSGABE.ZproZ[EbenenIndex, i];
+							Ebenenzellen += CLife3D_AUSGABE.ZproZ[EbenenIndex, i];
 						}
-						int Aktionsanweisung = (int)CL3DGlobals.Aktion;
+						int Aktionsanweisung = CL3DGlobals.Aktion;
 						if (CL3DGlobals.AktGen || CL3DGlobals.GenNull)
 						{
-							Aktionsanweisung = (int)CL3D_EINGABE_AKTIONEN.MBAUSG;
+							Aktionsanweisung = CL3D_EINGABE_AKTIONEN.MBAUSG;
 						}
 						CL3DGlobals.Color3DLIFE.CL3DProcs.StatusBarText(ANWEISUNGSART.ANZEIGE_EBENENWECHSEL, Aktionsanweisung, CL3DGlobals.konstant, CL3DGlobals.alternierend,
-							CL3DGlobals.ausgestorben, CL3DGlobals.Generation, CLife3D_AUSGABE.AusgabeEbene, Ebenenzellzeil, CL3DGlobals.MausZellenPos, CLife3D_AUSGABE.Gestalten_Neu);
+							CL3DGlobals.ausgestorben, CL3DGlobals.Generation, CLife3D_AUSGABE.AusgabeEbene, Ebenenzellen, CL3DGlobals.MausZellenPos, CLife3D_AUSGABE.Gestalten_Neu);
 					}
 					if (!BGlobals.Pause_Aussetzen)
 					{
@@ -925,8 +924,8 @@ namespace CL3D
                                 if ((CLife3D_AUSGABE.MatrixX[EbenenIndex, MatrixXIndex + 1] & WERTEMASKEN.ZELLSETZEN2) != 0) { RandMasken |= KOPFTEILMASKEN.ZELLRAENDER_8; }
                             }
                         }
-                        CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Color Farbcode, out _);
-                        CLife3D_AUSGABE.Zellenausgabe((int)CL3DGlobals.Zellenausgabemodus, GDIAusgabe, EbenenBitmap, RandMasken, LVZellenKoord, ZPGr_Ausgabe, Z_d_Ausgabe, true, Farbcode, false);
+                        CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Color Farbe, out _);
+                        CLife3D_AUSGABE.Zellenausgabe(CL3DGlobals.Zellenausgabemodus, GDIAusgabe, EbenenBitmap, RandMasken, LVZellenKoord, ZPGr_Ausgabe, Z_d_Ausgabe, true, Farbe, false);
                     }
                     else
                     {
@@ -973,45 +972,43 @@ namespace CL3D
 		/// <param name="Farbmischung">Gibt an, ob die Individualfarben zu allen für die aktuelle Ebene relevanten Zellen gemischt auszugeben sind, wenn > 0.</param>
         private void ZeilenAusg_Dezimal(int Farbmischung)
         {
-            Color WahresFarbBit = Color.White;
-            short FarbCode = 0;
-            int ZeileX, RechnerAnz;
+            int RestSpalten, AusgabeSpalten;
             int WahreSpalte = 0;
             bool Raender = CL3DGlobals.nur_Konturen;
             int ErsteSpRand = -1;
             int LetzteSpRand = -1;
-            Point WartePos = Point.Empty;
-            WartePos.X = ZellenKoord.X;
+            Point LVZellenKoord = Point.Empty;
+            LVZellenKoord.X = ZellenKoord.X;
             if (ZPGr_Ausgabe > 4)
             {
-                WartePos.Y = ZellenKoord.Y + Zeilen * ZPGr_Ausgabe;
+                LVZellenKoord.Y = ZellenKoord.Y + Zeilen * ZPGr_Ausgabe;
             }
             else
             {
                 // Rows are placed by truncating the running row count times the cell size, so
                 // fractional sizes do not accumulate drift.
-                WartePos.Y = ZellenKoord.Y + (int)(Zeilen * Z_d_Ausgabe);
+                LVZellenKoord.Y = ZellenKoord.Y + (int)(Zeilen * Z_d_Ausgabe);
             }
             // With a negative scale, the number of output pixels is the column count divided by
             // the step, rounded up: 10 columns at -3 gives 4.
-            ZeileX = RechnerAnz = SpaltenAnz;
+            RestSpalten = AusgabeSpalten = SpaltenAnz;
             if (ZPGr_Ausgabe < 0)
             {
-                RechnerAnz = 0;
-                while (ZeileX > 0)
+                AusgabeSpalten = 0;
+                while (RestSpalten > 0)
                 {
-                    ZeileX += ZPGr_Ausgabe;
-                    RechnerAnz++;
+                    RestSpalten += ZPGr_Ausgabe;
+                    AusgabeSpalten++;
                 }
             }
-            short[] ZeilenInhalt = new short[RechnerAnz];
-            Color[] ZeilenFarben = new Color[RechnerAnz];
-            int[] ZeilenNachbarn = new int[RechnerAnz];
+            short[] ZeilenInhalt = new short[AusgabeSpalten];
+            Color[] ZeilenFarben = new Color[AusgabeSpalten];
+            int[] ZeilenNachbarn = new int[AusgabeSpalten];
             // Each column is computed independently on the thread pool; every iteration writes
             // only its own slot i of the three row arrays, so no locking is needed.
             // Fiktives_Ebenenfeld does write the shared Ebenen_ arrays, and distinct i values
             // there map to distinct targets.
-            Parallel.For(0, RechnerAnz, i =>
+            Parallel.For(0, AusgabeSpalten, i =>
             {
                 ZeilenInhalt[i] = Fiktives_Matrixfeld(EbenenIndex, MatrixXIndex, i, Farbmischung, out ZeilenFarben[i], out ZeilenNachbarn[i], ZeilenAnz, CLife3D_AUSGABE.MatrixSpalten);
                 if (CL3DGlobals.Ebenen_Darstellung != 1 && CL3DGlobals.Ebenen_Darstellung != 3)
@@ -1054,7 +1051,7 @@ namespace CL3D
             if (Raender && EbenenIndex != CLife3D_AUSGABE.LbE && EbenenIndex != CLife3D_AUSGABE.EbE)
             {
                 int tempMatrixX = MatrixXIndex;
-                for (int Spalte = 0; Spalte < RechnerAnz; Spalte++)
+                for (int Spalte = 0; Spalte < AusgabeSpalten; Spalte++)
                 {
                     if ((CLife3D_AUSGABE.MatrixX[EbenenIndex, tempMatrixX] & WERTEMASKEN.ZELLSETZEN2) != 0)
                     {
@@ -1074,7 +1071,7 @@ namespace CL3D
                     }
                 }
             }
-            for (int Spalte = 0; Spalte < RechnerAnz; Spalte++)
+            for (int Spalte = 0; Spalte < AusgabeSpalten; Spalte++)
             {
                 if ((ZeilenInhalt[Spalte] & WERTEMASKEN.ZELLSETZEN2) != 0
                     && (!Raender || (Raender && (EbenenIndex == CLife3D_AUSGABE.LbE || EbenenIndex == CLife3D_AUSGABE.EbE || Spalte == LetzteSpRand || Spalte == ErsteSpRand || ZeilenAnz == LbZ_Ausgabe || ZeilenAnz == EbZ_Ausgabe))))
@@ -1082,19 +1079,17 @@ namespace CL3D
                     CLife3D_AUSGABE.MatrixX[EbenenIndex, MatrixXIndex] |= WERTEMASKEN.ZELLSETZEN1; // Zel-Ausgabekennz. bitsetzen welches das ganze Array für die lokale Bearbeitung und Ausgabezwecke bekommt
                     if (Farbmischung == 1)
                     {
-                        CLife3D_AUSGABE.Zellenausgabe((int)CL3DGlobals.Zellenausgabemodus, GDIAusgabe, EbenenBitmap, ZeilenNachbarn[Spalte], WartePos, ZPGr_Ausgabe, Z_d_Ausgabe, true, ZeilenFarben[Spalte], false);
+                        CLife3D_AUSGABE.Zellenausgabe(CL3DGlobals.Zellenausgabemodus, GDIAusgabe, EbenenBitmap, ZeilenNachbarn[Spalte], LVZellenKoord, ZPGr_Ausgabe, Z_d_Ausgabe, true, ZeilenFarben[Spalte], false);
                     }
                     else
                     {
-                        CLife3D_AUSGABE.Zellenfarbe(ZeilenInhalt[Spalte], out WahresFarbBit, out FarbCode);
-                        CLife3D_AUSGABE.Zellenausgabe((int)CL3DGlobals.Zellenausgabemodus, GDIAusgabe, EbenenBitmap, ZeilenNachbarn[Spalte], WartePos, ZPGr_Ausgabe, Z_d_Ausgabe, true, WahresFarbBit, false);
+                        CLife3D_AUSGABE.Zellenfarbe(ZeilenInhalt[Spalte], out Color Farbe, out _);
+                        CLife3D_AUSGABE.Zellenausgabe(CL3DGlobals.Zellenausgabemodus, GDIAusgabe, EbenenBitmap, ZeilenNachbarn[Spalte], LVZellenKoord, ZPGr_Ausgabe, Z_d_Ausgabe, true, Farbe, false);
                     }
                 }
                 else
                 {
-                    short LV_MatrixX = CLife3D_AUSGABE.MatrixX[EbenenIndex, MatrixXIndex];
-                    LV_MatrixX &= WERTEMASKEN.ZELLVERLOESCHEN1;
-                    CLife3D_AUSGABE.MatrixX[EbenenIndex, MatrixXIndex] = LV_MatrixX;
+                    CLife3D_AUSGABE.MatrixX[EbenenIndex, MatrixXIndex] &= WERTEMASKEN.ZELLVERLOESCHEN1;
                 }
                 if (ZPGr_Ausgabe < 0)
                 {
@@ -1108,12 +1103,12 @@ namespace CL3D
                 }
                 if (ZPGr_Ausgabe > 4)
                 {
-                    WartePos.X += ZPGr_Ausgabe;
+                    LVZellenKoord.X += ZPGr_Ausgabe;
                 }
                 else
                 {
                     // The same truncation is applied to columns at fractional sizes.
-                    WartePos.X = ZellenKoord.X + (int)(WahreSpalte * Z_d_Ausgabe);
+                    LVZellenKoord.X = ZellenKoord.X + (int)(WahreSpalte * Z_d_Ausgabe);
                 }
             }
             if (ZeilenAnz > 0)
@@ -1123,7 +1118,7 @@ namespace CL3D
                     ZeilenAnz += ZPGr_Ausgabe;
                     Zeilen -= ZPGr_Ausgabe;
                     ZproZIndex -= ZPGr_Ausgabe;
-                    MatrixXIndex += ZeileX;
+                    MatrixXIndex += RestSpalten;
                     MatrixXIndex += (-ZPGr_Ausgabe * CLife3D_AUSGABE.MatrixSpalten) - SpaltenAnz;
                 }
                 else
@@ -1138,26 +1133,26 @@ namespace CL3D
         /// <summary>Liefert den Ausgabeindex für das zu druckende Matrixfeld bei Dezimalgrafikausgabe, also Gesamtnachbarn je nach ZPGr_Ausgabe und Graustufe nach Restzellenmittelwert.</summary>
         /// <param name="Ebenen_Index">Index der aktuellen Ausgabeebene.</param>
         /// <param name="MatrixX_Index">Ausgangsindex auf das Matrixfeld, welches Ausgangspunkt der Mittelwert- und Nachbarnberechnung sein soll.</param>
-        /// <param name="LV_MatrixXIndex">Aktuelle Zeilenposition der Ausgabe, für ZPGr_Ausgabe < 0 subtraktiv.</param>
-        /// <param name="wahrer_Farbwert">Gibt an, ob die Individualfarben zu allen für die aktuelle Ebene relevanten Zellen gemischt auszugeben sind, wenn > 0.</param>
+        /// <param name="Ausgabespalte">Aktuelle Spaltenposition in der Ausgabezeile, für ZPGr_Ausgabe < 0 subtraktiv.</param>
+        /// <param name="Farbmischung">Gibt an, ob die Individualfarben zu allen für die aktuelle Ebene relevanten Zellen gemischt auszugeben sind, wenn > 0.</param>
         /// <param name="Farbmittelwert">Rückgabeparameter, Farbwert.</param>
         /// <param name="Nachbarn">Rückgabeparameter, Nachbarbits.</param>
         /// <param name="Zeilen_Anz">Aktuell noch zu druckende Zeilen.</param>
         /// <param name="MatrixSpalten">Anzahl der Matrixspalten nach Systeminit.</param>
         /// <returns>Zellwert mit gemitteltem Farbindex.</returns>
-        public short Fiktives_Matrixfeld(int Ebenen_Index, int MatrixX_Index, int LV_MatrixXIndex, int wahrer_Farbwert, out Color Farbmittelwert, out int Nachbarn, int Zeilen_Anz, int MatrixSpalten)
+        public short Fiktives_Matrixfeld(int Ebenen_Index, int MatrixX_Index, int Ausgabespalte, int Farbmischung, out Color Farbmittelwert, out int Nachbarn, int Zeilen_Anz, int MatrixSpalten)
         {
             int FarbIndex = 0, Zaehler = 0, GesamtZZ, Gesamtwert = 0;
-            int i, j, k, RechnerAnz, LVMaZeilen;
-            int Gesamtzellanz = 0;
-            Color WahresFarbBit = Color.Black;
-            Color WahreFarbebit;
+            int i, j, k, Zeilenversatz, LVMaZeilen;
+            int Farbindexsumme = 0;
+            Color Zellfarbe = Color.Black;
+            Color Nachbarfarbe;
             Color Mittelwerte_Summand = Color.Black;
             float LV_Z_d_Ausgabe = Z_d_Ausgabe;
             bool Indexsetz = false;
             int ZellAnzaehler = 0;
             short LV_MatrixX;
-            Farbmittelwert = WahresFarbBit;
+            Farbmittelwert = Zellfarbe;
             Nachbarn = 0;
             try
             {
@@ -1165,12 +1160,12 @@ namespace CL3D
                 {
                     // For ZPGr_Ausgabe < 0 each output pixel covers -ZPGr_Ausgabe matrix cells, so
                     // the i-th output column starts at i * (-ZPGr_Ausgabe) cells; with
-                    // ZPGr_Ausgabe = -3 and LV_MatrixXIndex = 4 the index advances by 12.
-                    MatrixX_Index -= ZPGr_Ausgabe * LV_MatrixXIndex;
+                    // ZPGr_Ausgabe = -3 and Ausgabespalte = 4 the index advances by 12.
+                    MatrixX_Index -= ZPGr_Ausgabe * Ausgabespalte;
                 }
                 else
                 {
-                    MatrixX_Index += LV_MatrixXIndex;
+                    MatrixX_Index += Ausgabespalte;
                 }
                 if (Z_d_Ausgabe > 2)
                 {
@@ -1191,9 +1186,9 @@ namespace CL3D
                     // ZELLSETZEN2 live in the lower bits, so the shift and the mask isolate a
                     // value from 0 to 255.
                     FarbIndex = (LV_MatrixX >> 8) & 0x00ff;
-                    if (wahrer_Farbwert != 0)
+                    if (Farbmischung != 0)
                     {
-                        CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out WahresFarbBit, out _);
+                        CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Zellfarbe, out _);
                     }
                 }
                 // Below a cell size of 4 pixels, the right, lower and lower-right neighbours are
@@ -1206,10 +1201,10 @@ namespace CL3D
                     {
                         Zaehler++;
                         Gesamtwert += (LV_MatrixX >> 8) & 0x00ff;
-                        if (wahrer_Farbwert != 0)
+                        if (Farbmischung != 0)
                         {
-                            CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out WahreFarbebit, out _);
-                            Mittelwerte_Summand = WahreFarbebit;
+                            CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Nachbarfarbe, out _);
+                            Mittelwerte_Summand = Nachbarfarbe;
                         }
                     }
                     // The row below is read only while at least one more output row remains, which
@@ -1221,16 +1216,16 @@ namespace CL3D
                         {
                             Zaehler++;
                             Gesamtwert += (LV_MatrixX >> 8) & 0x00ff;
-                            if (wahrer_Farbwert != 0)
+                            if (Farbmischung != 0)
                             {
-                                CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out WahreFarbebit, out _);
+                                CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Nachbarfarbe, out _);
                                 if (Zaehler > 1)
                                 {
-                                    Mittelwerte_Summand = CLIFE3D_PROCS.Color_Add(Mittelwerte_Summand, WahreFarbebit);
+                                    Mittelwerte_Summand = CLIFE3D_PROCS.Color_Add(Mittelwerte_Summand, Nachbarfarbe);
                                 }
                                 else
                                 {
-                                    Mittelwerte_Summand = WahreFarbebit;
+                                    Mittelwerte_Summand = Nachbarfarbe;
                                 }
                             }
                         }
@@ -1239,18 +1234,18 @@ namespace CL3D
                         {
                             Zaehler++;
                             Gesamtwert += (LV_MatrixX >> 8) & 0x00ff;
-                            if (wahrer_Farbwert != 0)
+                            if (Farbmischung != 0)
                             {
-                                CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out WahreFarbebit, out _);
-                                if (wahrer_Farbwert == 1)
+                                CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Nachbarfarbe, out _);
+                                if (Farbmischung == 1)
                                 {
                                     if (Zaehler > 1)
                                     {
-                                        Mittelwerte_Summand = CLIFE3D_PROCS.Color_Add(Mittelwerte_Summand, WahreFarbebit);
+                                        Mittelwerte_Summand = CLIFE3D_PROCS.Color_Add(Mittelwerte_Summand, Nachbarfarbe);
                                     }
                                     else
                                     {
-                                        Mittelwerte_Summand = WahreFarbebit;
+                                        Mittelwerte_Summand = Nachbarfarbe;
                                     }
                                 }
                             }
@@ -1261,7 +1256,7 @@ namespace CL3D
                 // only fractional sizes use the neighbour average.
                 if (Zaehler == 0 || LV_Z_d_Ausgabe % 1 == 0)
                 {
-                    Farbmittelwert = WahresFarbBit;
+                    Farbmittelwert = Zellfarbe;
                 }
                 else
                 {
@@ -1270,11 +1265,11 @@ namespace CL3D
                     // added. ZellAnzaehler was increased above, so the later division averages the
                     // own cell and the neighbour mean.
                     FarbIndex = FarbIndex + Gesamtwert / Zaehler;
-                    if (wahrer_Farbwert != 0)
+                    if (Farbmischung != 0)
                     {
                         if (Indexsetz)
                         {
-                            Farbmittelwert = CLIFE3D_PROCS.Color_Add(WahresFarbBit, Mittelwerte_Summand);
+                            Farbmittelwert = CLIFE3D_PROCS.Color_Add(Zellfarbe, Mittelwerte_Summand);
                         }
                         else
                         {
@@ -1324,27 +1319,27 @@ namespace CL3D
                     for (k = 7; k >= 0; k--)
                     {
                         int LV_MatrixSpaltenrand = j;
-                        RechnerAnz = 0;
-                        Gesamtzellanz = Zaehler = 0;
+                        Zeilenversatz = 0;
+                        Farbindexsumme = Zaehler = 0;
                         Mittelwerte_Summand = Color.Black;
                         GesamtZZ = Zeilen_Anz;
                         for (i = 0; i < LVMaZeilen; i++)
                         {
-                            LV_MatrixX = CLife3D_AUSGABE.MatrixX[Ebenen_Index, MatrixX_Index + j + RechnerAnz * MatrixSpalten];
+                            LV_MatrixX = CLife3D_AUSGABE.MatrixX[Ebenen_Index, MatrixX_Index + j + Zeilenversatz * MatrixSpalten];
                             if ((LV_MatrixX & WERTEMASKEN.ZELLSETZEN2) != 0)
                             {
                                 Zaehler++;
-                                Gesamtzellanz += (LV_MatrixX >> 8) & 0x00ff;
-                                if (wahrer_Farbwert != 0)
+                                Farbindexsumme += (LV_MatrixX >> 8) & 0x00ff;
+                                if (Farbmischung != 0)
                                 {
-                                    CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out WahreFarbebit, out _);
+                                    CLife3D_AUSGABE.Zellenfarbe(LV_MatrixX, out Nachbarfarbe, out _);
                                     if (Zaehler > 1)
                                     {
-                                        Mittelwerte_Summand = CLIFE3D_PROCS.Color_Add(Mittelwerte_Summand, WahreFarbebit);
+                                        Mittelwerte_Summand = CLIFE3D_PROCS.Color_Add(Mittelwerte_Summand, Nachbarfarbe);
                                     }
                                     else
                                     {
-                                        Mittelwerte_Summand = WahreFarbebit;
+                                        Mittelwerte_Summand = Nachbarfarbe;
                                     }
                                 }
                             }
@@ -1352,9 +1347,9 @@ namespace CL3D
                             // reached, then the edge moves back; this gives a slanted band instead
                             // of a full rectangle. GesamtZZ stops the sampling at the last
                             // remaining output row.
-                            if (RechnerAnz < LV_MatrixSpaltenrand)
+                            if (Zeilenversatz < LV_MatrixSpaltenrand)
                             {
-                                RechnerAnz++;
+                                Zeilenversatz++;
                                 GesamtZZ--;
                             }
                             else
@@ -1369,8 +1364,8 @@ namespace CL3D
                         if (Zaehler > 0)
                         {
                             ZellAnzaehler++;
-                            FarbIndex += Gesamtzellanz / Zaehler;
-                            if (wahrer_Farbwert != 0)
+                            FarbIndex += Farbindexsumme / Zaehler;
+                            if (Farbmischung != 0)
                             {
                                 Farbmittelwert = CLIFE3D_PROCS.Color_Add(Farbmittelwert, Mittelwerte_Summand);
                             }
@@ -1410,20 +1405,20 @@ namespace CL3D
             }
         }
         /// <summary>Mischt Farbindex und Farbwert mit den in den Ebenenarrays gespeicherten Werten und legt das Ergebnis dort ab.</summary>
-        /// <param name="LV_MatrixXIndex">Aktuelle Zielposition.</param>
-        /// <param name="wahrer_Farbwert">Festlegung, ob der mittlere Farbwert aus den Mischungsfarben der aktuelle ist.</param>
+        /// <param name="Ausgabespalte">Aktuelle Zielposition.</param>
+        /// <param name="Farbmischung">Festlegung, ob der mittlere Farbwert aus den Mischungsfarben der aktuelle ist.</param>
         /// <param name="FarbIndex">Aktuelle zu verändernde Farbindex.</param>
         /// <param name="Farbmittelwert">Aktuelle zu verändernde Farbmittelwert.</param>
-        private void Fiktives_Ebenenfeld(int LV_MatrixXIndex, int wahrer_Farbwert, ref short FarbIndex, ref Color Farbmittelwert)
+        private void Fiktives_Ebenenfeld(int Ausgabespalte, int Farbmischung, ref short FarbIndex, ref Color Farbmittelwert)
         {
             int LVMatrixX = CLife3D_AUSGABE.MatrixXIndex;
             if (ZPGr_Ausgabe < 0)
             {
-                LVMatrixX -= ZPGr_Ausgabe * LV_MatrixXIndex;
+                LVMatrixX -= ZPGr_Ausgabe * Ausgabespalte;
             }
             else
             {
-                LVMatrixX += LV_MatrixXIndex;
+                LVMatrixX += Ausgabespalte;
             }
             try
             {
@@ -1434,20 +1429,20 @@ namespace CL3D
                 {
                     if ((FarbIndex & WERTEMASKEN.ZELLSETZEN2) != 0)
                     {
-                        int XMI = FarbIndex;
-                        XMI >>= 8;
-                        XMI &= 0x00ff;
-                        int YMI = Ebenen_Zellenindizes[LVMatrixX];
-                        YMI >>= 8;
-                        YMI &= 0x00ff;
+                        int Farbbyte_Zelle = FarbIndex;
+                        Farbbyte_Zelle >>= 8;
+                        Farbbyte_Zelle &= 0x00ff;
+                        int Farbbyte_Ebene = Ebenen_Zellenindizes[LVMatrixX];
+                        Farbbyte_Ebene >>= 8;
+                        Farbbyte_Ebene &= 0x00ff;
                         // Mean of the two colour bytes: 200 and 100 give 150, shifted back into
                         // the high byte.
-                        XMI = (XMI + YMI) / 2;
-                        XMI <<= 8;
-                        FarbIndex = (short)XMI;
+                        Farbbyte_Zelle = (Farbbyte_Zelle + Farbbyte_Ebene) / 2;
+                        Farbbyte_Zelle <<= 8;
+                        FarbIndex = (short)Farbbyte_Zelle;
                         FarbIndex |= WERTEMASKEN.ZELLSETZEN2;
                         Ebenen_Zellenindizes[LVMatrixX] = FarbIndex;
-                        if (wahrer_Farbwert != 0)
+                        if (Farbmischung != 0)
                         {
                             Farbmittelwert = CLIFE3D_PROCS.Color_Add(Farbmittelwert, Ebenen_Zellenfarben[LVMatrixX]);
                         }

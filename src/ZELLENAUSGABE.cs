@@ -57,7 +57,7 @@ public class ZELLENAUSGABE : KLANGAUSGABE
 		int Zelle = CLife3D_ZELLAUSG.MatrixX[Ebene, Index];
 		int Farbcode = (Zelle >> 8) & 0xff;
 		int Anzahl = Math.Max(1, CL3DGlobals.Farbanzahl);
-		if (neu || (Zelle & 128) == 0)
+		if (neu || (Zelle & WERTEMASKEN.ZELLSETZEN2) == 0)
 		{
 			switch (CL3DGlobals.Farbmodus)
 			{
