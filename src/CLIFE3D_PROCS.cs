@@ -669,7 +669,7 @@ namespace CL3D
         /// </summary>
         public void Pal_Datei(bool Laden, ref bool Lösch_erlaubt)
         {
-            FileDialog Dateidialog = Laden ? (FileDialog)new OpenFileDialog() : new SaveFileDialog();
+            FileDialog Dateidialog = Laden ? new OpenFileDialog() : new SaveFileDialog();
             try
             {
                 Dateidialog.Filter = "Palette (*.pal)|*.pal";

@@ -6,7 +6,7 @@ using System.Windows.Forms;
 namespace CL3D
 {
     /// <summary>
-    /// Verwaltung des Zelleneingabefensters (Zelleneingabefenster.cs)
+    /// Verwaltung der Zelleneingabe in die Zellen-Matrix
     /// </summary>
     [CLSCompliant(true)]
     public class EINGABE : ZELLENAUSGABE
@@ -105,10 +105,10 @@ namespace CL3D
                         ZellenPos.Y = ZellenKoord.Y = CL3DGlobals.CursorPos.Y - (CL3DGlobals.CursorPos.Y % CL3DGlobals.ZPGr);
                     }
 
-                    // Wenn 3D-Modus = Querformat, X-Koord bzw. ZellPos.X im 2. Semester
-                    if (CL3DGlobals.Grafikmodus == 204 && ZellenPos.X >= CL3DGlobals.ClHalbe2)
+                    // Wenn Grafikmodus ANZEIGEN (beide Hälften), X-Koord bzw. ZellenPos.X in der rechten Hälfte
+                    if (CL3DGlobals.Grafikmodus == ANZEIGEN && ZellenPos.X >= CL3DGlobals.ClHalbe2)
                     {
-                        // In mode 204 the right half mirrors the left half. A click at ClHalbe2 +
+                        // In mode ANZEIGEN the right half mirrors the left half. A click at ClHalbe2 +
                         // 10 is therefore treated like X 10 of the left half.
                         ZellenPos.X -= CL3DGlobals.ClHalbe2;
                         ZellenKoord.X -= CL3DGlobals.ClHalbe2;
@@ -163,11 +163,11 @@ namespace CL3D
             CLife3D_EINGABE.Raumgrafik_3D = false;
 
             // Anzeige der Mittelllinie im 3D-Modus Querformat
-            if (CL3DGlobals.Grafikmodus == 204)
+            if (CL3DGlobals.Grafikmodus == ANZEIGEN)
             {
-                using (var myPen = new Pen(CL3DGlobals.ZellenPal[3]))
+                using (var Stift = new Pen(CL3DGlobals.ZellenPal[3]))
                 {
-                    BGlobals.GDIPlus.DrawLine(myPen, CL3DGlobals.ClHalbe2 - 1, 0,
+                    BGlobals.GDIPlus.DrawLine(Stift, CL3DGlobals.ClHalbe2 - 1, 0,
                        CL3DGlobals.ClHalbe2 - 1, BGlobals.GDIPlusClientSize.Height);
                 }
             }
@@ -204,9 +204,7 @@ namespace CL3D
                 CL3DGlobals.HzGenNull = false;
 
                 // Anpassung der Rollbalken im 2D-Modus
-                var MatrAusgNp_0 = new Point(2, 1);
-                var MatrAusgNp = new Point(2, 1);
-                CLife3D_EINGABE.CL3DProcs.Rollbalkenverw(MatrAusgNp_0, MatrAusgNp, CL3DGlobals.MatrAusgNp, true);
+                CLife3D_EINGABE.CL3DProcs.Rollbalkenverw(new Point(2, 1), new Point(2, 1), CL3DGlobals.MatrAusgNp, true);
                 if (CL3DGlobals.Gestalten || CL3DGlobals.Suchen_Gen_0_veraendern)
                 {
                     _ = BGlobals.BPrj.Arbeitsthread_pausieren(1000);
@@ -230,9 +228,7 @@ namespace CL3D
                    CL3DGlobals.MausZellenPos, CLife3D_EINGABE.Gestalten_Neu);
 
                 // Anpassung der Rollbalken im 2D-Modus
-                var MatrAusgNp_0 = new Point(2, 1);
-                var MatrAusgNp = new Point(2, 1);
-                CLife3D_EINGABE.CL3DProcs.Rollbalkenverw(MatrAusgNp_0, MatrAusgNp, CL3DGlobals.MatrAusgNp, true);
+                CLife3D_EINGABE.CL3DProcs.Rollbalkenverw(new Point(2, 1), new Point(2, 1), CL3DGlobals.MatrAusgNp, true);
 
                 // Es geht weiter
                 CL3DGlobals.HzGenNull = false;
@@ -321,7 +317,7 @@ namespace CL3D
                 }
 
                 // Wenn Gestalten, GenNull, Ende und Ausgabezwang abschalten,
-                // ansonsten gegiebts dann die Generation O-Datei nur zu sehen,
+                // ansonsten gegiebts dann die Generation-0-Datei nur zu sehen,
                 // wenn der Bildschirm aktualisiert wird.
                 if (CL3DGlobals.Gestalten && !CL3DGlobals.Suchen_Gen_0_veraendern)
                 {
@@ -342,7 +338,7 @@ namespace CL3D
         /// <param name="Gen_0_Koord_max">Anzahl der Gen_0-Koord</param>
         private void Gen0_Daten_automatisch(ref int Gen_0_Koord_Index, int Gen_0_Koord_max)
         {
-            var out_max = false;
+            var Ende = false;
 
             // When the index reaches the maximum, and on the very first call, the index wraps back
             // to 1. Otherwise it advances by one.
@@ -356,23 +352,23 @@ namespace CL3D
                 Gen_0_Koord_Index++;
             }
 
-            CL3DGlobals.Color3DLIFE.CL3DProcs.Gen0_Koordinaten(true, Gen_0_Koord_Index, ref out_max);
+            CL3DGlobals.Color3DLIFE.CL3DProcs.Gen0_Koordinaten(true, Gen_0_Koord_Index, ref Ende);
         }
 
         /// <summary>
         /// Speichern der Screen-Zellen-Koordinaten in persistente Matrix
-        /// Gen_O_Koord (vom Typ Point3D) oder Entlöschen bereits
+        /// Gen_0_Koord (vom Typ Point3D) oder Entlöschen bereits
         /// vorhandener Gen Zellen-Koordinaten
         /// </summary>
-        private void Gen0_Koord(zenraTra.BASIS_GLOBALS.Point3D ZKoordPixel)
+        private void Gen0_Koord(zenraTra.BASIS_GLOBALS.Point3D ZellKoord)
         {
             int Z = 0;
             // First pass: a coordinate that is already stored is marked -2, so clicking a stored
             // cell removes it.
             while (CL3DGlobals.Gen_0_Koord[Z].X != -1 && Z < 99)
             {
-                if (ZKoordPixel.X == CL3DGlobals.Gen_0_Koord[Z].X && ZKoordPixel.Y == CL3DGlobals.Gen_0_Koord[Z].Y &&
-                   ZKoordPixel.Z == CL3DGlobals.Gen_0_Koord[Z].Z)
+                if (ZellKoord.X == CL3DGlobals.Gen_0_Koord[Z].X && ZellKoord.Y == CL3DGlobals.Gen_0_Koord[Z].Y &&
+                   ZellKoord.Z == CL3DGlobals.Gen_0_Koord[Z].Z)
                 {
                     CL3DGlobals.Gen_0_Koord[Z].X = CL3DGlobals.Gen_0_Koord[Z].Y = CL3DGlobals.Gen_0_Koord[Z].Z = -2;
                     break;
@@ -398,17 +394,17 @@ namespace CL3D
                     // stays terminated.
                     if (CL3DGlobals.Gen_0_Koord[Z].X == -1)
                     {
-                        CL3DGlobals.Gen_0_Koord[Z].X = ZKoordPixel.X;
-                        CL3DGlobals.Gen_0_Koord[Z].Y = ZKoordPixel.Y;
-                        CL3DGlobals.Gen_0_Koord[Z].Z = ZKoordPixel.Z;
+                        CL3DGlobals.Gen_0_Koord[Z].X = ZellKoord.X;
+                        CL3DGlobals.Gen_0_Koord[Z].Y = ZellKoord.Y;
+                        CL3DGlobals.Gen_0_Koord[Z].Z = ZellKoord.Z;
                         CL3DGlobals.Gen_0_Koord[Z + 1].X = CL3DGlobals.Gen_0_Koord[Z + 1].Y =
                            CL3DGlobals.Gen_0_Koord[Z + 1].Z = -1;
                     }
                     else
                     {
-                        CL3DGlobals.Gen_0_Koord[Z].X = ZKoordPixel.X;
-                        CL3DGlobals.Gen_0_Koord[Z].Y = ZKoordPixel.Y;
-                        CL3DGlobals.Gen_0_Koord[Z].Z = ZKoordPixel.Z;
+                        CL3DGlobals.Gen_0_Koord[Z].X = ZellKoord.X;
+                        CL3DGlobals.Gen_0_Koord[Z].Y = ZellKoord.Y;
+                        CL3DGlobals.Gen_0_Koord[Z].Z = ZellKoord.Z;
                     }
                 }
                 else
@@ -433,7 +429,7 @@ namespace CL3D
             int k, EbN;
 
             // Temporäre Zeilen- und Spalten-Variablen
-            var ZP = Point.Empty;
+            var MatrixPos = Point.Empty;
 
             NeueZelle = false;
             Nachbarn = 0;
@@ -445,39 +441,39 @@ namespace CL3D
                 {
                     // A negative ZPGr during shaping stands for a reduced display, so the
                     // coordinate is divided by its magnitude. MatrAusgNp is 1-based, hence the -1.
-                    ZP.X = CL3DGlobals.MatrAusgNp.X - 1 + (ZellenKoord.X / -CL3DGlobals.ZPGr);
-                    ZP.Y = CL3DGlobals.MatrAusgNp.Y - 1 + (ZellenKoord.Y / -CL3DGlobals.ZPGr);
+                    MatrixPos.X = CL3DGlobals.MatrAusgNp.X - 1 + (ZellenKoord.X / -CL3DGlobals.ZPGr);
+                    MatrixPos.Y = CL3DGlobals.MatrAusgNp.Y - 1 + (ZellenKoord.Y / -CL3DGlobals.ZPGr);
                 }
                 else if (CL3DGlobals.ZPGr < 4)
                 {
                     // Uses the same truncating division as the snapping above. For example, X 5
                     // with spacing 2.5 gives column 2 before the scroll offset is added.
-                    ZP.X = CL3DGlobals.MatrAusgNp.X - 1 + (int)(ZellenKoord.X / CL3DGlobals.Zellen_d);
-                    ZP.Y = CL3DGlobals.MatrAusgNp.Y - 1 + (int)(ZellenKoord.Y / CL3DGlobals.Zellen_d);
+                    MatrixPos.X = CL3DGlobals.MatrAusgNp.X - 1 + (int)(ZellenKoord.X / CL3DGlobals.Zellen_d);
+                    MatrixPos.Y = CL3DGlobals.MatrAusgNp.Y - 1 + (int)(ZellenKoord.Y / CL3DGlobals.Zellen_d);
                 }
                 else
                 {
-                    ZP.X = CL3DGlobals.MatrAusgNp.X - 1 + (ZellenKoord.X / CL3DGlobals.ZPGr);
-                    ZP.Y = CL3DGlobals.MatrAusgNp.Y - 1 + (ZellenKoord.Y / CL3DGlobals.ZPGr);
+                    MatrixPos.X = CL3DGlobals.MatrAusgNp.X - 1 + (ZellenKoord.X / CL3DGlobals.ZPGr);
+                    MatrixPos.Y = CL3DGlobals.MatrAusgNp.Y - 1 + (ZellenKoord.Y / CL3DGlobals.ZPGr);
                 }
 
                 // Row-major index into the layer. For example, row 3, column 5 with 100 columns
                 // gives 305.
-                EbN = ZP.Y * CLife3D_EINGABE.MatrixSpalten + ZP.X;
+                EbN = MatrixPos.Y * CLife3D_EINGABE.MatrixSpalten + MatrixPos.X;
 
                 // Aktive-Flag, Zellenzähler, Nachbarn, NeueZelle, Eb(E, Z, S) und Lb(E, Z, S)
                 MatrixInhalt = CLife3D_EINGABE.MatrixX[Z, EbN];
 
                 // Bit 128 marks a living cell. A click toggles it, and the row and column counters
                 // follow the change.
-                if ((MatrixInhalt & 128) != 0)
+                if ((MatrixInhalt & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
                     NeueZelle = false;
                     CL3DGlobals.ZellenAnz--;
                     CLife3D_EINGABE.MatrixX[Z, EbN] = 0;
 
-                    CLife3D_EINGABE.ZproZ[Z, ZP.Y]--;
-                    CLife3D_EINGABE.ZproS[Z, ZP.X]--;
+                    CLife3D_EINGABE.ZproZ[Z, MatrixPos.Y]--;
+                    CLife3D_EINGABE.ZproS[Z, MatrixPos.X]--;
                 }
                 else
                 {
@@ -487,8 +483,8 @@ namespace CL3D
                     // Sets bits 128 and 64 after Farbbits has prepared the colour bits.
                     CLife3D_EINGABE.MatrixX[Z, EbN] |= 192;
 
-                    CLife3D_EINGABE.ZproZ[Z, ZP.Y]++;
-                    CLife3D_EINGABE.ZproS[Z, ZP.X]++;
+                    CLife3D_EINGABE.ZproZ[Z, MatrixPos.Y]++;
+                    CLife3D_EINGABE.ZproS[Z, MatrixPos.X]++;
                 }
 
                 // Berechnung des aktuellen Zellenalters in Tages-Jahren 
@@ -498,44 +494,44 @@ namespace CL3D
                 CLife3D_EINGABE.Zellenfarbe(MatrixInhalt, out Farbwert, out _);
 
                 // Nachbarnanzahl berechnen
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN - 1] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
                     Nachbarn |= 128;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN - CLife3D_EINGABE.MatrixSpalten - 1] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN - CLife3D_EINGABE.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
                     Nachbarn |= 64;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN - CLife3D_EINGABE.MatrixSpalten] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN - CLife3D_EINGABE.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
                     Nachbarn |= 32;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN - CLife3D_EINGABE.MatrixSpalten + 1] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN - CLife3D_EINGABE.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
                     Nachbarn |= 16;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN + 1] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
-                    Nachbarn |= 8;
+                    Nachbarn |= KOPFTEILMASKEN.ZELLRAENDER_8;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN + CLife3D_EINGABE.MatrixSpalten + 1] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN + CLife3D_EINGABE.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
-                    Nachbarn |= 4;
+                    Nachbarn |= KOPFTEILMASKEN.ZELLRAENDER_4;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN + CLife3D_EINGABE.MatrixSpalten] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN + CLife3D_EINGABE.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
-                    Nachbarn |= 2;
+                    Nachbarn |= KOPFTEILMASKEN.ZELLRAENDER_2;
                 }
 
-                if ((CLife3D_EINGABE.MatrixX[Z, EbN + CLife3D_EINGABE.MatrixSpalten - 1] & 128) != 0)
+                if ((CLife3D_EINGABE.MatrixX[Z, EbN + CLife3D_EINGABE.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
                 {
-                    Nachbarn |= 1;
+                    Nachbarn |= KOPFTEILMASKEN.ZELLRAENDER_1;
                 }
 
                 // Eb(E...) und Lb(E...) berechnen
@@ -634,7 +630,7 @@ namespace CL3D
             int Z = 0;
             bool Max_Ueberschreitung = false;
             // Starts at int.MaxValue so the first valid entry always becomes the minimum.
-            var myMinPoint3D = new zenraTra.BASIS_GLOBALS.Point3D(int.MaxValue, int.MaxValue, int.MaxValue);
+            var Min_Koord = new zenraTra.BASIS_GLOBALS.Point3D(int.MaxValue, int.MaxValue, int.MaxValue);
             do
             {
                 // The do/while also copies the -1 end marker, so Z0_Koord is terminated like the
@@ -646,19 +642,19 @@ namespace CL3D
                 // Min-Wert für X, Y und Z
                 if (Z0_Koord[Z].X != -1 && Z0_Koord[Z].X != -2)
                 {
-                    if (myMinPoint3D.X > Z0_Koord[Z].X)
+                    if (Min_Koord.X > Z0_Koord[Z].X)
                     {
-                        myMinPoint3D.X = Z0_Koord[Z].X;
+                        Min_Koord.X = Z0_Koord[Z].X;
                     }
 
-                    if (myMinPoint3D.Y > Z0_Koord[Z].Y)
+                    if (Min_Koord.Y > Z0_Koord[Z].Y)
                     {
-                        myMinPoint3D.Y = Z0_Koord[Z].Y;
+                        Min_Koord.Y = Z0_Koord[Z].Y;
                     }
 
-                    if (myMinPoint3D.Z > Z0_Koord[Z].Z)
+                    if (Min_Koord.Z > Z0_Koord[Z].Z)
                     {
-                        myMinPoint3D.Z = Z0_Koord[Z].Z;
+                        Min_Koord.Z = Z0_Koord[Z].Z;
                     }
                 }
 
@@ -673,14 +669,14 @@ namespace CL3D
             {
                 if (Z0_Koord[Z].X != -2)
                 {
-                    Z0_Koord[Z].X -= myMinPoint3D.X;
-                    Z0_Koord[Z].Y -= myMinPoint3D.Y;
-                    Z0_Koord[Z].Z -= myMinPoint3D.Z;
+                    Z0_Koord[Z].X -= Min_Koord.X;
+                    Z0_Koord[Z].Y -= Min_Koord.Y;
+                    Z0_Koord[Z].Z -= Min_Koord.Z;
                     // Gen_0_Koord is shifted in place as well, so the stored pattern stays
                     // anchored at the origin. For example, (5,7) and (6,9) become (0,0) and (1,2).
-                    CL3DGlobals.Gen_0_Koord[Z].X -= myMinPoint3D.X;
-                    CL3DGlobals.Gen_0_Koord[Z].Y -= myMinPoint3D.Y;
-                    CL3DGlobals.Gen_0_Koord[Z].Z -= myMinPoint3D.Z;
+                    CL3DGlobals.Gen_0_Koord[Z].X -= Min_Koord.X;
+                    CL3DGlobals.Gen_0_Koord[Z].Y -= Min_Koord.Y;
+                    CL3DGlobals.Gen_0_Koord[Z].Z -= Min_Koord.Z;
 
                     // An entry outside the window or the layer count is deleted (-2) instead of
                     // being drawn.
