@@ -88,10 +88,10 @@ public class CLIFE3D_GLOBALS
 	public System.Drawing.Color CoAchse;
 	public System.Drawing.Color CoVordergrund;
 
-	/// <summary>  User_Aktion - lokale Kopie von BasisGlobals.BPrj.Aktion
-	/// </summary>
 	public int FarbbitsAnzahl;
 	public int Farbanzahl;
+	/// <summary>  User_Aktion - lokale Kopie von BasisGlobals.BPrj.Aktion
+	/// </summary>
 	public int U_Aktion, U_Aktion_Alt;
 	public int RRAnzahl, RRZeigen_Anzahl;
 	public int DRZeigen_Anzahl;

@@ -73,7 +73,7 @@ public class KLANGAUSGABE : SPVW
 			Klangspalte = -1;
 			Klangzeile = 0;
 			Klangebene = Ebene;
-			SoundPos = ZuhoererPos = Ort(Abschnittspunkt(1, Ebene));
+			SoundPos = ZuhoererPos = Ort(Ausschnittspunkt(1, Ebene));
 			Neue_Positionen = true;
 			CL3DGlobals.ClGrafikklangInit = 0;
 			if (!Klang_an)
@@ -112,7 +112,7 @@ public class KLANGAUSGABE : SPVW
 			{
 				return;
 			}
-			Zellen.Add(Abschnittspunkt(CL3DGlobals.ClLeerfeldpos, Ebene));
+			Zellen.Add(Ausschnittspunkt(CL3DGlobals.ClLeerfeldpos, Ebene));
 		}
 
 		foreach (Point3D P in Zellen)
@@ -151,7 +151,7 @@ public class KLANGAUSGABE : SPVW
 			{
 				for (int Sp = S; Sp < MatrixSpalten; Sp++)
 				{
-					if ((MatrixX[E, Z * MatrixSpalten + Sp] & 128) != 0)
+					if ((MatrixX[E, Z * MatrixSpalten + Sp] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Zellen.Add(new Point3D(Sp, Z, E));
 						if (!CL3DGlobals.Musterausgabe)
@@ -205,7 +205,7 @@ public class KLANGAUSGABE : SPVW
 			{
 				for (int S = Math.Max(0, P.X - 1); S <= Math.Min(MatrixSpalten - 1, P.X + 1); S++)
 				{
-					if ((MatrixX[E, Z * MatrixSpalten + S] & 128) != 0 && (E != P.Z || Z != P.Y || S != P.X))
+					if ((MatrixX[E, Z * MatrixSpalten + S] & WERTEMASKEN.ZELLSETZEN2) != 0 && (E != P.Z || Z != P.Y || S != P.X))
 					{
 						Anzahl++;
 					}
@@ -218,7 +218,7 @@ public class KLANGAUSGABE : SPVW
 	/// <summary>  Ein Punkt des sichtbaren Ausschnitts der Ebene E (Matrixindizes): 1 Mitte, 2 links oben, 3 rechts oben,
 	///  4 links unten, 5 rechts unten.
 	/// </summary>
-	private Point3D Abschnittspunkt(int Lage, int E)
+	private Point3D Ausschnittspunkt(int Lage, int E)
 	{
 		int S0 = CL3DGlobals.MatrAusgNp.X - 1, Z0 = CL3DGlobals.MatrAusgNp.Y - 1;
 		int S1 = S0 + Math.Max(1, CL3DGlobals.FensterGr.X) - 1, Z1 = Z0 + Math.Max(1, CL3DGlobals.FensterGr.Y) - 1;
@@ -246,7 +246,7 @@ public class KLANGAUSGABE : SPVW
 		}
 		else
 		{
-			SoundPos = ZuhoererPos = Ort(Abschnittspunkt(1, Math.Max(0, Math.Min(AusgabeEbene - 1, MatrixEbenen - 1))));
+			SoundPos = ZuhoererPos = Ort(Ausschnittspunkt(1, Math.Max(0, Math.Min(AusgabeEbene - 1, MatrixEbenen - 1))));
 		}
 		if (!SoundPos.Equals(Klang_alt) || !ZuhoererPos.Equals(Zuhoerer_alt))
 		{

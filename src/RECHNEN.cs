@@ -2,7 +2,7 @@ using System;
 
 namespace CL3D;
 
-/// <summary>  Klasse RECHNEN
+/// <summary>  Alle fuer den Ablauf der Generationen und Verwaltung der Regelrahmen notwendigen Prozeduren.
 /// </summary>
 [CLSCompliant(true)]
 public class RECHNEN : AUSGABE
@@ -50,8 +50,6 @@ public class RECHNEN : AUSGABE
 		public int ZproZ_Index;
 	}
 
-	/// <summary>  Alle fuer den Ablauf der Generationen und Verwaltung der Regelrahmen notwendigen Prozeduren.
-	///  </summary>
 	public RECHNEN(zenraTra.BASIS_GLOBALS BasisGlobals, CLIFE3D_GLOBALS CLife3DGlobals) : base(BasisGlobals, CLife3DGlobals)
 	{
 		BGlobals = BasisGlobals;
@@ -125,22 +123,22 @@ public class RECHNEN : AUSGABE
 			}
 			// Scans from one past the previous upper bounds downwards, because a generation can
 			// grow the model by at most one cell on each side.
-			int ZeileE = CLife3D_RECHNEN.LbE + 1;
-			int ZeileZ = CLife3D_RECHNEN.LbZ + 1;
-			int ZeileS = CLife3D_RECHNEN.LbS + 1;
+			int SuchanfangE = CLife3D_RECHNEN.LbE + 1;
+			int SuchanfangZ = CLife3D_RECHNEN.LbZ + 1;
+			int SuchanfangS = CLife3D_RECHNEN.LbS + 1;
 
 			// Start the new bounds inverted (lower = matrix size, upper = 0) so that the first
 			// living row or column found narrows them.
 			CLife3D_RECHNEN.EbE = CLife3D_RECHNEN.MatrixEbenen;
-			CLife3D_RECHNEN.LbE = 00;
+			CLife3D_RECHNEN.LbE = 0;
 			CLife3D_RECHNEN.EbZ = CLife3D_RECHNEN.MatrixZeilen;
-			CLife3D_RECHNEN.LbZ = 00;
+			CLife3D_RECHNEN.LbZ = 0;
 			CLife3D_RECHNEN.EbS = CLife3D_RECHNEN.MatrixSpalten;
-			CLife3D_RECHNEN.LbS = 00;
-			for (int E = ZeileE; E >= EbE; E--)
+			CLife3D_RECHNEN.LbS = 0;
+			for (int E = SuchanfangE; E >= EbE; E--)
 			{
 				int Z;
-				for (Z = ZeileZ; Z >= EbZ; Z--)
+				for (Z = SuchanfangZ; Z >= EbZ; Z--)
 				{
 					// ZproZ holds living cells per row of a layer and ZproS per column; their sums
 					// give ZellenAnz.
@@ -181,7 +179,7 @@ public class RECHNEN : AUSGABE
 					}
 				}
 
-				for (Z = ZeileS; Z >= EbS; Z--)
+				for (Z = SuchanfangS; Z >= EbS; Z--)
 				{
 					if (CLife3D_RECHNEN.ZproS[E, Z] != 0)
 					{ // Spaltenende, ab spalte<= Endspalte abspeichern
@@ -205,13 +203,13 @@ public class RECHNEN : AUSGABE
 					}
 				}
 			}
-			int Range, Column, Column_Anfang, Column_Ende;
+			int Zellenindex, Column, Column_Anfang;
 
 			if (CL3DGlobals.ausgestorben)
 			{
-				CLife3D_RECHNEN.EbE = CLife3D_RECHNEN.LbE = 000;
-				CLife3D_RECHNEN.EbZ = CLife3D_RECHNEN.LbZ = 000;
-				CLife3D_RECHNEN.EbS = CLife3D_RECHNEN.LbS = 000;
+				CLife3D_RECHNEN.EbE = CLife3D_RECHNEN.LbE = 0;
+				CLife3D_RECHNEN.EbZ = CLife3D_RECHNEN.LbZ = 0;
+				CLife3D_RECHNEN.EbS = CLife3D_RECHNEN.LbS = 0;
 			}
 			CL3DGlobals.konstant = Hzkonstant;
 			CL3DGlobals.alternierend = false;
@@ -325,8 +323,8 @@ public class RECHNEN : AUSGABE
 
 			for (int E = EbE; E <= LbE; E++)
 			{
-				Range = (EbZ * CLife3D_RECHNEN.MatrixSpalten) + EbS;
-				while (Range <= (LbZ * CLife3D_RECHNEN.MatrixSpalten) + EbS)
+				Zellenindex = (EbZ * CLife3D_RECHNEN.MatrixSpalten) + EbS;
+				while (Zellenindex <= (LbZ * CLife3D_RECHNEN.MatrixSpalten) + EbS)
 				{
 					Column_Anfang = (LbS - EbS);
 					for (Column = Column_Anfang; Column >= 0; Column--)
@@ -334,21 +332,21 @@ public class RECHNEN : AUSGABE
 						// 128 marks a cell alive in the previous generation, 64 born in this one.
 						// A dying cell was set to exactly 128, so it is cleared here; a newborn
 						// gets 128 added. 192, alive in both, stays unchanged.
-						if ((CLife3D_RECHNEN.MatrixX[E, Range] != 0) && (CLife3D_RECHNEN.MatrixX[E, Range] != 192))
+						if ((CLife3D_RECHNEN.MatrixX[E, Zellenindex] != 0) && (CLife3D_RECHNEN.MatrixX[E, Zellenindex] != 192))
 						{
-							if ((CLife3D_RECHNEN.MatrixX[E, Range] & 64) != 0)
+							if ((CLife3D_RECHNEN.MatrixX[E, Zellenindex] & 64) != 0)
 							{
-								CLife3D_RECHNEN.MatrixX[E, Range] |= 128;
+								CLife3D_RECHNEN.MatrixX[E, Zellenindex] |= WERTEMASKEN.ZELLSETZEN2;
 							}
 							else
 							{
-								CLife3D_RECHNEN.MatrixX[E, Range] = 0;
+								CLife3D_RECHNEN.MatrixX[E, Zellenindex] = 0;
 							}
 						}
-						Range++;
+						Zellenindex++;
 					}
 					// Skips from the end of the box row to its start in the next matrix row.
-					Range += (CLife3D_RECHNEN.MatrixSpalten - (Column_Ende = LbS - EbS + 1));
+					Zellenindex += CLife3D_RECHNEN.MatrixSpalten - (LbS - EbS + 1);
 				}
 			}
 			if (CL3DGlobals.Gestalten && CL3DGlobals.ausgestorben)
@@ -373,19 +371,19 @@ public class RECHNEN : AUSGABE
 
 		// One thread per layer, including one empty layer on each side of the living box, so
 		// births at the edge are found.
-		Ebenenparameter[] C = new Ebenenparameter[EbenenAnz];
+		Ebenenparameter[] Ebenen_Parameter = new Ebenenparameter[EbenenAnz];
 
 		for (int EbenenIndex_jeweilige = 0; EbenenIndex_jeweilige < EbenenAnz; EbenenIndex_jeweilige++)
 		{
-			C[EbenenIndex_jeweilige].Ebenen_Index = EbenenIndex;
-			C[EbenenIndex_jeweilige].Ebenen_Threadende = ThreadEnde;
-			C[EbenenIndex_jeweilige].Zeilen_Anz = ZeilenAnz;
-			C[EbenenIndex_jeweilige].Spalten_Anz = SpaltenAnz;
-			C[EbenenIndex_jeweilige].MatrixX_Index = MatrixXIndex;
-			C[EbenenIndex_jeweilige].ZproZ_Index = ZproZIndex;
+			Ebenen_Parameter[EbenenIndex_jeweilige].Ebenen_Index = EbenenIndex;
+			Ebenen_Parameter[EbenenIndex_jeweilige].Ebenen_Threadende = ThreadEnde;
+			Ebenen_Parameter[EbenenIndex_jeweilige].Zeilen_Anz = ZeilenAnz;
+			Ebenen_Parameter[EbenenIndex_jeweilige].Spalten_Anz = SpaltenAnz;
+			Ebenen_Parameter[EbenenIndex_jeweilige].MatrixX_Index = MatrixXIndex;
+			Ebenen_Parameter[EbenenIndex_jeweilige].ZproZ_Index = ZproZIndex;
 
 			System.Threading.Thread thread = new(Zeilenberechnung_parallel);
-			thread.Start(C[EbenenIndex_jeweilige]);
+			thread.Start(Ebenen_Parameter[EbenenIndex_jeweilige]);
 
 			EbenenIndex++;
 		}
@@ -406,14 +404,14 @@ public class RECHNEN : AUSGABE
 	/// </summary>
 	private void Zeilenberechnung_parallel(object EbenenParam)
 	{
-		int Column, Column_Anfang;
+		int Column, Spalte;
 		Ebenenparameter P = (Ebenenparameter)EbenenParam;
 		int currentE = P.Ebenen_Index;
 
 		for (int Z = 0; Z < P.Zeilen_Anz; Z++)
 		{
 			Column = P.Spalten_Anz;
-			Column_Anfang = CLife3D_RECHNEN.EbS - 1;
+			Spalte = CLife3D_RECHNEN.EbS - 1;
 			while (Column > 0)
 			{
 				short BWert = CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index];
@@ -422,114 +420,114 @@ public class RECHNEN : AUSGABE
 				{
 					// The nine cells of the layer above, then the nine of the layer below; with
 					// the eight in the own layer this gives at most 26.
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten - 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten + 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten + 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten - 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE + 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten - 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten + 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten + 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
-					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten - 1] & 128) != 0)
+					if ((CLife3D_RECHNEN.MatrixX[currentE - 1, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 					{
 						Summe = Summe + 1;
 					}
 				}
 
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - 1] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten - 1] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten + 1] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index - CLife3D_RECHNEN.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + 1] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten + 1] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten + 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
-				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten - 1] & 128) != 0)
+				if ((CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index + CLife3D_RECHNEN.MatrixSpalten - 1] & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{
 					Summe = Summe + 1;
 				}
 
-				if ((BWert & 128) != 0)
+				if ((BWert & WERTEMASKEN.ZELLSETZEN2) != 0)
 				{ // Lebenszelle
 
 					// Survival test: bit Summe of the rule. Example: Summe 5 tests bit 5, value
@@ -545,11 +543,11 @@ public class RECHNEN : AUSGABE
 						// Threads only ever write false here, so any change in any layer clears
 						// the stable flag.
 						Hzkonstant = false; // nicht konstant
-						CLife3D_RECHNEN.ZproS[currentE, Column_Anfang]--; // Spalte subtrahieren
+						CLife3D_RECHNEN.ZproS[currentE, Spalte]--; // Spalte subtrahieren
 						CLife3D_RECHNEN.ZproZ[currentE, P.ZproZ_Index]--; // Zeile subtrahieren
 						// Exactly 128 keeps the cell counting as alive for neighbours until the
 						// clean-up pass removes it.
-						CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index] = 128; // Zelle tot
+						CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index] = WERTEMASKEN.ZELLSETZEN2; // Zelle tot
 					}
 				}
 				else
@@ -558,13 +556,13 @@ public class RECHNEN : AUSGABE
 					{ // Rechengrafikzelle
 						CLife3D_RECHNEN.Farbbits(false, P.MatrixX_Index, currentE);
 						Hzkonstant = false; // nicht konstant
-						CLife3D_RECHNEN.ZproS[currentE, Column_Anfang]++; // Spalte addieren
+						CLife3D_RECHNEN.ZproS[currentE, Spalte]++; // Spalte addieren
 						CLife3D_RECHNEN.ZproZ[currentE, P.ZproZ_Index]++; // Zeile addieren
 						CLife3D_RECHNEN.MatrixX[currentE, P.MatrixX_Index] |= 64; // Zelle wird neu
 					}
 				}
 				P.MatrixX_Index++;
-				Column_Anfang++;
+				Spalte++;
 				Column--;
 			} // while Column
 
@@ -715,7 +713,7 @@ public class RECHNEN : AUSGABE
 		string GenOrdner, Gendatei_Pfadname;
 		string[] GenFilenames;
 		int GenNr;
-		bool Hilfe;
+		bool Erfolg;
 
 		if (CL3DGlobals.Gestaltungsablauf_Dateiname.Length == 0)
 		{ // kein Dateiname gespeichert
@@ -762,8 +760,8 @@ public class RECHNEN : AUSGABE
 		}
 		_ = CL3DGlobals.Gen_Dateiname.Clear();
 		_ = CL3DGlobals.Gen_Dateiname.Insert(0, GenFilenames[GenNr]);
-		Hilfe = true;
-		_ = CL3DGlobals.Color3DLIFE.CL3DProcs.Gen_Datei(false, true, CL3DGlobals.Gen_Dateiname, CL3DGlobals.Gen_0_Koord, CL3DGlobals.RRAdr[CL3DGlobals.RRIndex], ref Hilfe);
+		Erfolg = true;
+		_ = CL3DGlobals.Color3DLIFE.CL3DProcs.Gen_Datei(false, true, CL3DGlobals.Gen_Dateiname, CL3DGlobals.Gen_0_Koord, CL3DGlobals.RRAdr[CL3DGlobals.RRIndex], ref Erfolg);
 	}
 
 	private void RRvonSchrittweite()

@@ -114,7 +114,7 @@ public class SPVW
 					int Index = Z * MatrixSpalten + S;
 					if (Rand && MatrixX[E, Index] != 0)
 					{
-						if ((MatrixX[E, Index] & 128) != 0)
+						if ((MatrixX[E, Index] & WERTEMASKEN.ZELLSETZEN2) != 0)
 						{
 							ZproZ[E, Z]--;
 							ZproS[E, S]--;
