@@ -19,12 +19,12 @@ namespace CL3D {
 				if (CL3DGlobals.WindowsFarbendialog)
 				{
 					Palette_Init(true, false, true);
-					int argb; int cci = 0; int rgb_i = 3;
+					int argb; int Farbplatz = 0; int rgb_i = 3;
 					// Custom colour slot n takes palette entry 3 + 16*n, so the 16 slots read
 					// entries 3, 19, 35 … 243, the first entry of each palette row. Each value
 					// goes through Farbwert_Format_Umwandlung with true before it reaches the
 					// dialog.
-					while (cci < 16) { customcolors[cci] = CL3DGlobals.ZellenPal[rgb_i].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[cci], true); cci++; rgb_i += 16; }
+					while (Farbplatz < 16) { customcolors[Farbplatz] = CL3DGlobals.ZellenPal[rgb_i].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[Farbplatz], true); Farbplatz++; rgb_i += 16; }
 					ColorDialog farbendialog = new ColorDialog();
 					farbendialog.AllowFullOpen = true; farbendialog.AnyColor = true; farbendialog.CustomColors = customcolors; farbendialog.Color = CL3DGlobals.ZellenPal[3];
 					farbendialog.ShowHelp = true; farbendialog.HelpRequest += new EventHandler(FarbenDialog_HelpRequest);
@@ -35,11 +35,11 @@ namespace CL3D {
 					{
 						// Palette changes are made between ThreadSynchroStart and
 						// ThreadSynchroEnde, so the other thread never sees a row half written.
-						BGlobals.BPrj.ThreadSynchroStart(); cci = 0; rgb_i = 3;
+						BGlobals.BPrj.ThreadSynchroStart(); Farbplatz = 0; rgb_i = 3;
 						// The chosen slots are written back with the same stride after conversion
 						// with false, the reverse direction of the one used when filling the
 						// dialog.
-						while (cci < 16) { argb = farbendialog.CustomColors[cci]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[rgb_i] = Color.FromArgb(argb); cci++; rgb_i += 16; }
+						while (Farbplatz < 16) { argb = farbendialog.CustomColors[Farbplatz]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[rgb_i] = Color.FromArgb(argb); Farbplatz++; rgb_i += 16; }
 						CL3DGlobals.ZPalAnwender[0] = CL3DGlobals.ZellenPal[0];
 						// Schattierungen runs only after the row start colours are in place, since
 						// it takes them together with the three Farbschrw values.
@@ -107,10 +107,10 @@ namespace CL3D {
 					Palette_Init(true, false, true);
 					// rgb_i keeps the row start so the write-back loop can start again from the
 					// same entry.
-					int argb; int rgb_i = ((CL3DGlobals.Farbfeldanzeige - 10) * 16) + 3; int rgb_ix = rgb_i; int cci = 0;
+					int argb; int rgb_i = ((CL3DGlobals.Farbfeldanzeige - 10) * 16) + 3; int rgb_ix = rgb_i; int Farbplatz = 0;
 					// Here the 16 custom slots take 16 consecutive entries of one row, not the
 					// stride used for the base colours.
-					while (cci < 16) { customcolors[cci] = CL3DGlobals.ZellenPal[rgb_ix].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[cci], true); rgb_ix++; cci++; }
+					while (Farbplatz < 16) { customcolors[Farbplatz] = CL3DGlobals.ZellenPal[rgb_ix].ToArgb(); CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref customcolors[Farbplatz], true); rgb_ix++; Farbplatz++; }
 					ColorDialog farbendialog = new ColorDialog();
 					farbendialog.AllowFullOpen = true; farbendialog.AnyColor = true; farbendialog.CustomColors = customcolors; farbendialog.Color = CL3DGlobals.ZellenPal[3];
 					farbendialog.ShowHelp = true; farbendialog.HelpRequest += new EventHandler(FarbenDialog_HelpRequest);
@@ -119,8 +119,8 @@ namespace CL3D {
 					{
 						BGlobals.BPrj.ThreadSynchroStart();
 						if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (rgb_ix = 0; rgb_ix < 259; rgb_ix++) CL3DGlobals.ZPalAnwender[rgb_ix] = CL3DGlobals.ZellenPal[rgb_ix];
-						rgb_ix = rgb_i; cci = 0;
-						while (cci < 16) { argb = farbendialog.CustomColors[cci]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[rgb_ix] = Color.FromArgb(argb); rgb_ix++; cci++; }
+						rgb_ix = rgb_i; Farbplatz = 0;
+						while (Farbplatz < 16) { argb = farbendialog.CustomColors[Farbplatz]; CLIFE3D_PROCS.Farbwert_Format_Umwandlung(ref argb, false); CL3DGlobals.ZPalAnwender[rgb_ix] = Color.FromArgb(argb); rgb_ix++; Farbplatz++; }
 						CL3DGlobals.PalettenListenIndex = 4; CL3DGlobals.Ausgabezwang = true;
 						BGlobals.BPrj.ThreadSynchroEnde();
 					}
@@ -220,23 +220,23 @@ namespace CL3D {
 			{
 				BGlobals.BPrj.ThreadSynchroStart();
 				int pal_index;
-				int neuw, alpha;
+				int neuer_Wert, argb;
 				TextBox uebergabeTextBox = ((TextBox)sender);
-				neuw = System.Convert.ToInt32(uebergabeTextBox.Text);
+				neuer_Wert = System.Convert.ToInt32(uebergabeTextBox.Text);
 				// In base colour mode the value must lie in -17..17. In the other modes only the
 				// range 0..255 is accepted here. Bad input, including text that is not a
 				// number, lands in the catch, which sounds a tone and restores RGB_Farbwert.
-				if (CL3DGlobals.Farbfeldanzeige == 1 && Math.Abs(neuw) > 17 || CL3DGlobals.Farbfeldanzeige != 1 && (neuw < 0 || neuw > 255)) throw new NotSupportedException();
+				if (CL3DGlobals.Farbfeldanzeige == 1 && Math.Abs(neuer_Wert) > 17 || CL3DGlobals.Farbfeldanzeige != 1 && (neuer_Wert < 0 || neuer_Wert > 255)) throw new NotSupportedException();
 				if (CL3DGlobals.ZellenPal != CL3DGlobals.ZPalAnwender) for (pal_index = 0; pal_index < 259; pal_index++) CL3DGlobals.ZPalAnwender[pal_index] = CL3DGlobals.ZellenPal[pal_index];
 				CL3DGlobals.PalettenListenIndex = 4;
 				if (CL3DGlobals.Farbfeldanzeige == 1)  // Muster-Grundfarben
 				{
 					if (uebergabeTextBox == rot_TextBox)
-						CL3DGlobals.Farbschrw_rot = neuw;
+						CL3DGlobals.Farbschrw_rot = neuer_Wert;
 					else if (uebergabeTextBox == gruen_TextBox)
-						CL3DGlobals.Farbschrw_gruen = neuw;
+						CL3DGlobals.Farbschrw_gruen = neuer_Wert;
 					else if (uebergabeTextBox == blau_TextBox)
-						CL3DGlobals.Farbschrw_blau = neuw;
+						CL3DGlobals.Farbschrw_blau = neuer_Wert;
 				}
 				else
 				{
@@ -253,20 +253,20 @@ namespace CL3D {
 					if (uebergabeTextBox == rot_TextBox)
 					{
 						// This swaps only the red byte of the packed ARGB value. For example,
-						// A=255 R=10 G=20 B=30 with neuw 200 becomes 0xFFC8141E. Alpha, green and
+						// A=255 R=10 G=20 B=30 with neuer_Wert 200 becomes 0xFFC8141E. Alpha, green and
 						// blue stay as they were.
-						alpha = ((RGB_Farbwert.A << 24) | (neuw << 16) | (RGB_Farbwert.G << 8) | (RGB_Farbwert.B));
-						RGB_Farbwert = Color.FromArgb(alpha);
+						argb = ((RGB_Farbwert.A << 24) | (neuer_Wert << 16) | (RGB_Farbwert.G << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(argb);
 					}
 					else if (uebergabeTextBox == gruen_TextBox)
 					{
-						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (neuw << 8) | (RGB_Farbwert.B));
-						RGB_Farbwert = Color.FromArgb(alpha);
+						argb = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (neuer_Wert << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(argb);
 					}
 					else if (uebergabeTextBox == blau_TextBox)
 					{
-						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (RGB_Farbwert.G << 8) | (neuw));
-						RGB_Farbwert = Color.FromArgb(alpha);
+						argb = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (RGB_Farbwert.G << 8) | (neuer_Wert));
+						RGB_Farbwert = Color.FromArgb(argb);
 					}
 					CL3DGlobals.ZellenPal[pal_index] = RGB_Farbwert;
 				}
@@ -277,7 +277,7 @@ namespace CL3D {
 				CL3DGlobals.Ausgabezwang = true;
 			}
 			catch
-			{ System.Media.SystemSounds.Hand.Play(); RGB_Farbwert = altfarbe; ; }
+			{ System.Media.SystemSounds.Hand.Play(); RGB_Farbwert = altfarbe; }
 			finally
 			{
 				BGlobals.BPrj.ThreadSynchroEnde();
@@ -295,10 +295,10 @@ namespace CL3D {
 			// setting their values does not write back into the palette.
 			if (PaletteInit) return;
 			Color altfarbe = RGB_Farbwert;
-			int pal_index; int neuw; int alpha;
+			int pal_index; int neuer_Wert; int argb;
 
 			ScrollBar uebergabeScrollBar = ((ScrollBar)sender);
-			neuw = uebergabeScrollBar.Value;
+			neuer_Wert = uebergabeScrollBar.Value;
 			try
 			{
 				BGlobals.BPrj.ThreadSynchroStart();
@@ -307,18 +307,18 @@ namespace CL3D {
 				// Values outside the range wrap to the other end: beyond 17 becomes -17 and below
 				// -17 becomes 17. Channels wrap in 0..255 the same way.
 				if (CL3DGlobals.Farbfeldanzeige == 1)
-				{ if (neuw > 17) neuw = -17; if (neuw < -17) neuw = 17; }
+				{ if (neuer_Wert > 17) neuer_Wert = -17; if (neuer_Wert < -17) neuer_Wert = 17; }
 				else
-				{ if (neuw > 255) neuw = 0; if (neuw < 0) neuw = 255; }
+				{ if (neuer_Wert > 255) neuer_Wert = 0; if (neuer_Wert < 0) neuer_Wert = 255; }
 
 				if (CL3DGlobals.Farbfeldanzeige == 1)	// Muster-Grundfarben
 				{
 					if (uebergabeScrollBar == rot_ScrollBar)
-						CL3DGlobals.Farbschrw_rot = neuw;
+						CL3DGlobals.Farbschrw_rot = neuer_Wert;
 					else if (uebergabeScrollBar == gruen_ScrollBar)
-						CL3DGlobals.Farbschrw_gruen = neuw;
+						CL3DGlobals.Farbschrw_gruen = neuer_Wert;
 					else if (uebergabeScrollBar == blau_ScrollBar)
-						CL3DGlobals.Farbschrw_blau = neuw;
+						CL3DGlobals.Farbschrw_blau = neuer_Wert;
 				}
 				else
 				{
@@ -331,18 +331,18 @@ namespace CL3D {
 					RGB_Farbwert = CL3DGlobals.ZellenPal[pal_index];
 					if (uebergabeScrollBar == rot_ScrollBar)
 					{
-						alpha = ((RGB_Farbwert.A << 24) | (neuw << 16) | (RGB_Farbwert.G << 8) | (RGB_Farbwert.B));
-						RGB_Farbwert = Color.FromArgb(alpha);
+						argb = ((RGB_Farbwert.A << 24) | (neuer_Wert << 16) | (RGB_Farbwert.G << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(argb);
 					}
 					else if (uebergabeScrollBar == gruen_ScrollBar)
 					{
-						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (neuw << 8) | (RGB_Farbwert.B));
-						RGB_Farbwert = Color.FromArgb(alpha);
+						argb = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (neuer_Wert << 8) | (RGB_Farbwert.B));
+						RGB_Farbwert = Color.FromArgb(argb);
 					}
 					else if (uebergabeScrollBar == blau_ScrollBar)
 					{
-						alpha = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (RGB_Farbwert.G << 8) | (neuw));
-						RGB_Farbwert = Color.FromArgb(alpha);
+						argb = ((RGB_Farbwert.A << 24) | (RGB_Farbwert.R << 16) | (RGB_Farbwert.G << 8) | (neuer_Wert));
+						RGB_Farbwert = Color.FromArgb(argb);
 					}
 					CL3DGlobals.ZellenPal[pal_index] = RGB_Farbwert;
 				}
@@ -350,14 +350,14 @@ namespace CL3D {
 					CL3DGlobals.Color3DLIFE.CL3DProcs.Schattierungen(CL3DGlobals.ZPalAnwender, CL3DGlobals.eine_Grundfarbe, CL3DGlobals.Farbschrw_rot, CL3DGlobals.Farbschrw_gruen, CL3DGlobals.Farbschrw_blau);
 				CL3DGlobals.Ausgabezwang = true;
 				if (uebergabeScrollBar == rot_ScrollBar)
-					rot_TextBox.Text = neuw.ToString();
+					rot_TextBox.Text = neuer_Wert.ToString();
 				else if (uebergabeScrollBar == gruen_ScrollBar)
-					gruen_TextBox.Text = neuw.ToString();
+					gruen_TextBox.Text = neuer_Wert.ToString();
 				else if (uebergabeScrollBar == blau_ScrollBar)
-					blau_TextBox.Text = neuw.ToString();
+					blau_TextBox.Text = neuer_Wert.ToString();
 				// The wrapped value is written back to the scroll bar so its position matches the
 				// stored value.
-				uebergabeScrollBar.Value = neuw;
+				uebergabeScrollBar.Value = neuer_Wert;
 			}
 			catch
 			{ System.Media.SystemSounds.Hand.Play(); RGB_Farbwert = altfarbe; }
@@ -449,7 +449,7 @@ namespace CL3D {
 		///  Event-Handler für verlassen Ebenen-Mindestzeit TextBox
 		/// </summary>
 		private void Ebenen_MZ_TextBox_LostFocus(object sender, System.EventArgs e) {
-			int altl = CL3DGlobals.Ebenen_Mindestzeit;
+			int alte_Mindestzeit = CL3DGlobals.Ebenen_Mindestzeit;
 			try
 			{
 				CL3DGlobals.Ebenen_Mindestzeit = System.Convert.ToInt32(Ebenen_MZ_TextBox.Text);
@@ -461,7 +461,7 @@ namespace CL3D {
 				if (CL3DGlobals.Ebenen_Mindestzeit <= Ebenen_MZ_ScrollBar.Maximum) Ebenen_MZ_ScrollBar.Value = CL3DGlobals.Ebenen_Mindestzeit; else Ebenen_MZ_ScrollBar.Value = Ebenen_MZ_ScrollBar.Maximum;
 				EbenenInit = false;
 			}
-			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Mindestzeit = altl; Ebenen_MZ_TextBox.Text = altl.ToString(); }
+			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Mindestzeit = alte_Mindestzeit; Ebenen_MZ_TextBox.Text = alte_Mindestzeit.ToString(); }
 		}
 
 		/// <summary>
@@ -479,23 +479,23 @@ namespace CL3D {
 		///  Event-Handler für verlassen Ebenen-Schrittweite TextBox
 		/// </summary>
 		private void Ebenen_SW_TextBox_LostFocus(object sender, System.EventArgs e) {
-			int alts = CL3DGlobals.Ebenen_Schrittweite;
+			int alte_Schrittweite = CL3DGlobals.Ebenen_Schrittweite;
 			try
 			{
 				BGlobals.BPrj.ThreadSynchroStart();
 				CL3DGlobals.Ebenen_Schrittweite = System.Convert.ToInt32(Ebenen_SW_TextBox.Text);
 				// Range checks and updates run only when the value has changed.
-				if (CL3DGlobals.Ebenen_Schrittweite != alts)
+				if (CL3DGlobals.Ebenen_Schrittweite != alte_Schrittweite)
 				{
 					if (CL3DGlobals.Ebenen_Schrittweite < 0) throw new NotSupportedException();
 					EbenenInit = true;
 					if (CL3DGlobals.Ebenen_Schrittweite <= Ebenen_SW_ScrollBar.Maximum) Ebenen_SW_ScrollBar.Value = CL3DGlobals.Ebenen_Schrittweite; else Ebenen_SW_ScrollBar.Value = Ebenen_SW_ScrollBar.Maximum;
 					EbenenInit = false;
 					// A redraw is forced only when the step width changes from 0.
-					if (alts == 0) CL3DGlobals.Ausgabezwang = true;
+					if (alte_Schrittweite == 0) CL3DGlobals.Ausgabezwang = true;
 				}
 			}
-			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Schrittweite = alts; Ebenen_SW_TextBox.Text = alts.ToString(); }
+			catch { System.Media.SystemSounds.Hand.Play(); CL3DGlobals.Ebenen_Schrittweite = alte_Schrittweite; Ebenen_SW_TextBox.Text = alte_Schrittweite.ToString(); }
 			finally { BGlobals.BPrj.ThreadSynchroEnde(); }
 		}
 
@@ -596,18 +596,18 @@ namespace CL3D {
 		///  Event-Handler für verlassen Umgebungslicht TextBox
 		/// </summary>
 		private void Umgebungslicht_TextBox_LostFocus(object sender, System.EventArgs e) {
-			int altl = CL3DGlobals.Umgebungslichtwert;
+			int alter_Lichtwert = CL3DGlobals.Umgebungslichtwert;
 			try
 			{
-				int neuw = System.Convert.ToInt32(Umgebungslicht_TextBox.Text);
+				int neuer_Wert = System.Convert.ToInt32(Umgebungslicht_TextBox.Text);
 				// 0..255 wie in Programm_Init_Kontrolle; ein unveränderter Sensorwert außerhalb bleibt stehen.
-				if (neuw != altl && (neuw < 0 || neuw > 255)) throw new NotSupportedException();
+				if (neuer_Wert != alter_Lichtwert && (neuer_Wert < 0 || neuer_Wert > 255)) throw new NotSupportedException();
 				BGlobals.BPrj.ThreadSynchroStart();
-				CL3DGlobals.Umgebungslichtwert = neuw; CL3DGlobals.Ausgabezwang = true;
+				CL3DGlobals.Umgebungslichtwert = neuer_Wert; CL3DGlobals.Ausgabezwang = true;
 				BGlobals.BPrj.ThreadSynchroEnde();
 				Grafik_3D_Init(true, false);
 			}
-			catch { System.Media.SystemSounds.Hand.Play(); Umgebungslicht_TextBox.Text = altl.ToString(); }
+			catch { System.Media.SystemSounds.Hand.Play(); Umgebungslicht_TextBox.Text = alter_Lichtwert.ToString(); }
 		}
 
 		private void Umgebungslicht_ScrollBar_ValueChanged(object sender, System.EventArgs e) {
@@ -707,11 +707,11 @@ namespace CL3D {
 			int alt = Wechsel ? CL3DGlobals.Farbwechsel : CL3DGlobals.Farbanzahl;
 			try
 			{
-				int neuw = System.Convert.ToInt32(uebergabeTextBox.Text);
+				int neuer_Wert = System.Convert.ToInt32(uebergabeTextBox.Text);
 				// Bereiche wie in Programm_Init_Kontrolle: Farbwechsel 1..255, Farbanzahl 1..256.
-				if (neuw < 1 || neuw > (Wechsel ? 255 : 256)) throw new NotSupportedException();
+				if (neuer_Wert < 1 || neuer_Wert > (Wechsel ? 255 : 256)) throw new NotSupportedException();
 				BGlobals.BPrj.ThreadSynchroStart();
-				if (Wechsel) CL3DGlobals.Farbwechsel = neuw; else CL3DGlobals.Farbanzahl = neuw;
+				if (Wechsel) CL3DGlobals.Farbwechsel = neuer_Wert; else CL3DGlobals.Farbanzahl = neuer_Wert;
 				BGlobals.BPrj.ThreadSynchroEnde();
 			}
 			catch { System.Media.SystemSounds.Hand.Play(); uebergabeTextBox.Text = alt.ToString(); }

@@ -5,7 +5,7 @@ using System.Drawing;
 namespace CL3D
 {
     /// <summary>
-    /// Zusammenfassung für DARSTELLUNGDialog.
+    /// Zusammenfassung für DARSTELLUNG_DIALOG.
     /// </summary>
     public partial class DARSTELLUNG_DIALOG : System.Windows.Forms.Form
     {
@@ -18,8 +18,7 @@ namespace CL3D
                 // wait for the dialog to be set up.
                 if (this.InvokeRequired)
                 {
-                    LoadHandlerDelegate d = new LoadHandlerDelegate(LoadHandler);
-                    this.BeginInvoke(d, new object[] { sender, e });
+                    this.BeginInvoke(new LoadHandlerDelegate(LoadHandler), new object[] { sender, e });
                     return;
                 }
 
@@ -86,17 +85,17 @@ namespace CL3D
         private void DARSTELLUNG_DIALOG_HelpRequested(object sender, System.Windows.Forms.HelpEventArgs hea)
         {
             Control ctl = null;
-            System.Windows.Forms.TabPage tp = tabControl1.SelectedTab;
+            System.Windows.Forms.TabPage aktive_Seite = tabControl1.SelectedTab;
             // MousePosition is in screen coordinates; it is mapped into the tab page's client area
             // to hit-test its children.
-            Point mousePos = tp.PointToClient(Control.MousePosition); // MousePosition ist systemweit.
+            Point mousePos = aktive_Seite.PointToClient(Control.MousePosition); // MousePosition ist systemweit.
             // No mouse button pressed means help came from the keyboard (F1), so the focused
             // control is used instead of the pointer.
             if (MouseButtons == MouseButtons.None) // Tastatureingabe
             {
                 ctl = ActiveControl; // Den jeweils aktiven Controller holen für kontextbezogenen HilfeString.
             }
-            else if (tp.ClientRectangle.Contains(mousePos)) // Mauseingabe im Tab
+            else if (aktive_Seite.ClientRectangle.Contains(mousePos)) // Mauseingabe im Tab
             {
                 // Suche: Die komplette d.h. unterste Kette aller Controls zum Controller im Tab mit dem MousePosition-Pointer holen.
                 try
@@ -104,7 +103,7 @@ namespace CL3D
                     // Two levels are searched: the tab's direct child (often a group box) and the
                     // child under the pointer inside it. If nothing is hit, ctl is null and the
                     // next line throws into the empty catch, which leaves ctl as it is.
-                    ctl = tp.GetChildAtPoint(mousePos);
+                    ctl = aktive_Seite.GetChildAtPoint(mousePos);
                     mousePos = ctl.PointToClient(Control.MousePosition);
                     Control ctl2 = ctl.GetChildAtPoint(mousePos);
                     String HelpString = DialogHilfe.GetHelpString(ctl2);
@@ -211,7 +210,7 @@ namespace CL3D
                 // it works with the old settings.
                 CL3DGlobals.Color3DLIFE.CL3DProcs.Zellen_d_Array_Index(0);
                 CL3DGlobals.PalettenListenIndex = CL3DGlobals.AbbrPalettenListenIndex;
-                // s.a. OGl Initalisierungen
+                // s.a. Anfangswerte in CLIFE3D_GLOBALS
                 if (CL3DGlobals.PalettenListenIndex < 4)
                 {
                     CL3DGlobals.Farbschrw_rot = CL3DGlobals.Farbschrw_gruen = CL3DGlobals.Farbschrw_blau = 12;
@@ -277,8 +276,8 @@ namespace CL3D
         private void HilfeButton_Click(object sender, System.EventArgs e)
         {
             // Each tab opens its own page in the help file for the chosen language.
-            TabPage hc = (TabPage)tabControl1.SelectedTab;
-            if (hc == Grafik_TabPage)
+            TabPage aktive_Seite = tabControl1.SelectedTab;
+            if (aktive_Seite == Grafik_TabPage)
             {
                 // Help_Language 1 to 7 selects a help file. Any other value returns without
                 // showing help.
@@ -291,10 +290,10 @@ namespace CL3D
                     case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", "html/clif8vcj.htm"); break; // Portuguese
                     case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", "html/clif8vcj.htm"); break; // Italian
                     case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", "html/clif8vcj.htm"); break; // French
-                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif8vcj.htm"); break; // Available
+                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif8vcj.htm"); break; // other
                 }
             }
-            else if (hc == Farben_TabPage)
+            else if (aktive_Seite == Farben_TabPage)
             {
                 switch (BGlobals.Help_Language)
                 {
@@ -305,10 +304,10 @@ namespace CL3D
                     case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", "html/clif4ysz.htm"); break; // Portuguese
                     case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", "html/clif4ysz.htm"); break; // Italian
                     case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", "html/clif4ysz.htm"); break; // French
-                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif4ysz.htm"); break; // Available
+                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif4ysz.htm"); break; // other
                 }
             }
-            else if (hc == Palette_TabPage)
+            else if (aktive_Seite == Palette_TabPage)
             {
                 switch (BGlobals.Help_Language)
                 {
@@ -319,10 +318,10 @@ namespace CL3D
                     case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", "html/clif1zdw.htm"); break; // Portuguese
                     case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", "html/clif1zdw.htm"); break; // Italian
                     case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", "html/clif1zdw.htm"); break; // French
-                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif1zdw.htm"); break; // Available
+                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif1zdw.htm"); break; // other
                 }
             }
-            else if (hc == Ebenen_TabPage)
+            else if (aktive_Seite == Ebenen_TabPage)
             {
                 switch (BGlobals.Help_Language)
                 {
@@ -333,10 +332,10 @@ namespace CL3D
                     case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", "html/clifebenen.htm"); break; // Portuguese
                     case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", "html/clifebenen.htm"); break; // Italian
                     case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", "html/clifebenen.htm"); break; // French
-                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clifebenen.htm"); break; // Available
+                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clifebenen.htm"); break; // other
                 }
             }
-            else if (hc == Grafik_3D_TabPage)
+            else if (aktive_Seite == Grafik_3D_TabPage)
             {
                 switch (BGlobals.Help_Language)
                 {
@@ -347,10 +346,10 @@ namespace CL3D
                     case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", "html/clif3dgrafik.htm"); break; // Portuguese
                     case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", "html/clif3dgrafik.htm"); break; // Italian
                     case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", "html/clif3dgrafik.htm"); break; // French
-                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif3dgrafik.htm"); break; // Available
+                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clif3dgrafik.htm"); break; // other
                 }
             }
-            else if (hc == Klanggrafik_TabPage)
+            else if (aktive_Seite == Klanggrafik_TabPage)
             {
                 switch (BGlobals.Help_Language)
                 {
@@ -361,7 +360,7 @@ namespace CL3D
                     case 4: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Portuguese.chm", "html/clifklanggrafik.htm"); break; // Portuguese
                     case 5: Help.ShowHelp(this, "Universum_des_Lebens_7_0_Italian.chm", "html/clifklanggrafik.htm"); break; // Italian
                     case 6: Help.ShowHelp(this, "Universum_des_Lebens_7_0_French.chm", "html/clifklanggrafik.htm"); break; // French
-                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clifklanggrafik.htm"); break; // Available
+                    case 7: Help.ShowHelp(this, "Universum_des_Lebens_7_0_other.chm", "html/clifklanggrafik.htm"); break; // other
                 }
             }
         }
@@ -373,8 +372,7 @@ namespace CL3D
             {
                 if (this.InvokeRequired)
                 {
-                    DialogDelegate d = new DialogDelegate(Grafik_Init);
-                    this.BeginInvoke(d, new object[] { Kontrollen_Init, Text_Init });
+                    this.BeginInvoke(new DialogDelegate(Grafik_Init), new object[] { Kontrollen_Init, Text_Init });
                     return;
                 }
                 // GrafikInit is true while controls are being set from code, and it is reset on
@@ -390,7 +388,7 @@ namespace CL3D
                 }
                 if (Kontrollen_Init)
                 {
-                    int Z_d_Einf_Index = 0, Z_d_Dezi_Index = 0;
+                    int Min_Einf_Index = 0, Min_Dezi_Index = 0;
                     // The scroll bar minimum is the first table index whose value is at least 1,
                     // so sizes below 1 can only be chosen with ZPGrkleiner1. Example: if
                     // EDITANZ_EINF[0..2] are below 1 and [3] is 1, the minimum is 3. The search
@@ -398,13 +396,13 @@ namespace CL3D
                     if (CL3DGlobals.ZPGrkleiner1) Zellendurchmesser_ScrollBar.Minimum = 0;
                     else if (CL3DGlobals.Dezimaler_Z_d) // Dezimalindex holen .
                     {
-                        while ((CLIFE3D_GLOBALS.EDITANZ_DEZI[Z_d_Dezi_Index] < 1) && (Z_d_Dezi_Index < 66)) Z_d_Dezi_Index++;
-                        Zellendurchmesser_ScrollBar.Minimum = Z_d_Dezi_Index;
+                        while ((CLIFE3D_GLOBALS.EDITANZ_DEZI[Min_Dezi_Index] < 1) && (Min_Dezi_Index < 66)) Min_Dezi_Index++;
+                        Zellendurchmesser_ScrollBar.Minimum = Min_Dezi_Index;
                     }
-                    else // Einfachindex holen. Zu dieser "Glättung" s.a. MAIN.cs bzw. IF_CONTROLS.cs
+                    else // Einfachindex holen. Zu dieser "Glättung" s.a. CLIFE3D_PROCS.Zellen_d_Array_Index
                     {
-                        while ((CLIFE3D_GLOBALS.EDITANZ_EINF[Z_d_Einf_Index] < 1) && (Z_d_Einf_Index < 39)) Z_d_Einf_Index++;
-                        Zellendurchmesser_ScrollBar.Minimum = Z_d_Einf_Index;
+                        while ((CLIFE3D_GLOBALS.EDITANZ_EINF[Min_Einf_Index] < 1) && (Min_Einf_Index < 39)) Min_Einf_Index++;
+                        Zellendurchmesser_ScrollBar.Minimum = Min_Einf_Index;
                     }
                     if (CL3DGlobals.Dezimaler_Z_d)
                     {
@@ -427,8 +425,8 @@ namespace CL3D
                     switch (CL3DGlobals.Grafikmodus)
                     {
                         case 202: Zellenform_RadioButton.Checked = true; break;
-                        case 203: Linienform_RadioButton.Checked = true; break;
-                        case 204: beide_Modi_RadioButton.Checked = true; break;
+                        case ZELLENAUSGABE.ANZEIGEN_UMR: Linienform_RadioButton.Checked = true; break;
+                        case ZELLENAUSGABE.ANZEIGEN: beide_Modi_RadioButton.Checked = true; break;
                     }
                     variabel_CheckBox.Checked = CL3DGlobals.ZPGrvar;
                     kleiner_eins_CheckBox.Checked = CL3DGlobals.ZPGrkleiner1;
@@ -498,8 +496,8 @@ namespace CL3D
             BGlobals.BPrj.ThreadSynchroStart();
             // Maps the radio buttons to the mode codes 202/203/204 that Grafik_Init reads back.
             if (Zellenform_RadioButton.Checked) CL3DGlobals.Grafikmodus = 202;
-            else if (Linienform_RadioButton.Checked) CL3DGlobals.Grafikmodus = 203;
-            else if (beide_Modi_RadioButton.Checked) CL3DGlobals.Grafikmodus = 204;
+            else if (Linienform_RadioButton.Checked) CL3DGlobals.Grafikmodus = ZELLENAUSGABE.ANZEIGEN_UMR;
+            else if (beide_Modi_RadioButton.Checked) CL3DGlobals.Grafikmodus = ZELLENAUSGABE.ANZEIGEN;
             CL3DGlobals.ClGrafikklangInit = 2;
             // Forces a redraw even when the mode has not changed.
             CL3DGlobals.Ausgabezwang = true; // Soll auf jeden Fall aktualisiert werden.
