@@ -18,8 +18,7 @@ namespace CL3D
               // case.
               if (this.InvokeRequired)
                 {
-                  LoadHandlerDelegate d = new LoadHandlerDelegate(LoadHandler);
-                  this.BeginInvoke(d, new Object[] { sender, e });
+                  this.BeginInvoke(new LoadHandlerDelegate(LoadHandler), new Object[] { sender, e });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -89,26 +88,26 @@ namespace CL3D
         {
           System.Windows.Forms.Control hControl = null;
           System.Windows.Forms.Control hChildControl;
-          System.Drawing.Point HCP;
+          System.Drawing.Point hMausPos;
           System.Windows.Forms.TabPage hTabPage = tabControl1.SelectedTab;
           string hString;
-          HCP = hTabPage.PointToClient(System.Windows.Forms.Control.MousePosition);
+          hMausPos = hTabPage.PointToClient(System.Windows.Forms.Control.MousePosition);
           // With no mouse button pressed, the help request comes from the keyboard, so help is
           // shown for the focused control. Otherwise the control under the mouse pointer is used.
           if (System.Windows.Forms.Control.MouseButtons == MouseButtons.None)
             {
               hControl = this.ActiveControl;
             }
-          else if (hTabPage.ClientRectangle.Contains(HCP))
+          else if (hTabPage.ClientRectangle.Contains(hMausPos))
             {
               // Looks one level deeper, for example at a control inside a group box, and prefers
               // it when it has its own help string. Any failure, such as no child at that point,
               // falls back to the outer control.
               try
                 {
-                  hControl = hTabPage.GetChildAtPoint(HCP);
-                  HCP = hControl.PointToClient(System.Windows.Forms.Control.MousePosition);
-                  hChildControl = hControl.GetChildAtPoint(HCP);
+                  hControl = hTabPage.GetChildAtPoint(hMausPos);
+                  hMausPos = hControl.PointToClient(System.Windows.Forms.Control.MousePosition);
+                  hChildControl = hControl.GetChildAtPoint(hMausPos);
                   hString = DialogHilfe.GetHelpString(hChildControl);
                   if (hString.Length != 0)
                       hControl = hChildControl;
@@ -117,8 +116,8 @@ namespace CL3D
             }
           else
             {
-              HCP = this.PointToClient(hea.MousePos);
-              hControl = this.GetChildAtPoint(HCP);
+              hMausPos = this.PointToClient(hea.MousePos);
+              hControl = this.GetChildAtPoint(hMausPos);
             }
           // When the help string is empty or missing, a generic note is shown. If no control could
           // be found at all, nothing is shown.
@@ -159,7 +158,7 @@ namespace CL3D
       protected void ABLAUF_DIALOG_FormClosing(object sender,
         System.Windows.Forms.FormClosingEventArgs e)
         {
-          // wird aufgerufen, nachdem das Fenster Geschlossen wird
+          // wird aufgerufen, bevor das Fenster geschlossen wird
           CL3DGlobals.Color3DLIFE.Ablauf_Dialog = null;
           CL3DGlobals.Ablaufdialog_Init = false;
         } // ABLAUF_DIALOG_FormClosing
@@ -447,8 +446,7 @@ namespace CL3D
             {
               if (this.InvokeRequired)
                 {
-                  DialogDelegate d = new DialogDelegate(Programm_Init);
-                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                  this.BeginInvoke(new DialogDelegate(Programm_Init), new Object[] { Kontrollen_Init, Text_Init });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -497,7 +495,7 @@ namespace CL3D
               BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
               ProgrammInit = false;
             }
-        }   // ABLAUF_DIALOG_Programm_Init
+        }   // Programm_Init
       /* ----------------------------------------------------------------- */
       private void AufrufeSekTimer(Object obj, EventArgs ea)
         {
@@ -511,9 +509,9 @@ namespace CL3D
       /* ----------------------------------------------------------------- */
       private void PauseButton_Click(System.Object sender, System.EventArgs e)
         {
-          // When Aktion is 4 the pause menu item is clicked twice, otherwise once, following the
-          // inline note that a repeated click on the active item ends the pause.
-          if (CL3DGlobals.Aktion == 4)
+          // When Aktion is MBAUSG the pause menu item is clicked twice, otherwise once: a repeated
+          // click on the active item ends the pause.
+          if (CL3DGlobals.Aktion == CL3D_EINGABE_AKTIONEN.MBAUSG)
             { // falls ein aktivierter Menuepunkt angeklickt wurde
               BGlobals.ProgrammMenueItems[0].PerformClick();  // nochmaliges Klicken deaktiviert die Programmpause
             }
@@ -534,8 +532,7 @@ namespace CL3D
             {
               if (this.InvokeRequired)
                 {
-                  DialogDelegate d = new DialogDelegate(Generationen_Init);
-                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                  this.BeginInvoke(new DialogDelegate(Generationen_Init), new Object[] { Kontrollen_Init, Text_Init });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -668,7 +665,7 @@ namespace CL3D
               BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
               GenerationenInit = false;
             }
-        }   // ABLAUF_DIALOG_Generationen_Init
+        }   // Generationen_Init
 
       /* ----------------------------------------------------------------- */
       private void Rechenregel_ComboBox_SelectedIndexChanged(System.Object sender, System.EventArgs e)
@@ -849,8 +846,7 @@ namespace CL3D
             {
               if (this.InvokeRequired)
                 {
-                  DialogDelegate d = new DialogDelegate(Gestalten_Init);
-                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                  this.BeginInvoke(new DialogDelegate(Gestalten_Init), new Object[] { Kontrollen_Init, Text_Init });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -986,7 +982,7 @@ namespace CL3D
               BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
               GestaltenInit = false;
             }
-        }   // ABLAUF_DIALOG_Gestalten_Init
+        }   // Gestalten_Init
 
       /* ----------------------------------------------------------------- */
       public void Suchen_Init(bool Kontrollen_Init, bool Text_Init)
@@ -996,8 +992,7 @@ namespace CL3D
             {
               if (this.InvokeRequired)
                 {
-                  DialogDelegate d = new DialogDelegate(Suchen_Init);
-                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                  this.BeginInvoke(new DialogDelegate(Suchen_Init), new Object[] { Kontrollen_Init, Text_Init });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -1103,7 +1098,7 @@ namespace CL3D
               BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
               SuchenInit = false;
             }
-        }   // ABLAUF_DIALOG_Suchen_Init
+        }   // Suchen_Init
 
       /* ----------------------------------------------------------------- */
       public void Klang_Init(bool Kontrollen_Init, bool Text_Init)
@@ -1113,8 +1108,7 @@ namespace CL3D
             {
               if (this.InvokeRequired)
                 {
-                  DialogDelegate d = new DialogDelegate(Klang_Init);
-                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                  this.BeginInvoke(new DialogDelegate(Klang_Init), new Object[] { Kontrollen_Init, Text_Init });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -1191,7 +1185,7 @@ namespace CL3D
               BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
               KlangInit = false;
             }
-        }   // ABLAUF_DIALOG_Klang_Init
+        }   // Klang_Init
 
       /* ----------------------------------------------------------------- */
       public void Sounds_Init(bool Kontrollen_Init, bool Text_Init)
@@ -1201,8 +1195,7 @@ namespace CL3D
             {
               if (this.InvokeRequired)
                 {
-                  DialogDelegate d = new DialogDelegate(Sounds_Init);
-                  this.BeginInvoke(d, new Object[] { Kontrollen_Init, Text_Init });
+                  this.BeginInvoke(new DialogDelegate(Sounds_Init), new Object[] { Kontrollen_Init, Text_Init });
                 }
               else    // kein Zugriff auf eine andere Methode
                 {
@@ -1248,7 +1241,7 @@ namespace CL3D
               BGlobals.BPrj.Ausnahmeprotokollierung(Ausnahme, true);
               SoundsInit = false;
             }
-        }   // ABLAUF_DIALOG_Sounds_Init
+        }   // Sounds_Init
       /* ----------------------------------------------------------------- */
     }
   }

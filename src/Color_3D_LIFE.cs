@@ -534,7 +534,7 @@ namespace CL3D
       Text = str_titeltext; // als Vorbelegung für die Titelzeile, wird für die unterschiedlichen Multimediafunktionen benötigt
     }
 
-    // Programm wird vom Message-Loop-Handler in PROJEKT_FORM aufgerufen 
+    // Programm wird vom Message-Loop-Handler in BASISPROJEKT aufgerufen 
     protected override void Programm()
     { 
       try
@@ -563,8 +563,7 @@ namespace CL3D
         // are copied into the object array, so changes made there do not come back to the caller.
         if (InvokeRequired)
         {
-          ErzeugeFormMenuesDelegate FMItems = new ErzeugeFormMenuesDelegate(ErzeugeFormMenues);
-          BeginInvoke(FMItems, new object[3] { BasisHauptMenue, BasisKontextMenue, User_Language });
+          BeginInvoke(new ErzeugeFormMenuesDelegate(ErzeugeFormMenues), new object[3] { BasisHauptMenue, BasisKontextMenue, User_Language });
           return;
         }
 
@@ -833,7 +832,7 @@ namespace CL3D
       }
     } // OnResize
 
-    // Die übergeordnete Funktion OnResize geht bei der Größenveränderung auf CL3DGlobals.FormPanel
+    // Die übergeordnete Funktion OnResize geht bei der Größenveränderung auf BGlobals.FormPanel
     protected override void PanelOnResize(object panel, System.EventArgs e)
     {
       try
@@ -883,8 +882,7 @@ namespace CL3D
         if (InvokeRequired)
         {
           // Aufruf aus einem anderen Thread auf den UI-Thread umleiten
-          BlinkerTimerDelegate BTimer = new BlinkerTimerDelegate(BlinkerTimerHandler);
-          BeginInvoke(BTimer, new object[2] { sender, e
+          BeginInvoke(new BlinkerTimerDelegate(BlinkerTimerHandler), new object[2] { sender, e
           });
           return;
         }
@@ -936,7 +934,7 @@ namespace CL3D
         }
         ThreadSynchroEnde();
       }
-    } //  FormPanelOnPaint 
+    } //  PanelOnPaint 
 #endregion
 
 #region Maussteuerung
@@ -1087,14 +1085,14 @@ namespace CL3D
       }
       ThreadSynchroEnde();
 
-    } // FormPanelOnScroll
+    } // PanelOnScroll
 
 #endregion
 
 #region Tastatursteuerung
 
     // Panelanzeige via PgUp, PgDn, Ende, Pos1 und Pfeiltasten, Mausklicksimulation via Enter-Taste
-    // ProjektForm's Ereignishandler für die Tastatur-Events
+    // BASISPROJEKT's Ereignishandler für die Tastatur-Events
     protected override void OnKeyDown(System.Windows.Forms.KeyEventArgs e)
     {
       if (BGlobals.Multimedia_Anzeige == true)
@@ -1232,9 +1230,9 @@ namespace CL3D
         case Keys.D7:
         case Keys.D8:
         case Keys.D9:
-          // Subtracting 48 turns the key code into the digit. For example, D3 is 51, and 51 - 48 =
-          // 3. Key 0 sets the default value.
-          CL3DGlobals.Zellen_d = (int)e.KeyCode - 48;
+          // Subtracting the code of D0 (48) turns the key code into the digit. For example, D3 is
+          // 51, and 51 - 48 = 3. Key 0 sets the default value.
+          CL3DGlobals.Zellen_d = (int)e.KeyCode - (int)Keys.D0;
           if (e.KeyCode == Keys.D0)
           {
             CL3DGlobals.Zellen_d = CL3DGlobals.Z_dDef; // Taste 0 setzt den Vorgabewert
@@ -1392,11 +1390,9 @@ namespace CL3D
         if (InvokeRequired)
         {
           // Aufruf aus einem anderen Thread auf den UI-Thread umleiten und auf das Ende warten
-          ProgrammMenueOnClickDelegate MMenu = new ProgrammMenueOnClickDelegate(ProgrammMenueOnClick);
           // Unlike the other cross-thread calls, this one waits until the menu action has finished
           // on the UI thread.
-          IAsyncResult Result = BeginInvoke(MMenu, new object[2] { menue, e});
-          EndInvoke(Result);
+          EndInvoke(BeginInvoke(new ProgrammMenueOnClickDelegate(ProgrammMenueOnClick), new object[2] { menue, e}));
           return;
         }
 
@@ -1849,83 +1845,83 @@ namespace CL3D
           // Event-Handler "LinkClicked" von LinkLabel anlegen.
           WebLinkLabel.LinkClicked += new LinkLabelLinkClickedEventHandler(WebLinkLabel_LinkClicked);
           // An die Eigenschaft "Links" von LinkLabel die Webadressen als LinkData übergeben
-          string HelpString = "www.vendor.example";
+          string Linkwort = "www.vendor.example";
           // Each link covers the position of its keyword in the translated text. Text and keywords
           // must match for each language.
-          int iStart = WebLinkLabel.Text.IndexOf(HelpString);
-          WebLinkLabel.Links.Add(iStart, HelpString.Length, "http://www.vendor.example");
+          int iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+          WebLinkLabel.Links.Add(iStart, Linkwort.Length, "http://www.vendor.example");
 
           switch (BGlobals.User_Language)
           {
             case 1: // Deutsch
 
-              HelpString = "Download-Shop";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/PC-Spiele-NetV7");
+              Linkwort = "Download-Shop";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/PC-Spiele-NetV7");
               
-              HelpString = "Entwickler";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/Entwicklung");
+              Linkwort = "Entwickler";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/Entwicklung");
 
               break;
 
             case 2: // English
 
-              HelpString = "Download-Shop";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/PC-Games-NetV7");
+              Linkwort = "Download-Shop";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/PC-Games-NetV7");
 
-              HelpString = "developers";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/Development");
+              Linkwort = "developers";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/Development");
 
               break;
 
             case 3: // Spanish
 
-              HelpString = "Descargar-tienda";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/PC-Games-NetV7");
+              Linkwort = "Descargar-tienda";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/PC-Games-NetV7");
 
-              HelpString = "diseñadores";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/Development");
+              Linkwort = "diseñadores";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/Development");
 
               break;
 
             case 4: // Portuguese
 
-              HelpString = "Baixar-loja";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/PC-Games-NetV7");
+              Linkwort = "Baixar-loja";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/PC-Games-NetV7");
 
-              HelpString = "fomentador";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/Development");
+              Linkwort = "fomentador";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/Development");
 
               break;
 
             case 5: // Italy
 
-              HelpString = "Scarica-negozio";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/PC-Games-NetV7");
+              Linkwort = "Scarica-negozio";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/PC-Games-NetV7");
 
-              HelpString = "sviluppatore";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/Development");
+              Linkwort = "sviluppatore";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/Development");
 
               break;
 
             case 6: // French
 
-              HelpString = "Téléchargez le magasin";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/PC-Games-NetV7");
+              Linkwort = "Téléchargez le magasin";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/PC-Games-NetV7");
 
-              HelpString = "développeurs";
-              iStart = WebLinkLabel.Text.IndexOf(HelpString);
-              WebLinkLabel.Links.Add(iStart, HelpString.Length, "https://www.vendor.example/Development");
+              Linkwort = "développeurs";
+              iStart = WebLinkLabel.Text.IndexOf(Linkwort);
+              WebLinkLabel.Links.Add(iStart, Linkwort.Length, "https://www.vendor.example/Development");
 
               break;
 
@@ -1969,10 +1965,9 @@ namespace CL3D
         if (InvokeRequired)
         {
           // Aufruf aus einem anderen Thread auf den UI-Thread umleiten
-          LichtsensorDelegate LicSensor = new LichtsensorDelegate(Lichtsensor_Handler);
           // Sensor readings arrive on another thread and are sent to the UI thread without
           // waiting.
-          BeginInvoke(LicSensor, new object[2] { sender, e
+          BeginInvoke(new LichtsensorDelegate(Lichtsensor_Handler), new object[2] { sender, e
           });
           return;
         }
