@@ -36,9 +36,9 @@ namespace CL3D.Tests
         }
 
         /// <summary>Schreibt den Text in die TextBox und verlässt sie (ihr LostFocus-Handler).</summary>
-        private static void Eingeben(DARSTELLUNG_DIALOG Dialog, string TextBox, string Text, string Handler)
+        private static void Eingeben(DARSTELLUNG_DIALOG Dialog, string Name, string Text, string Handler)
         {
-            TextBox Box = Feld<TextBox>(Dialog, TextBox);
+            TextBox Box = Feld<TextBox>(Dialog, Name);
             Box.Text = Text;
             typeof(DARSTELLUNG_DIALOG).GetMethod(Handler, Privat).Invoke(Dialog, new object[] { Box, EventArgs.Empty });
         }
@@ -77,7 +77,7 @@ namespace CL3D.Tests
                 Eingeben(Dialog, "rot_TextBox", "200", "RGB_TextBoxes_LostFocus");
                 Assert.Equal(4, G.PalettenListenIndex);
                 Assert.Equal(200, G.ZPalAnwender[3].R);
-                Fenster.CLife3D.Zellenfarbe(128, out Color Farbe, out short Code); // lebende Zelle mit Farbcode 0
+                Fenster.CLife3D.Zellenfarbe(WERTEMASKEN.ZELLSETZEN2, out Color Farbe, out _); // lebende Zelle mit Farbcode 0
                 Assert.Equal(200, Farbe.R);
 
                 foreach (string Falsch in new[] { "256", "-5", "rot" })
@@ -148,14 +148,14 @@ namespace CL3D.Tests
             using (DARSTELLUNG_DIALOG Dialog = new DARSTELLUNG_DIALOG(null, null))
             {
                 MethodInfo Palettenwerte = typeof(DARSTELLUNG_DIALOG).GetMethod("Palettenwerte", Privat);
-                foreach (bool eine in new[] { true, false })
+                foreach (bool eine_Grundfarbe in new[] { true, false })
                 {
                     Color[] Pal = new Color[259];
                     for (int r = 0; r < 16; r++) Pal[3 + 16 * r] = Color.FromArgb(100 + r, 150 - 2 * r, 50 + 3 * r);
-                    new CLIFE3D_PROCS(null, null).Schattierungen(Pal, eine, 3, -2, 5);
-                    object[] Werte = { Pal, !eine, 0, 0, 0 };
+                    new CLIFE3D_PROCS(null, null).Schattierungen(Pal, eine_Grundfarbe, 3, -2, 5);
+                    object[] Werte = { Pal, !eine_Grundfarbe, 0, 0, 0 };
                     Palettenwerte.Invoke(Dialog, Werte);
-                    Assert.Equal(new object[] { eine, 3, -2, 5 }, Werte.Skip(1));
+                    Assert.Equal(new object[] { eine_Grundfarbe, 3, -2, 5 }, Werte.Skip(1));
                 }
             }
         }
@@ -216,7 +216,7 @@ namespace CL3D.Tests
                 Color Farbe = G.ZPalAnwender[3];
                 DARSTELLUNG_DIALOG Dialog = Dialog_oeffnen(Fenster);
                 Klicken(Dialog, "Linienform_RadioButton");
-                Assert.Equal(203, G.Grafikmodus);
+                Assert.Equal(ZELLENAUSGABE.ANZEIGEN_UMR, G.Grafikmodus);
                 Seite(Dialog, 3);
                 Klicken(Dialog, "Ebenen_3D_RadioButton");
                 Assert.Equal(3, G.Ebenen_Darstellung);
@@ -232,7 +232,7 @@ namespace CL3D.Tests
                 Klicken(Dialog, "beide_Modi_RadioButton");
                 Seite(Dialog, 3);
                 Klicken(Dialog, "OK");
-                Assert.Equal(204, G.Grafikmodus);
+                Assert.Equal(ZELLENAUSGABE.ANZEIGEN, G.Grafikmodus);
                 Dialog = Dialog_oeffnen(Fenster);
                 Assert.Equal(3, Feld<TabControl>(Dialog, "tabControl1").SelectedIndex);
             }
@@ -255,7 +255,7 @@ namespace CL3D.Tests
                 Dialog = Dialog_oeffnen(Fenster);
                 Klicken(Dialog, "beide_Modi_RadioButton");
                 Klicken(Dialog, "Abbrechen");
-                Assert.Equal(203, Fenster.CL3DGlobals.Grafikmodus);
+                Assert.Equal(ZELLENAUSGABE.ANZEIGEN_UMR, Fenster.CL3DGlobals.Grafikmodus);
             }
             finally
             {
@@ -299,7 +299,7 @@ namespace CL3D.Tests
                 CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
                 DARSTELLUNG_DIALOG Dialog = Dialog_oeffnen(Fenster);
                 Feld<ListBox>(Dialog, "Paletten_ListBox").SelectedIndex = 2;
-                Fenster.CLife3D.Zellenfarbe(128, out Color Farbe, out short Code);
+                Fenster.CLife3D.Zellenfarbe(WERTEMASKEN.ZELLSETZEN2, out Color Farbe, out _);
                 Assert.Equal(new[] { 2, G.Paletten[2][3].ToArgb() }, new[] { G.PalettenListenIndex, Farbe.ToArgb() });
                 Assert.NotEqual(G.Paletten[0][3].ToArgb(), Farbe.ToArgb());
 

@@ -67,7 +67,7 @@ namespace CL3D.Tests
         {
             COLOR_3D_LIFE Fenster = TestFenster.Oeffnen();
             CLIFE3D_GLOBALS G = Fenster.CL3DGlobals;
-            G.Grafikmodus = 203;
+            G.Grafikmodus = ZELLENAUSGABE.ANZEIGEN_UMR;
             G.Mindestzeit = 250;
             G.RRIndex = 3;
             G.Ebenen_Darstellung = 3;
@@ -86,7 +86,7 @@ namespace CL3D.Tests
             try
             {
                 G = Fenster.CL3DGlobals;
-                Assert.Equal(203, G.Grafikmodus);
+                Assert.Equal(ZELLENAUSGABE.ANZEIGEN_UMR, G.Grafikmodus);
                 Assert.Equal(250, G.Mindestzeit);
                 Assert.Equal(3, G.RRIndex);
                 Assert.Equal(3, G.Ebenen_Darstellung);

@@ -72,7 +72,7 @@ namespace CL3D.Tests
                 CLIFE3D Modell = Fenster.CLife3D;
                 int E = Modell.AusgabeEbene - 1;
                 int[] Spalten = Enumerable.Range(0, Modell.MatrixZeilen * Modell.MatrixSpalten)
-                    .Where(i => (Modell.MatrixX[E, i] & 128) != 0).Select(i => i % Modell.MatrixSpalten).Distinct().OrderBy(s => s).ToArray();
+                    .Where(i => (Modell.MatrixX[E, i] & WERTEMASKEN.ZELLSETZEN2) != 0).Select(i => i % Modell.MatrixSpalten).Distinct().OrderBy(s => s).ToArray();
                 Assert.Equal(3, Spalten.Length);
                 // der Klang der rechten Zelle darf nicht ertönen
                 Fenster.CL3DGlobals.ClSounds = 0xFFFFFF & ~(1 << (Spalten[2] % 24));

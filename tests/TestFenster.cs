@@ -7,9 +7,6 @@ using System.Windows.Forms;
 namespace CL3D.Tests
 {
     /// <summary>
-    /// Baut das Hauptfenster, wie das Programm es baut, im Programmordner der Tests.
-    /// </summary>
-    /// <summary>
     /// Das Hauptfenster des Programmes; reicht Tasten und Mausrad an seine Ereignishandler weiter.
     /// </summary>
     internal class Testhauptfenster : COLOR_3D_LIFE
@@ -19,6 +16,9 @@ namespace CL3D.Tests
         public void Groesse() => OnResize(EventArgs.Empty);
     }
 
+    /// <summary>
+    /// Baut das Hauptfenster, wie das Programm es baut, im Programmordner der Tests.
+    /// </summary>
     internal static class TestFenster
     {
         public static string Einstellungen => Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "CLife3D_Daten.bin");
