@@ -1106,7 +1106,7 @@ namespace CL3D
       ThreadSynchroStart();
 
       // Mausposition (Bildschirmkoordinaten) abrufen
-      Point MPos_rel = Cursor.Position;
+      Point MausPos_Bildschirm = Cursor.Position;
 
       int Schrittweite;
       // Cursor steps move by one cell size. A negative ZPGr counts as a step of 1 pixel.
@@ -1168,7 +1168,7 @@ namespace CL3D
           }
           else
           {
-            MPos_rel.X = MPos_rel.X + Schrittweite;
+            MausPos_Bildschirm.X = MausPos_Bildschirm.X + Schrittweite;
           }
           break;
         case Keys.Left:
@@ -1179,7 +1179,7 @@ namespace CL3D
           }
           else
           {
-            MPos_rel.X = MPos_rel.X - Schrittweite;
+            MausPos_Bildschirm.X = MausPos_Bildschirm.X - Schrittweite;
           }
           break;
         case Keys.Down:
@@ -1190,7 +1190,7 @@ namespace CL3D
           }
           else
           {
-            MPos_rel.Y = MPos_rel.Y + Schrittweite;
+            MausPos_Bildschirm.Y = MausPos_Bildschirm.Y + Schrittweite;
           }
           break;
         case Keys.Up:
@@ -1201,7 +1201,7 @@ namespace CL3D
           }
           else
           {
-            MPos_rel.Y = MPos_rel.Y - Schrittweite;
+            MausPos_Bildschirm.Y = MausPos_Bildschirm.Y - Schrittweite;
           }
           break;
         case Keys.Space:
@@ -1212,12 +1212,12 @@ namespace CL3D
           BGlobals.Pause_Aussetzen = true; // wirkt auf Berechnungen
           break;
         case Keys.Return:
-          Point cs_PanelPos = PointToClient(MPos_rel);
+          Point PanelPos = PointToClient(MausPos_Bildschirm);
           // The mouse position is moved from screen to client coordinates and then shifted up by
           // the height of the status bar. This turns it into panel coordinates before the click is
           // simulated.
-          cs_PanelPos.Y = cs_PanelPos.Y - CL3DGlobals.CLife3D_StBar.Height;
-          MouseEventArgs eButton1 = new MouseEventArgs(MouseButtons.Left, 1, cs_PanelPos.X, cs_PanelPos.Y, 0);
+          PanelPos.Y = PanelPos.Y - CL3DGlobals.CLife3D_StBar.Height;
+          MouseEventArgs eButton1 = new MouseEventArgs(MouseButtons.Left, 1, PanelPos.X, PanelPos.Y, 0);
           CL3DProcs.LMausTaste(eButton1);
           break;
         case Keys.D0:
@@ -1294,7 +1294,7 @@ namespace CL3D
         }
         // The mouse cursor is moved to the new screen position on every key except Space. If
         // nothing changed, it lands on the same point.
-        Cursor.Position = MPos_rel; // setzt den Mauszeiger auf die neue Bildschirmposition
+        Cursor.Position = MausPos_Bildschirm; // setzt den Mauszeiger auf die neue Bildschirmposition
       }
 
       ThreadSynchroEnde();
